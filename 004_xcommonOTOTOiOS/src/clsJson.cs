@@ -108,7 +108,7 @@ namespace x_commonOTOTOiOS
              return serializer.ReadObject(ms);
         }
 
-        public static object Desiralize<T>(string json, Type[] types)
+        public static object Desiralize<T>(string json, params Type[] types)
         {
             DataContractJsonSerializer deserializer = new DataContractJsonSerializer(typeof(T), types);
             MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(json));

@@ -18,6 +18,9 @@ namespace x_commonOTOTOiOS
         /// Value 2 is unused, and disconnected sits far outside the normal range.
         /// </summary>
         disconnected = 999,
+        // Not server codes: map pins the app can show for a unit in service or in an emergency.
+        UNDERSERVICE = 1000,
+        EMERGENCY = 1001,
 	}
     [DataContract]
     public enum eImmobilizerState
