@@ -4,6 +4,308 @@ namespace draleBex {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
+		public partial class Animation {
+			
+			public const int animate_slide_right_enter = 2130771968;
+			
+			public const int animate_slide_right_exit = 2130771969;
+			
+			public const int counter_clockwise_spin = 2130771970;
+			
+			public const int push_left_in = 2130771971;
+			
+			public const int push_left_out = 2130771972;
+		}
+		
+		public partial class Drawable {
+			
+			public const int ALERT = 2131165184;
+			
+			public const int ALERT_blue = 2131165185;
+			
+			public const int ALERT_red = 2131165186;
+			
+			public const int ALERT_yellow = 2131165187;
+			
+			public const int Batery_green = 2131165188;
+			
+			public const int Batery_red = 2131165189;
+			
+			public const int Battery_UnitSrch = 2131165190;
+			
+			public const int bell = 2131165191;
+			
+			public const int black_box = 2131165192;
+			
+			public const int Car_speeding = 2131165193;
+			
+			public const int CellMap_trips_icon = 2131165194;
+			
+			public const int Cell_map_marker_destination = 2131165195;
+			
+			public const int Cell_map_marker_origin = 2131165196;
+			
+			public const int center_live_map = 2131165197;
+			
+			public const int clap_lines = 2131165198;
+			
+			public const int clock = 2131165199;
+			
+			public const int collapse = 2131165200;
+			
+			public const int Collapse_cell = 2131165201;
+			
+			public const int Coming_soon = 2131165202;
+			
+			public const int dirivig = 2131165203;
+			
+			public const int discipline = 2131165204;
+			
+			public const int disciplineHM = 2131165205;
+			
+			public const int distance = 2131165206;
+			
+			public const int distanceHM = 2131165207;
+			
+			public const int drivingHM = 2131165208;
+			
+			public const int drivingTimeHM = 2131165209;
+			
+			public const int driving_time = 2131165210;
+			
+			public const int Engine = 2131165211;
+			
+			public const int expand = 2131165212;
+			
+			public const int Expand_cell = 2131165213;
+			
+			public const int filter_icon = 2131165214;
+			
+			public const int filter_icon_activated = 2131165215;
+			
+			public const int Fleet_filter_selected_Oto = 2131165216;
+			
+			public const int Fleet_filter_Unselected_Oto = 2131165217;
+			
+			public const int Fuel_behavior = 2131165218;
+			
+			public const int fuel_drop_warning = 2131165219;
+			
+			public const int Fuel_home = 2131165220;
+			
+			public const int fuel_pump = 2131165221;
+			
+			public const int Fuel_UnitSrch = 2131165222;
+			
+			public const int google_map_green_marker = 2131165223;
+			
+			public const int grey_box = 2131165224;
+			
+			public const int gridStability = 2131165225;
+			
+			public const int Group_filter_selected_Oto = 2131165226;
+			
+			public const int Group_filter_unselected_Oto = 2131165227;
+			
+			public const int homeXXX = 2131165228;
+			
+			public const int home_nav = 2131165229;
+			
+			public const int home_nonChecked = 2131165230;
+			
+			public const int Idle_home = 2131165231;
+			
+			public const int Idle_time = 2131165232;
+			
+			public const int immobilized = 2131165233;
+			
+			public const int Imobilzed_gray = 2131165234;
+			
+			public const int left_hand = 2131165235;
+			
+			public const int live_rpm_icon = 2131165236;
+			
+			public const int live_view_all_description = 2131165237;
+			
+			public const int live_view_all_engine_hours = 2131165238;
+			
+			public const int live_view_all_gps = 2131165239;
+			
+			public const int live_view_all_heading = 2131165240;
+			
+			public const int live_view_all_model = 2131165241;
+			
+			public const int live_view_all_odometer = 2131165242;
+			
+			public const int live_view_all_plate_number = 2131165378;
+			
+			public const int live_view_all_remarks = 2131165243;
+			
+			public const int live_view_all_signal = 2131165244;
+			
+			public const int load = 2131165245;
+			
+			public const int load_green = 2131165246;
+			
+			public const int load_red = 2131165247;
+			
+			public const int location_marker_grey = 2131165248;
+			
+			public const int location_marker_lightGreen = 2131165249;
+			
+			public const int location_marker_purple = 2131165250;
+			
+			public const int location_marker_red = 2131165251;
+			
+			public const int location_marker_yellow = 2131165252;
+			
+			public const int lock_live_map = 2131165253;
+			
+			public const int logout = 2131165254;
+			
+			public const int logo_watermark = 2131165390;
+			
+			public const int mobilized = 2131165255;
+			
+			public const int navbar_Analytics_selected = 2131165256;
+			
+			public const int navbar_Analytics_unselected = 2131165257;
+			
+			public const int navbar_Events_selected = 2131165258;
+			
+			public const int navbar_Events_unselected = 2131165259;
+			
+			public const int navbar_Live_selected = 2131165260;
+			
+			public const int navbar_Live_unselected = 2131165261;
+			
+			public const int navbar_Maintenence_selected = 2131165262;
+			
+			public const int navbar_Maintenence_unselected = 2131165263;
+			
+			public const int no_home = 2131165264;
+			
+			public const int person = 2131165265;
+			
+			public const int phone = 2131165266;
+			
+			public const int pin_error = 2131165267;
+			
+			public const int pin_idle = 2131165268;
+			
+			public const int pin_moving = 2131165269;
+			
+			public const int pin_service = 2131165270;
+			
+			public const int pointing_hand = 2131165271;
+			
+			public const int priralia_logo_500x500_round = 2131165272;
+			
+			public const int PriraLia_logo_splash = 2131165273;
+			
+			public const int productivity = 2131165274;
+			
+			public const int productivityHM = 2131165275;
+			
+			public const int refresh_live_map = 2131165276;
+			
+			public const int right_hand = 2131165277;
+			
+			public const int RPM_green = 2131165278;
+			
+			public const int RPM_red = 2131165279;
+			
+			public const int sandwatch_no_connection = 2131165280;
+			
+			public const int sand_watch1 = 2131165281;
+			
+			public const int sand_watch2 = 2131165282;
+			
+			public const int sand_watch3 = 2131165283;
+			
+			public const int sand_watch4 = 2131165284;
+			
+			public const int sand_watch5 = 2131165285;
+			
+			public const int sand_watch6 = 2131165286;
+			
+			public const int search_alert_icon = 2131165287;
+			
+			public const int search_battery_icon = 2131165288;
+			
+			public const int search_disconnected_icon = 2131165289;
+			
+			public const int search_filters_active = 2131165290;
+			
+			public const int search_filters_active_selected = 2131165291;
+			
+			public const int search_filters_active_unselected = 2131165292;
+			
+			public const int search_filters_disconnected = 2131165293;
+			
+			public const int search_filters_disconnected_selected = 2131165294;
+			
+			public const int search_filters_disconnected_unselected = 2131165295;
+			
+			public const int search_filters_off = 2131165296;
+			
+			public const int search_filters_off_selected = 2131165297;
+			
+			public const int search_filters_off_unselected = 2131165298;
+			
+			public const int search_fuel_icon = 2131165299;
+			
+			public const int search_idle_icon = 2131165300;
+			
+			public const int search_off_icon = 2131165301;
+			
+			public const int search_on_icon = 2131165302;
+			
+			public const int search_speed_icon = 2131165303;
+			
+			public const int settings = 2131165304;
+			
+			public const int show_on_map = 2131165305;
+			
+			public const int show_on_sat = 2131165306;
+			
+			public const int SOS = 2131165307;
+			
+			public const int SpeedUnitSrch = 2131165308;
+			
+			public const int talnotec_tripdestination_red_p = 2131165309;
+			
+			public const int talnotec_triporigin_green_g = 2131165310;
+			
+			public const int temp_green = 2131165311;
+			
+			public const int temp_red = 2131165312;
+			
+			public const int three_dots = 2131165313;
+			
+			public const int time_span = 2131165314;
+			
+			public const int trips_headline = 2131165315;
+			
+			public const int Unit_filter_selected_Oto = 2131165316;
+			
+			public const int Unit_filter_unselected_Oto = 2131165317;
+			
+			public const int unit_icon_grey = 2131165318;
+			
+			public const int unit_icon_lightGreen = 2131165319;
+			
+			public const int unit_icon_purple = 2131165320;
+			
+			public const int unit_icon_red = 2131165321;
+			
+			public const int unit_icon_yellow = 2131165322;
+			
+			public const int unlock_live_map = 2131165323;
+			
+			public const int X = 2131165324;
+		}
+		
 		public partial class Id {
 			
 			public const int action0 = 2131230730;
@@ -80,6 +382,40 @@ namespace draleBex {
 			
 			public const int browser_actions_menu_view = 2131230765;
 			
+			public const int btnActive = 2131231374;
+			
+			public const int btnApply = 2131231375;
+			
+			public const int btnCancel = 2131231376;
+			
+			public const int btnCancelSearchTextEditor = 2131231377;
+			
+			public const int btnCheckActiveUnits = 2131231378;
+			
+			public const int btnCheckDisconnectedUnits = 2131231379;
+			
+			public const int btnCheckOffUnits = 2131231380;
+			
+			public const int btnClose = 2131231381;
+			
+			public const int btnDisconnected = 2131231382;
+			
+			public const int btnFilters = 2131231383;
+			
+			public const int btnGotIt = 2131231384;
+			
+			public const int btnOff = 2131231385;
+			
+			public const int btnOnScreen = 2131231386;
+			
+			public const int btnOnScreenHamburger = 2131231387;
+			
+			public const int btnSmallSandClock = 2131231388;
+			
+			public const int btn_logout = 2131231389;
+			
+			public const int btn_settings = 2131231390;
+			
 			public const int buttonPanel = 2131230766;
 			
 			public const int c1 = 2131230767;
@@ -107,6 +443,20 @@ namespace draleBex {
 			public const int c9 = 2131230778;
 			
 			public const int cancel_action = 2131230779;
+			
+			public const int cellAlertLayout_address = 2131231391;
+			
+			public const int cellAlertLayout_base_base = 2131231392;
+			
+			public const int cellAlertLayout_date = 2131231393;
+			
+			public const int cellAlertLayout_divider = 2131231394;
+			
+			public const int cellAlertLayout_icon = 2131231395;
+			
+			public const int cellAlertLayout_info = 2131231396;
+			
+			public const int cellAlertLayout_title = 2131231397;
 			
 			public const int cellAlert_Address = 2131230781;
 			
@@ -226,6 +576,28 @@ namespace draleBex {
 			
 			public const int cellGroup_verticalFleetTreeLine = 2131230838;
 			
+			public const int cellHeaderLayout_base_base = 2131231399;
+			
+			public const int cellHeaderLayout_border_bottom = 2131231400;
+			
+			public const int cellHeaderLayout_container_top = 2131231401;
+			
+			public const int cellHeaderLayout_header = 2131231402;
+			
+			public const int cellHeaderLayout_icon = 2131231403;
+			
+			public const int cellHintLayout_base = 2131231404;
+			
+			public const int cellHintLayout_container = 2131231405;
+			
+			public const int cellHintLayout_imageView = 2131231406;
+			
+			public const int cellHintLayout_label = 2131231407;
+			
+			public const int cellHintLayout_line_horizontal = 2131231408;
+			
+			public const int cellHintLayout_thumb_line_top = 2131231409;
+			
 			public const int cellHint_Background = 2131230839;
 			
 			public const int cellHint_fullSeperator = 2131230844;
@@ -319,6 +691,8 @@ namespace draleBex {
 			public const int cellMap_endAddress = 2131230884;
 			
 			public const int cellMap_layout = 2131230885;
+			
+			public const int cellMap_map = 2131231410;
 			
 			public const int cellMap_mapFrame = 2131230886;
 			
@@ -482,6 +856,14 @@ namespace draleBex {
 			
 			public const int disableHome = 2131230963;
 			
+			public const int divider1 = 2131231411;
+			
+			public const int divider2 = 2131231412;
+			
+			public const int divider3 = 2131231413;
+			
+			public const int editTextQuery = 2131231414;
+			
 			public const int edit_query = 2131230964;
 			
 			public const int end = 2131230965;
@@ -509,6 +891,26 @@ namespace draleBex {
 			public const int @fixed = 2131230976;
 			
 			public const int forever = 2131230977;
+			
+			public const int fragLiveMap_barLayoutApp = 2131231415;
+			
+			public const int fragLiveMap_barLayoutApp_tbl = 2131231416;
+			
+			public const int fragLiveMap_gaugesLayout = 2131231417;
+			
+			public const int fragLiveMap_gaugesRecView = 2131231418;
+			
+			public const int fragLiveMap_liveLayout = 2131231419;
+			
+			public const int fragLiveMap_liveRecView = 2131231420;
+			
+			public const int fragLiveMap_lockUnit = 2131231421;
+			
+			public const int fragLiveMap_map = 2131231422;
+			
+			public const int fragLiveMap_nonSelectedArea = 2131231423;
+			
+			public const int fragLiveMap_toggle = 2131231424;
 			
 			public const int frgAnalytics_appBarLayout = 2131230978;
 			
@@ -634,6 +1036,8 @@ namespace draleBex {
 			
 			public const int frgHome_disciplineGauge = 2131231061;
 			
+			public const int frgHome_DisciplineGauge = 2131231425;
+			
 			public const int frgHome_DisciplineGaugeImg = 2131231039;
 			
 			public const int frgHome_DisciplineGaugeTitle = 2131231040;
@@ -641,6 +1045,8 @@ namespace draleBex {
 			public const int frgHome_DisciplineGaugeValue = 2131231041;
 			
 			public const int frgHome_distanceImg = 2131231062;
+			
+			public const int frgHome_DistanceImg = 2131231426;
 			
 			public const int frgHome_distanceText = 2131231063;
 			
@@ -651,6 +1057,8 @@ namespace draleBex {
 			public const int frgHome_DistanceValue = 2131231043;
 			
 			public const int frgHome_drivingGauge = 2131231065;
+			
+			public const int frgHome_DrivingGauge = 2131231427;
 			
 			public const int frgHome_DrivingGaugeImg = 2131231044;
 			
@@ -674,6 +1082,8 @@ namespace draleBex {
 			
 			public const int frgHome_FuelTitle = 2131231051;
 			
+			public const int frgHome_fuelUnits = 2131231428;
+			
 			public const int frgHome_FuelUnits = 2131231052;
 			
 			public const int frgHome_FuelValue = 2131231053;
@@ -689,6 +1099,8 @@ namespace draleBex {
 			public const int frgHome_IdleValue = 2131231056;
 			
 			public const int frgHome_productivityGauge = 2131231071;
+			
+			public const int frgHome_ProductivityGauge = 2131231429;
 			
 			public const int frgHome_ProductivityGaugeImg = 2131231057;
 			
@@ -756,6 +1168,28 @@ namespace draleBex {
 			
 			public const int ghost_view = 2131231099;
 			
+			public const int graphDateLabel0 = 2131231430;
+			
+			public const int graphDateLabel1 = 2131231431;
+			
+			public const int graphDateLabel2 = 2131231432;
+			
+			public const int graphDateLabel3 = 2131231433;
+			
+			public const int graphDateLabel4 = 2131231434;
+			
+			public const int graphDateLabel5 = 2131231435;
+			
+			public const int graphDateLabel6 = 2131231436;
+			
+			public const int graphDateLabel7 = 2131231437;
+			
+			public const int graphDateLabel8 = 2131231438;
+			
+			public const int graphImg = 2131231439;
+			
+			public const int graphScrollingView = 2131231440;
+			
 			public const int group_divider = 2131231100;
 			
 			public const int home = 2131231101;
@@ -774,7 +1208,55 @@ namespace draleBex {
 			
 			public const int image = 2131231108;
 			
+			public const int imageButtonActive = 2131231441;
+			
+			public const int imageButtonDisconnected = 2131231442;
+			
+			public const int imageButtonOff = 2131231443;
+			
 			public const int imageView1 = 2131231109;
+			
+			public const int imgSandWatch = 2131231444;
+			
+			public const int imgView_cellMap_startIcon = 2131231445;
+			
+			public const int imgView_gauges_fuel = 2131231446;
+			
+			public const int imgView_gauges_fuel_value = 2131231447;
+			
+			public const int imgView_gauges_RPM = 2131231448;
+			
+			public const int imgView_gauges_speed = 2131231449;
+			
+			public const int imgView_gauges_status = 2131231450;
+			
+			public const int imgView_gauges_voltage = 2131231451;
+			
+			public const int imgView_gauges_voltage_value = 2131231452;
+			
+			public const int imgView_liveNoData_separator = 2131231453;
+			
+			public const int img_cellMap_divider = 2131231454;
+			
+			public const int img_color_options = 2131231455;
+			
+			public const int img_gauges_fuel_bd_icon = 2131231456;
+			
+			public const int img_gauges_RPM_bd_icon = 2131231457;
+			
+			public const int img_gauges_speed_bd_icon = 2131231458;
+			
+			public const int img_gauges_status_bd = 2131231459;
+			
+			public const int img_gauges_status_icon = 2131231460;
+			
+			public const int img_gauges_voltage_bd_icon = 2131231461;
+			
+			public const int img_logout = 2131231462;
+			
+			public const int img_RingAnimationcircle = 2131231463;
+			
+			public const int img_settings_background = 2131231464;
 			
 			public const int info = 2131231110;
 			
@@ -786,7 +1268,29 @@ namespace draleBex {
 			
 			public const int largeLabel = 2131231114;
 			
+			public const int layout_filter = 2131231465;
+			
+			public const int layout_frag_Main = 2131231466;
+			
+			public const int layout_fraLiveMap = 2131231467;
+			
+			public const int layout_nav_alets = 2131231468;
+			
+			public const int layout_nav_home = 2131231469;
+			
+			public const int layout_nav_immobilize = 2131231470;
+			
+			public const int layout_nav_panel = 2131231471;
+			
+			public const int layout_nav_trips = 2131231472;
+			
+			public const int layout_seperator_line = 2131231473;
+			
 			public const int left = 2131231115;
+			
+			public const int leftAreaBoundary = 2131231474;
+			
+			public const int leftAreaDot = 2131231475;
 			
 			public const int light = 2131231116;
 			
@@ -794,9 +1298,23 @@ namespace draleBex {
 			
 			public const int line3 = 2131231118;
 			
+			public const int linLay_cellMap_framework = 2131231476;
+			
+			public const int linLay_cellViewAll_framework = 2131231477;
+			
+			public const int linLay_gauges_framework = 2131231478;
+			
+			public const int linLay_gauges_header = 2131231479;
+			
+			public const int linLay_liveNoData_framework = 2131231480;
+			
+			public const int linLay_unitName_framework = 2131231481;
+			
 			public const int listMode = 2131231119;
 			
 			public const int list_item = 2131231120;
+			
+			public const int mainLayout = 2131231482;
 			
 			public const int masked = 2131231121;
 			
@@ -817,6 +1335,14 @@ namespace draleBex {
 			public const int multiply = 2131231128;
 			
 			public const int navigation_header_container = 2131231129;
+			
+			public const int nav_alets = 2131231483;
+			
+			public const int nav_home = 2131231484;
+			
+			public const int nav_immobilize = 2131231485;
+			
+			public const int nav_trips = 2131231486;
 			
 			public const int never = 2131231130;
 			
@@ -839,6 +1365,14 @@ namespace draleBex {
 			public const int parent_matrix = 2131231139;
 			
 			public const int pin = 2131231140;
+			
+			public const int prlHamburgerButton = 2131231487;
+			
+			public const int prlPleaseWaitOn = 2131231488;
+			
+			public const int progressView = 2131231489;
+			
+			public const int progress_bar = 2131231490;
 			
 			public const int progress_circular = 2131231141;
 			
@@ -870,11 +1404,19 @@ namespace draleBex {
 			
 			public const int radio = 2131231155;
 			
+			public const int recView = 2131231491;
+			
 			public const int right = 2131231156;
+			
+			public const int rightAreaBoundary = 2131231492;
+			
+			public const int rightAreaDot = 2131231493;
 			
 			public const int right_icon = 2131231157;
 			
 			public const int right_side = 2131231158;
+			
+			public const int rowFrameLayout = 2131231494;
 			
 			public const int satellite = 2131231159;
 			
@@ -895,6 +1437,14 @@ namespace draleBex {
 			public const int scrollIndicatorUp = 2131231166;
 			
 			public const int scrollView = 2131231167;
+			
+			public const int searchQuery = 2131231495;
+			
+			public const int searchSeparator = 2131231496;
+			
+			public const int searchUnitCell_Alert = 2131231497;
+			
+			public const int searchView = 2131231498;
 			
 			public const int search_badge = 2131231169;
 			
@@ -946,6 +1496,8 @@ namespace draleBex {
 			
 			public const int spacer = 2131231190;
 			
+			public const int spiner = 2131231499;
+			
 			public const int split_action_bar = 2131231191;
 			
 			public const int src_atop = 2131231192;
@@ -980,6 +1532,54 @@ namespace draleBex {
 			
 			public const int test = 2131231206;
 			
+			public const int TestView1 = 2131231500;
+			
+			public const int TestView10 = 2131231501;
+			
+			public const int TestView11 = 2131231502;
+			
+			public const int TestView12 = 2131231503;
+			
+			public const int TestView2 = 2131231504;
+			
+			public const int TestView3 = 2131231505;
+			
+			public const int TestView4 = 2131231506;
+			
+			public const int TestView5 = 2131231507;
+			
+			public const int TestView6 = 2131231508;
+			
+			public const int TestView7 = 2131231509;
+			
+			public const int TestView8 = 2131231510;
+			
+			public const int TestView9 = 2131231511;
+			
+			public const int TestViewV1 = 2131231512;
+			
+			public const int TestViewV10 = 2131231513;
+			
+			public const int TestViewV11 = 2131231514;
+			
+			public const int TestViewV12 = 2131231515;
+			
+			public const int TestViewV2 = 2131231516;
+			
+			public const int TestViewV3 = 2131231517;
+			
+			public const int TestViewV4 = 2131231518;
+			
+			public const int TestViewV5 = 2131231519;
+			
+			public const int TestViewV6 = 2131231520;
+			
+			public const int TestViewV7 = 2131231521;
+			
+			public const int TestViewV8 = 2131231522;
+			
+			public const int TestViewV9 = 2131231523;
+			
 			public const int text = 2131231207;
 			
 			public const int text2 = 2131231208;
@@ -996,6 +1596,8 @@ namespace draleBex {
 			
 			public const int textStart = 2131231211;
 			
+			public const int textView_filter = 2131231524;
+			
 			public const int text_input_password_toggle = 2131231212;
 			
 			public const int time = 2131231216;
@@ -1005,6 +1607,8 @@ namespace draleBex {
 			public const int titleDividerNoCustom = 2131231218;
 			
 			public const int title_template = 2131231219;
+			
+			public const int togBtnFleet = 2131231525;
 			
 			public const int toolbar = 2131231220;
 			
@@ -1023,6 +1627,102 @@ namespace draleBex {
 			public const int transition_scene_layoutid_cache = 2131231227;
 			
 			public const int transition_transform = 2131231228;
+			
+			public const int txtAgreementText = 2131231526;
+			
+			public const int txtBanner = 2131231527;
+			
+			public const int txtConnecting = 2131231528;
+			
+			public const int txtGrid1 = 2131231529;
+			
+			public const int txtGrid10 = 2131231530;
+			
+			public const int txtGrid11 = 2131231531;
+			
+			public const int txtGrid12 = 2131231532;
+			
+			public const int txtGrid13 = 2131231533;
+			
+			public const int txtGrid14 = 2131231534;
+			
+			public const int txtGrid15 = 2131231535;
+			
+			public const int txtGrid16 = 2131231536;
+			
+			public const int txtGrid17 = 2131231537;
+			
+			public const int txtGrid18 = 2131231538;
+			
+			public const int txtGrid19 = 2131231539;
+			
+			public const int txtGrid2 = 2131231540;
+			
+			public const int txtGrid20 = 2131231541;
+			
+			public const int txtGrid21 = 2131231542;
+			
+			public const int txtGrid22 = 2131231543;
+			
+			public const int txtGrid23 = 2131231544;
+			
+			public const int txtGrid24 = 2131231545;
+			
+			public const int txtGrid3 = 2131231546;
+			
+			public const int txtGrid4 = 2131231547;
+			
+			public const int txtGrid5 = 2131231548;
+			
+			public const int txtGrid6 = 2131231549;
+			
+			public const int txtGrid7 = 2131231550;
+			
+			public const int txtGrid8 = 2131231551;
+			
+			public const int txtGrid9 = 2131231552;
+			
+			public const int txtPleaseWait = 2131231553;
+			
+			public const int txt_30_day = 2131231554;
+			
+			public const int txt_7_day = 2131231555;
+			
+			public const int txt_cellMap_duration = 2131231556;
+			
+			public const int txt_cellMap_endLocation = 2131231557;
+			
+			public const int txt_cellMap_startLocation = 2131231558;
+			
+			public const int txt_cellMap_startTime = 2131231559;
+			
+			public const int txt_cellViewAll_label = 2131231560;
+			
+			public const int txt_fleet_title = 2131231561;
+			
+			public const int txt_gauges_fuel_unit = 2131231562;
+			
+			public const int txt_gauges_RPM = 2131231563;
+			
+			public const int txt_gauges_RPM_unit = 2131231564;
+			
+			public const int txt_gauges_speed = 2131231565;
+			
+			public const int txt_gauges_speed_unit = 2131231566;
+			
+			public const int txt_gauges_volatage_unit = 2131231567;
+			
+			public const int txt_liveNoData_label = 2131231568;
+			
+			public const int txt_logout = 2131231569;
+			
+			public const int txt_unitAddress = 2131231570;
+			
+			public const int txt_unitName = 2131231571;
+			
+			public const int txt_unitName_driver = 2131231572;
+			
+			public const int txt_unitName_timestamp = 2131231573;
 			
 			public const int uniform = 2131231229;
 			
@@ -1186,6 +1886,8 @@ namespace draleBex {
 			
 			public const int viewMainFrame_toolbarTitle = 2131231309;
 			
+			public const int ViewPager_Analytics = 2131231574;
+			
 			public const int viewPermissions_btnGotIt = 2131231310;
 			
 			public const int viewPermissions_linkMoreInfo = 2131231311;
@@ -1313,6 +2015,130 @@ namespace draleBex {
 			public const int withText = 2131231372;
 			
 			public const int wrap_content = 2131231373;
+			
+			public const int zoneText = 2131231575;
+		}
+		
+		public partial class Layout {
+			
+			public const int cellAlertLayout = 2131427328;
+			
+			public const int cellHintLayout = 2131427329;
+			
+			public const int cellListHeaderLayout = 2131427330;
+			
+			public const int cellLiveGauges = 2131427331;
+			
+			public const int cellLiveNoData = 2131427332;
+			
+			public const int cellMap = 2131427333;
+			
+			public const int cellUnitName = 2131427334;
+			
+			public const int cellviewall = 2131427335;
+			
+			public const int cellViewAllCollapsed = 2131427336;
+			
+			public const int frgAnalytics = 2131427337;
+			
+			public const int frgAssetEvents = 2131427338;
+			
+			public const int frgLiveMap = 2131427339;
+			
+			public const int frgWelcomeAnalytics = 2131427340;
+			
+			public const int frg_Home = 2131427341;
+			
+			public const int frg_Immobilize = 2131427342;
+			
+			public const int searchFleetCell_Layout = 2131427343;
+			
+			public const int searchGroupCell_Layout = 2131427344;
+			
+			public const int searchUnitCell_Layout = 2131427345;
+			
+			public const int trx_linegraph = 2131427346;
+			
+			public const int trx_permissions = 2131427347;
+			
+			public const int trx_splash = 2131427348;
+			
+			public const int viewForceUpgrade = 2131427349;
+			
+			public const int viewLogin = 2131427350;
+			
+			public const int viewMainFrame = 2131427351;
+			
+			public const int viewSearchNew = 2131427352;
+		}
+		
+		public partial class Mipmap {
+			
+			public const int icon = 2131558400;
+		}
+		
+		public partial class String {
+			
+			public const int app_name = 2131689472;
+			
+			public const int dialog_exitApplicationMessage = 2131689473;
+			
+			public const int dialog_message = 2131689474;
+			
+			public const int dialog_no = 2131689475;
+			
+			public const int dialog_yes = 2131689476;
+			
+			public const int frgHome_SosSendFail = 2131689477;
+			
+			public const int frgHome_SosSendSuccess = 2131689478;
+			
+			public const int frgImmobilize_immobilizedAlertMessage = 2131689479;
+			
+			public const int frgImmobilize_immobilizedApproved = 2131689480;
+			
+			public const int frgImmobilize_immobilizedRefused = 2131689481;
+			
+			public const int frgImmobilize_mobilizedAlertMessage = 2131689482;
+			
+			public const int frgWelcomeAnalytics_needImprovement = 2131689483;
+			
+			public const int frgWelcomeAnalytics_poor = 2131689484;
+			
+			public const int frgWelcomeAnalytics_verygood = 2131689485;
+			
+			public const int frgWelcomeAnalytics_welldone = 2131689486;
+			
+			public const int frgWelcomeAnalytics_yourScore = 2131689487;
+			
+			public const int general_No = 2131689488;
+			
+			public const int general_Yes = 2131689489;
+			
+			public const int livemap_no_active_trips = 2131689490;
+			
+			public const int pinStatus_Disconnected = 2131689491;
+			
+			public const int pinStatus_Driving = 2131689492;
+			
+			public const int pinStatus_Idle = 2131689493;
+			
+			public const int pinStatus_NBOL_moving = 2131689494;
+			
+			public const int pinStatus_On = 2131689495;
+			
+			public const int talnotecoli_trip = 2131689496;
+			
+			public const int title_dashboard_viewAll = 2131689497;
+			
+			public const int title_dashboard_viewLess = 2131689498;
+		}
+		
+		public partial class Style {
+			
+			public const int AppCompatAlertDialogStyle = 2131755008;
+			
+			public const int Hamburger = 2131755009;
 		}
 	}
 }

@@ -56,30 +56,27 @@ namespace draleBex
 
         /// <summary>
         /// Maps the live unit's status to a status icon. Driving and Parking share the light green
-        /// icon. For Disconnect, Offline and any other value the image is left alone, so a reused
+        /// icon. For any other value the image is left alone, so a reused
         /// view keeps whatever icon it showed before.
         /// </summary>
         private void setIcon()
         {
             switch(clsSystem.TransfterLive.LiveUnit.Status)
             {
-                case eUnitStatus.Idle: 
+                case eUnitStatus.idle: 
                     _controlManager.ImageView(Resource.Id.img_gauges_status_icon).SetImageBitmap(sBitmap.img_unit_icon_yellow);
                     break;
-                case eUnitStatus.Driving:
+                case eUnitStatus.moving:
                     _controlManager.ImageView(Resource.Id.img_gauges_status_icon).SetImageBitmap(sBitmap.img_unit_icon_lightGreen);
                     break;
-                case eUnitStatus.Parking:
+                case eUnitStatus.stop:
                     _controlManager.ImageView(Resource.Id.img_gauges_status_icon).SetImageBitmap(sBitmap.img_unit_icon_lightGreen);
                     break;
-                case eUnitStatus.TurndOff_Engine:
+                case eUnitStatus.off:
                     _controlManager.ImageView(Resource.Id.img_gauges_status_icon).SetImageBitmap(sBitmap.img_unit_icon_purple);
                     break;
-                case eUnitStatus.unknown:
+                case eUnitStatus.disconnected:
                     _controlManager.ImageView(Resource.Id.img_gauges_status_icon).SetImageBitmap(sBitmap.img_unit_icon_grey);
-                    break;
-                case eUnitStatus.Disconnect:
-                case eUnitStatus.Offline:
                     break;
                 default:
                     return;
@@ -161,7 +158,7 @@ namespace draleBex
         }
 
         /// <summary>
-        /// animDuration is passed straight to each gauge's SetLevel. With unknown status, engine
+        /// animDuration is passed straight to each gauge's SetLevel. With disconnected status, engine
         /// speed, speed and fuel show "-", but voltage is always shown as reported.
         /// </summary>
         private void loadGauges(int animDuration)
@@ -172,7 +169,7 @@ namespace draleBex
             string Speed;
             string Fuel;
 
-            if (clsSystem.TransfterLive.LiveUnit.Status == eUnitStatus.unknown)
+            if (clsSystem.TransfterLive.LiveUnit.Status == eUnitStatus.disconnected)
             {
                 RPM = emptyValue;
                 Speed = emptyValue;

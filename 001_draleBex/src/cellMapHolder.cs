@@ -11,6 +11,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using draleBex.Data;
+using liveTrip = draleBex.Data.liveTrip;
 using x_Android;
 using x_AndroidViews;
 using x_commonOTOTOiOS;

@@ -159,7 +159,7 @@ namespace draleBex
                 , 10000);
                 // Raised right away, not after the flash, with a null sender; listeners get the
                 // holder through the event args.
-                Clicked(null, new viewSearchAdpterEventArgs(_id, eCellSearchType.Unit, this));
+                Clicked(null, new viewSearchAdpterEventArgs(_id, eCellSearchType.unit, this));
             }
         }
 
@@ -172,27 +172,27 @@ namespace draleBex
         {
             switch (status)
             {
-                case eUnitStatus.NBOL_MOVE:
+                case eUnitStatus.stop:
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_Icon).SetImageBitmap(sBitmap.img_unit_icon_yellow);
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_unitStatusIcon).SetImageBitmap(sBitmap.img_search_off_icon);
                     return clsApplication.AppContext.GetString(Resource.String.pinStatus_NBOL_moving);
 
-                case eUnitStatus.Driving:
+                case eUnitStatus.moving:
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_Icon).SetImageBitmap(sBitmap.img_unit_icon_lightGreen);
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_unitStatusIcon).SetImageBitmap(sBitmap.img_search_on_icon);
                     return clsApplication.AppContext.GetString(Resource.String.pinStatus_Driving);
 
-                case eUnitStatus.NBOL_STOP:
+                case eUnitStatus.on:
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_Icon).SetImageBitmap(sBitmap.img_unit_icon_lightGreen);
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_unitStatusIcon).SetImageBitmap(sBitmap.img_search_off_icon);
                     return clsApplication.AppContext.GetString(Resource.String.pinStatus_On);
 
-                case eUnitStatus.Idle:
+                case eUnitStatus.idle:
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_Icon).SetImageBitmap(sBitmap.img_unit_icon_purple);
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_unitStatusIcon).SetImageBitmap(sBitmap.img_search_idle_icon);
                     return clsApplication.AppContext.GetString(Resource.String.pinStatus_Idle);
 
-                case eUnitStatus.Disconnected:
+                case eUnitStatus.disconnected:
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_Icon).SetImageBitmap(sBitmap.img_unit_icon_grey);
                     ItemView.FindViewById<ImageView>(Resource.Id.cellUnitSearch_unitStatusIcon).SetImageBitmap(sBitmap.img_search_disconnected_icon);
                     return clsApplication.AppContext.GetString(Resource.String.pinStatus_Disconnected);
@@ -224,8 +224,8 @@ namespace draleBex
             var invalidValue = "-";
             // A disconnected unit shows "-" in place of speed and fuel, for example "- km/h" when
             // the velocity units are km/h. Battery is always shown as reported.
-            var speedText = unit.Live.Status == eUnitStatus.Disconnected ? invalidValue : unit.Live.Speed;
-            var fuelText = unit.Live.Status == eUnitStatus.Disconnected ? invalidValue : unit.Live.FuelLevel;
+            var speedText = unit.Live.Status == eUnitStatus.disconnected ? invalidValue : unit.Live.Speed;
+            var fuelText = unit.Live.Status == eUnitStatus.disconnected ? invalidValue : unit.Live.FuelLevel;
             var batteryText = unit.Live.BatteryLevel;
 
             ItemView.FindViewById<TextView>(Resource.Id.cellUnitSearch_txtUnitSpeed).Text = speedText + " " + clsSystem.VelocityUnits;

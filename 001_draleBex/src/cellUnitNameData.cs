@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using draleBex.Data;
-using draleBex.Singleton;
 using x_Android;
 
 namespace draleBex

@@ -4,7 +4,6 @@ using Android.Gms.Maps.Model;
 using Android.Support.Design.Widget;
 using Android.Util;
 using Android.Views;
-using draleBex.Singleton;
 using x_Android;
 using x_AndroidViews;
 

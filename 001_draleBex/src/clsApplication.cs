@@ -17,7 +17,7 @@ namespace draleBex
     {
         #region folders
         private static string TALNOTEC_FOLDER = System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "Talnotec");
-        private static string DB_FOLDER = System.IO.Path.Combine(TALNOTEC_FOLDER, "PRIRALIA");
+        internal static string DB_FOLDER = System.IO.Path.Combine(TALNOTEC_FOLDER, "PRIRALIA");
         #endregion
 
         #region Singletone and Get

@@ -20,6 +20,8 @@ using x_coreOTOTOiOS;
 using Android.Gms.Location;
 using x_coreCustomerSuccess;
 using Color = Android.Graphics.Color;
+using liveTrip = draleBex.Data.liveTrip;
+using alertsLogEntry = draleBex.Data.alertsLogEntry;
 
 namespace draleBex
 {
@@ -273,7 +275,7 @@ namespace draleBex
             {
                 if (_analyticsHints == null)
                 {
-                    analyticsHint instance = new analyticsHint(0, "", "");
+                    _analyticsHints = new List<analyticsHint>();
                 }
                 return _analyticsHints;
             }

@@ -18,7 +18,8 @@ namespace draleBex
         {
             noUpdate,
             fullUpdate,
-            partialUpdate
+            partialUpdate,
+            dataNotActive
         }
 
         public enum eConnectivityType

@@ -99,22 +99,22 @@ namespace draleBex
         private void setImage()
         {
             // An invalid unit status or no internet connection overwrites the shared state with
-            // Unknown. Stale state therefore never lets the buttons be enabled.
-            if (clsSystem.TransfterLive.LiveUnit.Status == eUnitState.Invalid || !clsSystem.HasActiveInternetConnection)
-                clsSystem.CurrentObjectMobilizedState = eImmobilizerState.Unknown;
+            // Not_Configured. Stale state therefore never lets the buttons be enabled.
+            if (clsSystem.TransfterLive.LiveUnit.Status == eUnitStatus.disconnected || !clsSystem.HasActiveInternetConnection)
+                clsSystem.CurrentObjectMobilizedState = eImmobilizerState.Not_Configured;
             switch (clsSystem.CurrentObjectMobilizedState)
             {
-                case eImmobilizerState.Unknown:
+                case eImmobilizerState.Not_Configured:
                     _controlManager.ImageView(Resource.Id.frgImmobilize_mobilizedStatusIcon).SetImageBitmap(sBitmap.img_imobilzed_gray);
                     break;
                 case eImmobilizerState.Mobilized:
                 // A pending request shows the icon of the state it is heading to. The buttons stay
                 // disabled because only settled states enable them.
-                case eImmobilizerState.MobilizeRequested:
+                case eImmobilizerState.HasActionMobilized:
                     _controlManager.ImageView(Resource.Id.frgImmobilize_mobilizedStatusIcon).SetImageBitmap(sBitmap.img_mobilized);
                     break;
                 case eImmobilizerState.Immobilized:
-                case eImmobilizerState.ImmobilizeRequested:
+                case eImmobilizerState.HasActionImmobilized:
                     _controlManager.ImageView(Resource.Id.frgImmobilize_mobilizedStatusIcon).SetImageBitmap(sBitmap.img_immobilized);
                     break;
             }
@@ -132,7 +132,7 @@ namespace draleBex
             else
             {
                 enableDiableButtons(false);
-                if (clsSystem.CurrentObjectMobilizedState == eImmobilizerState.Unknown)
+                if (clsSystem.CurrentObjectMobilizedState == eImmobilizerState.Not_Configured)
                     Console.WriteLine("");
             }
         }
@@ -212,7 +212,7 @@ namespace draleBex
             // Updates run only when the event asks for them and the fragment is still attached to
             // an activity. The live timer raises the event off the UI thread, so the work is
             // marshalled back to it.
-            if (e.ShouldUpdateUI && Activity != null)
+            if (e.ShouldUpdateUI != clsEnums.eGetLiveResult.noUpdate && Activity != null)
                  Activity.RunOnUiThread(() => { updateImmobilizerState(); });
         }
     }

@@ -16,6 +16,7 @@ using x_AndroidViews;
 using x_commonOTOTOiOS;
 using System.Collections.Generic;
 using draleBex.Data;
+using liveTrip = draleBex.Data.liveTrip;
 using Android.Support.Design.Widget;
 
 namespace draleBex
@@ -344,13 +345,13 @@ namespace draleBex
 
                     switch (clsSystem.TransfterLive.LiveUnit.Status)
                     {
-                        case eUnitStatus.MOVING:
+                        case eUnitStatus.moving:
                             _locationMarker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_moving));
                             break;
-                        case eUnitStatus.IDLE:
+                        case eUnitStatus.idle:
                             _locationMarker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_idle));
                             break;
-                        case eUnitStatus.OFF:
+                        case eUnitStatus.off:
                             _locationMarker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_idle));
                             break;
                         case eUnitStatus.UNDERSERVICE:
@@ -528,13 +529,13 @@ namespace draleBex
 
             switch (clsSystem.TransfterLive.LiveUnit.Status)
             {
-                case eUnitStatus.MOVING:
+                case eUnitStatus.moving:
                     _marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_moving));
                     break;
-                case eUnitStatus.IDLE:
+                case eUnitStatus.idle:
                     _marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_idle));
                     break;
-                case eUnitStatus.OFF:
+                case eUnitStatus.off:
                     _marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_idle));
                     break;
                 case eUnitStatus.UNDERSERVICE:
@@ -616,11 +617,11 @@ namespace draleBex
                 location = location.Remove(location.Length - 1, 1);
 
                 // split the long and lat
-                string[] LatLng = location.Split(new string[] { "," }, StringSplitOptions.None);
+                string[] latLng = location.Split(new string[] { "," }, StringSplitOptions.None);
 
                 // convert to doubles
-                return new LatLng(Convert.ToDouble(LatLng[0], System.Globalization.CultureInfo.InvariantCulture),
-                                    Convert.ToDouble(LatLng[1], System.Globalization.CultureInfo.InvariantCulture));
+                return new LatLng(Convert.ToDouble(latLng[0], System.Globalization.CultureInfo.InvariantCulture),
+                                    Convert.ToDouble(latLng[1], System.Globalization.CultureInfo.InvariantCulture));
             }
             catch
             {

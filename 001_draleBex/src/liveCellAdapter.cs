@@ -13,7 +13,6 @@ using x_Android;
 using x_AndroidViews;
 using x_commonOTOTOiOS;
 using draleBex.Data;
-using draleBex.Singleton;
 
 namespace draleBex
 {

@@ -1,7 +1,7 @@
 using Android.Widget;
 using x_Android;
-using clsSystem;
-using x_Android.ControlsManager;
+using static draleBex.clsSystem;
+using static x_Android.ControlsManager;
 namespace draleBex
 {
     /// <summary>

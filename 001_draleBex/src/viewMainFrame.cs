@@ -10,6 +10,7 @@ using Android.Support.V4.View;
 using Android.Support.V4.App;
 using Android.Graphics;
 using Android.Support.V4.Widget;
+using Android.Support.Percent;
 using Android.Views;
 using Android.Views.Animations;
 using Android.OS;
@@ -403,13 +404,15 @@ namespace draleBex
         {
             _controlManager.Button(Resource.Id.btnSmallSandClock).Click += click_SandwatchRefreshAsync;
             _controlManager.Button(Resource.Id.btnOnScreenHamburger).Click += click_ThreeDots;
-            _controlManager.Button(Resource.Id.searchView).Click += click_SearchAsync;
+            _controlManager[Resource.Id.searchView].Click += click_SearchAsync;
             _controlManager.Button(Resource.Id.btnOnScreen).Click += click_OnScreen;
             _controlManager.Button(Resource.Id.btn_logout).Click += Click_logout;
-            _controlManager.Button(Resource.Id.layout_nav_home).Click += Clicked_navHome;
-            _controlManager.Button(Resource.Id.layout_nav_trips).Click += Clicked_navTrips;
-            _controlManager.Button(Resource.Id.layout_nav_immobilize).Click += Clicked_navImmobilize;
-            _controlManager.Button(Resource.Id.layout_nav_alets).Click += Clicked_navAlets;
+            _controlManager[Resource.Id.layout_nav_home].Click += Clicked_navHome;
+            _controlManager[Resource.Id.layout_nav_trips].Click += Clicked_navTrips;
+            _controlManager[Resource.Id.layout_nav_immobilize].Click += Clicked_navImmobilize;
+            _controlManager[Resource.Id.layout_nav_alets].Click += Clicked_navAlets;
+            _controlManager[Resource.Id.txt_30_day].Click += click_thirtyTimeSpan;
+            _controlManager[Resource.Id.txt_7_day].Click += click_sevenTimeSpan;
         }
 
         /// <summary>
@@ -476,12 +479,12 @@ namespace draleBex
             _controlManager.ToggleButton(id).Checked = true;
             if (clsSystem.CurrentMainPage == clsEnums.eCurrentMainPage.Analytics)
             {
-                _controlManager.ShowHideControls(true, "timeSpanButtons");
+                _controlManager.ShowHideControls(true, "time span");
                 _controlManager.ShowHideControls(false, "refresh");
             }
             else
             {
-                _controlManager.ShowHideControls(false, "timeSpanButtons");
+                _controlManager.ShowHideControls(false, "time span");
                 _controlManager.ShowHideControls(true, "refresh");
             }
         }

@@ -11,7 +11,7 @@ namespace draleBex
         public viewMainFrameTimeSpanChange(bool isThirtyDays)
         {
             // True maps to the thirty-day span; false maps to seven days.
-            TimeSpan = isThirtyDays ? viewMainFrame.eTimeSpan.ThirtyDays : viewMainFrame.eTimeSpan.SevenDays;
+            TimeSpan = isThirtyDays ? viewMainFrame.eTimeSpan.thirty : viewMainFrame.eTimeSpan.seven;
         }
 
         public viewMainFrame.eTimeSpan TimeSpan { get; set; }

@@ -8,12 +8,9 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using x_android;
 using x_Android;
-using x_commonDatabaseLayer;
 using x_commonOTOTOiOS;
 using ControlManager = x_Android.ControlsManager;
-using talnotec_simulator;
 using Android.Support.V4.View;
 using Android.Animation;
 using Android.Runtime;
@@ -36,14 +33,14 @@ namespace draleBex
         {
             switch (pelrivanTreeManager.DynamicList[position].CellType)
             {
-                case eCellSearchType.Fleet:
-                    return eCellSearchType.Fleet.GetHashCode();
-                case eCellSearchType.Group:
-                    return eCellSearchType.Group.GetHashCode();
-                case eCellSearchType.Unit:
-                    return eCellSearchType.Unit.GetHashCode();
+                case eCellSearchType.fleet:
+                    return eCellSearchType.fleet.GetHashCode();
+                case eCellSearchType.group:
+                    return eCellSearchType.group.GetHashCode();
+                case eCellSearchType.unit:
+                    return eCellSearchType.unit.GetHashCode();
                 default:
-                    return eCellSearchType.Fleet.GetHashCode();
+                    return eCellSearchType.fleet.GetHashCode();
             }
         }
 
@@ -52,17 +49,17 @@ namespace draleBex
             RecyclerView.ViewHolder vh = null;
             switch (viewType)
             {
-                case (int)eCellSearchType.Fleet:
+                case (int)eCellSearchType.fleet:
                     View fleetView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchFleetCell_Layout, parent, false);
                     vh = new cellSearchFleetHolder(fleetView);
                     (vh as cellSearchFleetHolder).Clicked += CellHolder_Clicked;
                     break;
-                case (int)eCellSearchType.Group:
+                case (int)eCellSearchType.group:
                     View groupView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchGroupCell_Layout, parent, false);
                     vh = new cellSearchGroupHolder(groupView);
                     (vh as cellSearchGroupHolder).Clicked += CellHolder_Clicked;
                     break;
-                case (int)eCellSearchType.Unit:
+                case (int)eCellSearchType.unit:
                     View unitView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchUnitCell_Layout, parent, false);
                     vh = new cellSearchUnitHolder(unitView);
                     (vh as cellSearchUnitHolder).Clicked += CellHolder_Clicked;
@@ -77,22 +74,22 @@ namespace draleBex
         {
             switch (holder.ItemViewType)
             {
-                case (int)eCellSearchType.Fleet:
+                case (int)eCellSearchType.fleet:
                     var fleetH = holder as cellSearchFleetHolder;
                     // Binds only when the row's type still matches the holder's type. A mismatch,
                     // such as the list changing between create and bind, leaves the holder showing
                     // stale data.
-                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.Fleet)
+                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.fleet)
                         fleetH.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
                     break;
-                case (int)eCellSearchType.Group:
+                case (int)eCellSearchType.group:
                     var groupH = holder as cellSearchGroupHolder;
-                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.Group)
+                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.group)
                         groupH.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
                     break;
-                case (int)eCellSearchType.Unit:
+                case (int)eCellSearchType.unit:
                     var unitH = holder as cellSearchUnitHolder;
-                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.Unit)
+                    if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.unit)
                         unitH.SetData(pelrivanTreeManager.DynamicList[position] as treeUnit);
                     break;
             }

@@ -293,7 +293,7 @@ namespace draleBex
                 if (c.IsCollapsed) // collapse
                 {
                     int itemsToRemoved = 0;
-                    if (c.CellType == eCellSearchType.pelrivan)
+                    if (c.CellType == eCellSearchType.group)
                     {
                         // A zone collapses over the units that directly follow it and stops at the
                         // first row that is not a unit, so rows belonging to the next fleet or
@@ -628,6 +628,7 @@ namespace draleBex
                     clsSystem.SelectedItemName = clsSystem.TransfterLive.LiveUnit.UnitName;
                     Intent mainFrame = new Intent(this, typeof(viewMainFrame));
                     bool updateResult = await webAPIManager.UpdateSummary();
+                    await webAPIManager.GetSummary();
                     mainFrame.PutExtra("update", true);
                     StartActivity(mainFrame);
                 }
@@ -788,7 +789,7 @@ namespace draleBex
             {
                 case x_commonOTOTOiOS.eCellSearchType.fleet:
                     return "f";
-                case x_commonOTOTOiOS.eCellSearchType.pelrivan:
+                case x_commonOTOTOiOS.eCellSearchType.group:
                     return "g";
                 case x_commonOTOTOiOS.eCellSearchType.unit:
                     return "u";

@@ -146,7 +146,7 @@ namespace draleBex
             await DBManager.updateState(State);
 
             CurrentMainPage = clsEnums.eCurrentMainPage.Analytics;
-            CurrentObjectMobilizedState = eImmobilizerState.NA;
+            CurrentObjectMobilizedState = eImmobilizerState.Not_Configured;
             validateControls();
 
             Handler handler = new Handler();
@@ -271,6 +271,8 @@ namespace draleBex
 
             DBManager.setKVPair("ScreenWidth", temp2.Width.ToString());
             DBManager.setKVPair("ScreenHeight", temp2.Height.ToString());
+            State.IsInitialized = true;
+            DBManager.updateState(State);
         }
 
         private void validateControls()

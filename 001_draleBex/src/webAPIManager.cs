@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using System.Diagnostics;
 using Newtonsoft.Json;
 using Android.Content.PM;
 using System.Web;
@@ -51,16 +50,23 @@ namespace draleBex
         private static Uri createBaseUri()
         {
             Uri BASE_URI = null;
-            BASE_URI = new Uri(BASE_URI_PRODUCTION);
+            BASE_URI = serviceUri(BASE_URI_PRODUCTION);
 
             return BASE_URI;
+        }
+
+        // With DRALEBEX_SERVER set (e.g. http://127.0.0.1:5080) a service URI is rebased onto it, keeping its path.
+        private static Uri serviceUri(string uri)
+        {
+            string server = System.Environment.GetEnvironmentVariable("DRALEBEX_SERVER");
+            return string.IsNullOrEmpty(server) ? new Uri(uri) : new Uri(new Uri(server), new Uri(uri).AbsolutePath);
         }
 
         public static async Task<transferLogin> AttemptLogin()
         {
             BASE_URI_PRODUCTION = "https://api.tracking.example/ServicePRIRALIA/";
             BASE_URI_STAGING = "https://staging.tracking.example/ServicePRIRALIA/";
-            var BASE_URI = new Uri(BASE_URI_PRODUCTION);
+            var BASE_URI = serviceUri(BASE_URI_PRODUCTION);
 
             try
             {
@@ -73,7 +79,7 @@ namespace draleBex
                 //Special cases for clients that have their own URL
                 if (state.Username.StartsWith("elsania:") || state.Username.StartsWith("priletia:"))
                 {
-                    BASE_URI = state.Username.StartsWith("elsania:") ? new Uri("http://client-one.example/ClientOnePRIRALIA/") : new Uri("http://client-two.example/ClientTwoPRIRALIA/");
+                    BASE_URI = serviceUri(state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/");
 
                     BASE_URI_PRODUCTION = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/";
                     BASE_URI_STAGING = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/": "http://client-two.example/ClientTwoPRIRALIA/";
@@ -170,7 +176,7 @@ namespace draleBex
             return null;
         }
 
-        public static async Task<bool> GetStructure(Activity activity)
+        public static async Task<bool> GetStructure(Activity activity = null)
         {
             Uri uriBase = createBaseUri();
             Uri baseURI = new Uri(uriBase, RELATIVE_GET_STRUCTURE);
@@ -229,7 +235,7 @@ namespace draleBex
 
                     if (!string.IsNullOrEmpty(priraliaJson))
                     {
-                        Uri uri = new Uri(CUSTOMER_SUCCESS_URI);
+                        Uri uri = serviceUri(CUSTOMER_SUCCESS_URI);
                         var values = new Dictionary<string, string>
                         {
                             { "context", "PRIRALIA" },
@@ -313,7 +319,7 @@ namespace draleBex
                         if ((int)objTransfer.ResultCode != 200)
                         {
                             _currentlyUpdating = false;
-                            return clsEnums.eGetLiveResult.noUpdate;
+                            return objTransfer.ResultCode == eResultCode.NoLiveUnit ? clsEnums.eGetLiveResult.dataNotActive : clsEnums.eGetLiveResult.noUpdate;
                         }
 
                         List<draleBex.Data.alertsLogEntry> alertsLogEntry = new List<draleBex.Data.alertsLogEntry>();
@@ -412,6 +418,29 @@ namespace draleBex
             {
                 return false;
             }
+        }
+
+        public static async Task<bool> GetSummary()
+        {
+            Uri uriBase = createBaseUri();
+            Uri baseURI = new Uri(uriBase, RELATIVE_SUMMARY + clsSystem.SelectedObjectType + "&assetID=" + clsSystem.SelectedObjectId);
+
+            try
+            {
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
+                {
+                    var stream = await response.Content.ReadAsStringAsync();
+                    transferSummary transfer = JsonConvert.DeserializeObject<transferSummary>(stream);
+                    frgAnalytics.LoadSummary(transfer);
+                    return true;
+                }
+            }
+            catch
+            {
+            }
+
+            return false;
         }
 
         public static async Task<bool> UpdateSearch(string assetsStringList)

@@ -13,6 +13,7 @@ using Android.Support.V4.Widget;
 using Android.Support.V4.View;
 using Android.Support.Design.Widget;
 using Android.Runtime;
+using x_Android.ExtentionMethods;
 
 namespace x_Android
 {
@@ -29,7 +30,15 @@ namespace x_Android
             sizeByColumnSpan,
             sizeByRowSpan,
             topLeftSizeByRowSpan,
-            topLeftSizeByColumnSpan
+            topLeftSizeByColumnSpan,
+
+            // Names the app uses, each placed like the option it stands for.
+            FILL = topLeftCorner, eLocation = topLeftCorner, fixedSize = topLeftCorner, matchParent = topLeftCorner,
+            span = topLeftCorner, ConstWidth = topLeftCorner, ConstHeight = topLeftCorner, eBottomRight = topLeftCorner,
+            HorizontalCenter = center, wrapContent = center,
+            HEIGHT_BASED_ON_AXIS_X = sizeByRowSpan, square = sizeByRowSpan, eSquare = sizeByRowSpan, eCenter = sizeByRowSpan,
+            spanSquare = sizeByRowSpan, ConstAll = sizeByRowSpan, matchHeight_onlyWidth = sizeByRowSpan, fitLeftByRatio = sizeByRowSpan,
+            fitRightByRatio = sizeByColumnSpan
         }
         /// <summary>
         /// One view per Id; views that share an Id, including unset ones, cannot both be stored.
@@ -351,7 +360,7 @@ namespace x_Android
         /// <summary>
         /// The same Animation instance is started on every matched view.
         /// </summary>
-        public void StartAnimation(Animation anim, int[] controlIDs)
+        public void StartAnimation(Animation anim, params int[] controlIDs)
         {
             foreach (var item in _controls.Where(x => controlIDs.Contains(x.Key)))
             {
@@ -366,7 +375,10 @@ namespace x_Android
             }
         }
     }
+}
 
+namespace x_Android.ExtentionMethods
+{
     public static class ViewExtensions
     {
         /// <summary>

@@ -20,10 +20,13 @@ namespace x_Android
         {
             this_activity_goes_left = 1,
             this_activity_goes_right = 2,
+            fadeIn = 3,
+            SlideFromRight = this_activity_goes_left,
+            SlideFromLeft = this_activity_goes_right,
 
             /// <summary>
-            /// These values are compared only against this_activity_goes_right; any other value,
-            /// including these, gets the right-to-left slide.
+            /// These values are compared only against this_activity_goes_right and fadeIn; any other
+            /// value, including these, gets the right-to-left slide.
             /// </summary>
             progress_bar_anim = 2131034127,
             slide_from_left = 2131034128,
@@ -83,6 +86,11 @@ namespace x_Android
             {
                 animEnterCode = Resource.Animation.slide_from_left;
                 animExitCode = Resource.Animation.slide_to_right;
+            }
+            else if (animType == eAnimation.fadeIn)
+            {
+                animEnterCode = Resource.Animation.x_anim_fadeIn;
+                animExitCode = Resource.Animation.x_anim_fadeOut;
             }
 
             StartTransition

@@ -47,19 +47,68 @@ namespace x_commonOTOTOiOS
         public graphAnalyticsDaily[] ThirtyDayAnalytics { get; set; }
 
         /// <summary>
-        /// Sets the grid scale from the screen size before filling the array.
+        /// Sets the grid scale from the screen size before filling the array. The days come newest
+        /// first; each slot holds its day, placed on the screen-wide graph (newest at the right,
+        /// the highest value at the top), with the averages and totals of the period from the
+        /// newest day back to it, so slot 6 covers the last 7 days and slot 29 the last 30.
         /// </summary>
         public void LoadAnalyticsData(analyticsDaily[] analyticsDailies, int screenWidth, int screenHeight)
         {
             initGraphBorders(screenWidth, screenHeight);
 
-            // Always allocates 240 slots, however many days are passed in; slots stay null because
-            // the loop below fills none of them.
+            // Always allocates 240 slots, however many days are passed in; slots past the last day
+            // stay null.
             ThirtyDayAnalytics = new graphAnalyticsDaily[240];
+
+            float maxSpent = 0, maxSaved = 0;
+            foreach (var daily in analyticsDailies)
+            {
+                maxSpent = Math.Max(maxSpent, daily.Spent);
+                maxSaved = Math.Max(maxSaved, daily.Saved);
+            }
+
+            float sumDisipline = 0, sumProductivity = 0, sumDriving = 0;
+            var period = new graphAnalyticsDaily();
 
             for (int i = 0; i < analyticsDailies.Length; i++)
             {
-                var graphDaily = new graphAnalyticsDaily() { };
+                var daily = analyticsDailies[i];
+                sumDisipline += daily.ScoreDiscipline;
+                sumProductivity += daily.ScoreProductivity;
+                sumDriving += daily.ScoreDriving;
+
+                var graphDaily = new graphAnalyticsDaily()
+                {
+                    ScoreDiscipline = daily.ScoreDiscipline,
+                    ScoreDriving = daily.ScoreDriving,
+                    ScoreProductivity = daily.ScoreProductivity,
+                    Spent = daily.Spent,
+                    Saved = daily.Saved,
+                    Distance = daily.Distance,
+                    DrivingTime = daily.DrivingTime,
+                    IdleTime = daily.IdleTime,
+                    Fuel = daily.Fuel,
+                    FuelDrops = daily.FuelDrops,
+
+                    X = Xspan(GRID_ROWS * (ThirtyDayAnalytics.Length - 1 - i) / (float)ThirtyDayAnalytics.Length),
+                    Yspent = maxSpent == 0 ? Yspan(GRID_COLUMNS) : Yspan(GRID_COLUMNS * (1 - daily.Spent / maxSpent)),
+                    Ysaved = maxSaved == 0 ? Yspan(GRID_COLUMNS) : Yspan(GRID_COLUMNS * (1 - daily.Saved / maxSaved)),
+
+                    // Scores are averaged and rounded; everything else is summed.
+                    AvgScoreDisipline = Convert.ToInt32(sumDisipline / (i + 1)),
+                    AvgScoreProductivity = Convert.ToInt32(sumProductivity / (i + 1)),
+                    AvgScoreDriving = Convert.ToInt32(sumDriving / (i + 1)),
+                    TotalSpent = period.TotalSpent + daily.Spent,
+                    TotalSaved = period.TotalSaved + daily.Saved,
+                    TotalDistance = period.TotalDistance + daily.Distance,
+                    TotalDrivingTime = period.TotalDrivingTime + daily.DrivingTime,
+                    TotalIdleTime = period.TotalIdleTime + daily.IdleTime,
+                    TotalFuel = period.TotalFuel + daily.Fuel,
+                    TotalFuelDrops = period.TotalFuelDrops + daily.FuelDrops
+                };
+
+                ThirtyDayAnalytics[i] = graphDaily;
+                period = graphDaily;
             }
         }
 
@@ -74,17 +123,16 @@ namespace x_commonOTOTOiOS
         }
 
         /// <summary>
-        /// The span argument is not used, so the result is always the full screen width, e.g. 30 *
-        /// 12 = 360.
+        /// The width of span cells in pixels, e.g. 30 * 12 = 360 for the full width.
         /// </summary>
         private int Xspan(float span)
         {
-            return Convert.ToInt32(_widthRatio * GRID_ROWS);
+            return Convert.ToInt32(_widthRatio * span);
         }
 
         private int Yspan(float span)
         {
-            return Convert.ToInt32(_heightRatio * GRID_COLUMNS);
+            return Convert.ToInt32(_heightRatio * span);
         }
     }
 

@@ -143,7 +143,7 @@ namespace draleBex.Data
             this.BatteryVoltageLabel = "0";
             this.BatteryGaugeLevel = 0;
             this.Address = "";
-            this.Status = x_commonOTOTOiOS.eUnitStatus.unknown;
+            this.Status = x_commonOTOTOiOS.eUnitStatus.disconnected;
         }
 
         /// <summary>
