@@ -65,11 +65,13 @@ namespace AndroidStandIn
             lock (_lock) { if (_thread == t) _thread = null; }
         }
 
+        static readonly object DeviceToken = new object();
+
         public static void Post(Action action, long delayMs = 0, object token = null)
         {
             lock (_lock)
             {
-                if (_stopping) return;
+                if (_stopping || (Device.AppEnded && token != DeviceToken)) return;
                 _queue.Add(new Message { Due = NowMs + Math.Max(0, delayMs), Seq = ++_seq, Action = action, Token = token });
                 Monitor.PulseAll(_lock);
             }
@@ -87,15 +89,13 @@ namespace AndroidStandIn
         }
 
         /// <summary>Runs the action on the UI thread and waits for it; inline when already there. Rethrows its exception.</summary>
-        public static void Invoke(Action action)
+        public static void Invoke(Action action, int timeoutMs = Timeout.Infinite)
         {
             if (IsCurrent || _thread == null) { action(); return; }
             Exception error = null;
-            using (var done = new ManualResetEventSlim())
-            {
-                Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
-            }
+            var done = new ManualResetEventSlim();
+            Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } }, 0, DeviceToken);
+            if (!done.Wait(timeoutMs)) throw new TimeoutException("The UI thread is not responding (ANR)");
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -142,7 +142,9 @@ namespace AndroidStandIn
                     }
                     _busy = true;
                 }
-                Dispatch(m.Action);
+                // Once the app ended only the device's own work runs (the app's process is gone).
+                if (m.Token == DeviceToken) m.Action();
+                else Dispatch(m.Action);
             }
         }
 

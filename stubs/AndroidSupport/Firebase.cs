@@ -1,6 +1,6 @@
 // Stand-in for Firebase Cloud Messaging and Instance ID (Firebase.Iid: FirebaseInstanceId, FirebaseInstanceIdService;
 // Firebase.Messaging: FirebaseMessaging, FirebaseMessagingService, RemoteMessage). The push token is the device's;
-// the device's `push` command creates the app's messaging service and passes it a RemoteMessage with the data.
+// the device's `push` command delivers data messages to the app's messaging service (DeliverPush).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,6 +92,30 @@ namespace Firebase.Messaging
         public FirebaseMessagingService() { }
 
         public virtual void OnMessageReceived(RemoteMessage message) { }
+
+        /// <summary>Device entry (not an Android API; the device's `push TITLE|BODY` command): a data message {title, body}
+        /// arrives. As Firebase does, the app's [Service] with the MESSAGING_EVENT filter is created and gets it on a worker
+        /// thread; the call returns once it has been handled. An exception there ends the app, as on a phone.</summary>
+        public static void DeliverPush(string title, string body)
+        {
+            var type = AndroidStandIn.FirebaseServices.Find(typeof(FirebaseMessagingService), "com.google.firebase.MESSAGING_EVENT");
+            if (type == null) throw new InvalidOperationException("the app has no messaging service");
+            var data = new Dictionary<string, string> { { "title", title }, { "body", body } };
+            var worker = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    AndroidStandIn.FirebaseServices.Run(type, s => ((FirebaseMessagingService)s).OnMessageReceived(new RemoteMessage(data)));
+                }
+                catch (Exception e)
+                {
+                    var info = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e);
+                    AndroidStandIn.MainThread.Post(() => info.Throw());
+                }
+            }) { IsBackground = true, Name = "Firebase-Messaging" };
+            worker.Start();
+            worker.Join(10000);
+        }
     }
 }
 

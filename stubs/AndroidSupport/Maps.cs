@@ -185,9 +185,11 @@ namespace Android.Gms.Maps
             sb.Append(" camera ").Append(Camera.Target).Append(" zoom ").Append(Camera.Zoom.ToString("0.##", inv));
             if (Camera.Bearing != 0) sb.Append(" bearing ").Append(Camera.Bearing.ToString("0.##", inv));
             sb.Append(" markers [");
-            sb.Append(string.Join("; ", Markers.Select(m => (m.Icon != null ? m.Icon + " " : "") + m.Position + (m.Title != null ? " \"" + m.Title + "\"" : ""))));
+            // Identical markers (the same one added again) are printed once with their count.
+            sb.Append(string.Join("; ", Markers.Select(m => (m.Icon != null ? m.Icon + " " : "") + m.Position + (m.Title != null ? " \"" + m.Title + "\"" : ""))
+                .GroupBy(x => x).Select(g => g.Count() > 1 ? g.Key + " x" + g.Count() : g.Key)));
             sb.Append("]");
-            if (Polylines.Count > 0) sb.Append(" polylines ").Append(string.Join(",", Polylines.Select(p => p.Points.Count + "pts")));
+            if (Polylines.Count > 0) sb.Append(" polylines ").Append(Polylines.Count).Append(" (").Append(string.Join(",", Polylines.Select(p => p.Points.Count + "pts").Distinct())).Append(")");
             if (Polygons.Count > 0) sb.Append(" polygons ").Append(string.Join(",", Polygons.Select(p => p.Points.Count + "pts")));
             return sb.ToString();
         }
