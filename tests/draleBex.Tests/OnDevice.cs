@@ -1,0 +1,104 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using Device;
+using Server;
+
+// The app's state is static, as in one Android process: tests that run it take turns.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace draleBex.Tests
+{
+    /// <summary>The server stand-in for the whole test run; the app reaches it through DRALEBEX_SERVER.</summary>
+    public static class TestServer
+    {
+        static StandInServer _server;
+
+        public static StandInServer Instance
+        {
+            get
+            {
+                if (_server == null)
+                    _server = new StandInServer(ServerData.Load(Path.Combine(AppContext.BaseDirectory, "data.json"))).Start();
+                Environment.SetEnvironmentVariable("DRALEBEX_SERVER", _server.BaseAddress);
+                return _server;
+            }
+        }
+    }
+
+    /// <summary>The app on the device stand-in, newly installed (a new data folder), talking to the test server.</summary>
+    public sealed class OnDevice : IDisposable
+    {
+        public readonly Phone Phone;
+        public readonly string DataFolder;
+        public StandInServer Server { get { return TestServer.Instance; } }
+
+        public OnDevice(string dataFolder = null)
+        {
+            var server = TestServer.Instance;
+            DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "draleBex-device-" + Guid.NewGuid().ToString("N"));
+            // A new process starts with an empty settings cache.
+            typeof(clsApplication).GetField("_dict", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Phone = new Phone(DataFolder);
+            Phone.Start();
+        }
+
+        /// <summary>Runs device commands; a command the device refuses fails the test.</summary>
+        public string Do(params string[] commands)
+        {
+            string output = "";
+            foreach (var command in commands)
+            {
+                output = Phone.Run(command);
+                if (output.StartsWith("error:"))
+                    throw new InvalidOperationException(command + " -> " + output + "\n" + Phone.Screen());
+            }
+            return output;
+        }
+
+        /// <summary>Lets the device run until the screen shows the text; returns the screen.</summary>
+        public string WaitFor(string text, int timeoutMs = 15000)
+        {
+            var watch = Stopwatch.StartNew();
+            string screen;
+            while (!(screen = Phone.Screen()).Contains(text))
+            {
+                if (watch.ElapsedMilliseconds > timeoutMs)
+                    throw new TimeoutException("never showed " + text + ":\n" + screen);
+                Phone.Wait(100);
+            }
+            return screen;
+        }
+
+        /// <summary>First run: permissions explained and allowed, then the sign-in screen.</summary>
+        public OnDevice ToSignIn()
+        {
+            WaitFor("activity: viewPermissions");
+            Do("tap \"Got it\"");
+            WaitFor("[Allow]");
+            Do("dialog Allow");
+            WaitFor("activity: viewLogin");
+            return this;
+        }
+
+        /// <summary>Signs in from the sign-in screen and waits for the main frame.</summary>
+        public string SignIn(string user = "demo", string password = "demo1234")
+        {
+            Do("type viewLogin_editTextUsername " + user, "type viewLogin_editTextPassword " + password, "tap viewLogin_btnLogin");
+            return WaitFor("activity: viewMainFrame");
+        }
+
+        public static OnDevice SignedIn(string user = "demo", string password = "demo1234")
+        {
+            var device = new OnDevice().ToSignIn();
+            device.SignIn(user, password);
+            return device;
+        }
+
+        public void Dispose()
+        {
+            Phone.Dispose();
+        }
+    }
+}
