@@ -113,12 +113,13 @@ namespace draleBex
         }
 
         /// <summary>
-        /// Runs on each map-ready callback, and SetData requests one on every bind. Markers and
-        /// lines are added without clearing the map first, so repeated binds stack copies. An empty
+        /// Runs on each map-ready callback, and SetData requests one on every bind. The map is
+        /// cleared first, so repeated binds leave one copy of the markers and line. An empty
         /// Trip throws at Trip[0].
         /// </summary>
         void IOnMapReadyCallback.OnMapReady(GoogleMap googleMap)
         {
+            googleMap.Clear();
             // The start marker is centred on its point; the end marker keeps the default anchor.
             MarkerOptions start = new MarkerOptions().
                 SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.talnotec_triporigin_green_g)).

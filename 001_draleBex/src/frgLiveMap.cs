@@ -403,12 +403,11 @@ namespace draleBex
                     if (clsSystem.LiveTrips.Count != CellTypeCount(typeof(cellMapData)))
                     {
                         listChanged = true;
-                        // Trips are added from the end of LiveTrips down to the current trip-cell
-                        // count. Because each one is inserted at the top of the trip section, the
-                        // final order matches LiveTrips. CellTypeCount is re-read on every pass
-                        // and grows by one each insert. For example, with 2 cells and 4 trips, i=3
-                        // and then i=2 are inserted, which is when the loop stops.
-                        for (int i = clsSystem.LiveTrips.Count - 1; i >= CellTypeCount(typeof(cellMapData)); i--)
+                        // Trips are added from the end of LiveTrips down to the trip-cell count
+                        // taken before the first insert. Because each one is inserted at the top of
+                        // the trip section, the new trips keep their LiveTrips order. For example,
+                        // with 2 cells and 4 trips, i=3 and then i=2 are inserted.
+                        for (int i = clsSystem.LiveTrips.Count - 1, tripCells = CellTypeCount(typeof(cellMapData)); i >= tripCells; i--)
                         {
                             updateMainListWithTrip(new cellMapData(clsSystem.LiveTrips[i]));
                         }

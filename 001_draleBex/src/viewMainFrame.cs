@@ -155,8 +155,8 @@ namespace draleBex
             bool showDialog = await clsSystem.showDialogWithMessageAsync(
                                                                             this,
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_exitApplicationMessage),
-                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_yes),
-                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_no)
+                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_no),
+                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_yes)
                                                                          );
             if (showDialog)  
                 CloseApplication();
@@ -721,8 +721,8 @@ namespace draleBex
             bool showDialog = await clsSystem.showDialogWithMessageAsync(
                                                                             this,
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_message),
-                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_yes),
-                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_no)
+                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_no),
+                                                                            clsApplication.AppContext.GetString(Resource.String.dialog_yes)
                                                                          );
 
             if (showDialog)

@@ -458,20 +458,20 @@ namespace draleBex
 
                 if (_includeDisconnectedUnits == true)
                 {
-                    _controlManager.ImageView(Resource.Id.btnDisconnected).SetImageBitmap(sBitmap.img_search_filters_active_selected);
+                    _controlManager.ImageView(Resource.Id.btnDisconnected).SetImageBitmap(sBitmap.img_search_filters_disconnected_selected);
                 }
                 else
                 {
-                    _controlManager.ImageView(Resource.Id.btnDisconnected).SetImageBitmap(sBitmap.img_search_filters_active_unselected);
+                    _controlManager.ImageView(Resource.Id.btnDisconnected).SetImageBitmap(sBitmap.img_search_filters_disconnected_unselected);
                 }
 
                 if (_includeOffUnits == true)
                 {
-                    _controlManager.ImageView(Resource.Id.btnOff).SetImageBitmap(sBitmap.img_search_filters_active_selected);
+                    _controlManager.ImageView(Resource.Id.btnOff).SetImageBitmap(sBitmap.img_search_filters_off_selected);
                 }
                 else
                 {
-                    _controlManager.ImageView(Resource.Id.btnOff).SetImageBitmap(sBitmap.img_search_filters_active_unselected);
+                    _controlManager.ImageView(Resource.Id.btnOff).SetImageBitmap(sBitmap.img_search_filters_off_unselected);
                 }
 
                 // The filter icon shows the activated look whenever any status is excluded.

@@ -126,9 +126,6 @@ namespace draleBex
             if (requestCode == 111 && grantResults.Length > 0 && grantResults[0] == Android.Content.PM.Permission.Granted)
             {
                 clsApplication.AppContext.setupData();
-                // Runs the resume logic again directly, because no new resume follows the
-                // permission dialog closing.
-                OnResume();
             }
             else
                 UserGotTheAlert = false;

@@ -48,8 +48,7 @@ namespace x_commonOTOTOiOS
 
         /// <summary>
         /// Sets the grid scale from the screen size before filling the array. The days come newest
-        /// first; each slot holds its day, placed on the screen-wide graph (newest at the right,
-        /// the highest value at the top), with the averages and totals of the period from the
+        /// first; each slot holds its day with the averages and totals of the period from the
         /// newest day back to it, so slot 6 covers the last 7 days and slot 29 the last 30.
         /// </summary>
         public void LoadAnalyticsData(analyticsDaily[] analyticsDailies, int screenWidth, int screenHeight)
@@ -59,13 +58,6 @@ namespace x_commonOTOTOiOS
             // Always allocates 240 slots, however many days are passed in; slots past the last day
             // stay null.
             ThirtyDayAnalytics = new graphAnalyticsDaily[240];
-
-            float maxSpent = 0, maxSaved = 0;
-            foreach (var daily in analyticsDailies)
-            {
-                maxSpent = Math.Max(maxSpent, daily.Spent);
-                maxSaved = Math.Max(maxSaved, daily.Saved);
-            }
 
             float sumDisipline = 0, sumProductivity = 0, sumDriving = 0;
             var period = new graphAnalyticsDaily();
@@ -89,10 +81,6 @@ namespace x_commonOTOTOiOS
                     IdleTime = daily.IdleTime,
                     Fuel = daily.Fuel,
                     FuelDrops = daily.FuelDrops,
-
-                    X = Xspan(GRID_ROWS * (ThirtyDayAnalytics.Length - 1 - i) / (float)ThirtyDayAnalytics.Length),
-                    Yspent = maxSpent == 0 ? Yspan(GRID_COLUMNS) : Yspan(GRID_COLUMNS * (1 - daily.Spent / maxSpent)),
-                    Ysaved = maxSaved == 0 ? Yspan(GRID_COLUMNS) : Yspan(GRID_COLUMNS * (1 - daily.Saved / maxSaved)),
 
                     // Scores are averaged and rounded; everything else is summed.
                     AvgScoreDisipline = Convert.ToInt32(sumDisipline / (i + 1)),
@@ -123,16 +111,17 @@ namespace x_commonOTOTOiOS
         }
 
         /// <summary>
-        /// The width of span cells in pixels, e.g. 30 * 12 = 360 for the full width.
+        /// The span argument is not used, so the result is always the full screen width, e.g. 30 *
+        /// 12 = 360.
         /// </summary>
         private int Xspan(float span)
         {
-            return Convert.ToInt32(_widthRatio * span);
+            return Convert.ToInt32(_widthRatio * GRID_ROWS);
         }
 
         private int Yspan(float span)
         {
-            return Convert.ToInt32(_heightRatio * span);
+            return Convert.ToInt32(_heightRatio * GRID_COLUMNS);
         }
     }
 

@@ -121,8 +121,12 @@ namespace AndroidStandIn
                     if (allow) foreach (var p in missing) Device.GrantedPermissions.Add(p);
                     var results = permissions.Select(p => Device.GrantedPermissions.Contains(p) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied).ToArray();
                     activity.OnRequestPermissionsResult(requestCode, permissions, results);
+                    // As on Android, the result comes before the activity is resumed again.
+                    ResumeTop();
                 };
                 if (missing.Count == 0) { answer(true); return; }
+                // The system request is an activity of its own: the app's activity pauses under it.
+                Pause(activity);
                 var dialog = new Dialog(activity) { Cancelable = false, Title = "Permission", Message = "Allow " + Manifest.Label + " to use: " + string.Join(", ", missing.Select(p => p.Substring(p.LastIndexOf('.') + 1))) + "?" };
                 dialog.Buttons.Add(new KeyValuePair<string, Action>("Deny", () => answer(false)));
                 dialog.Buttons.Add(new KeyValuePair<string, Action>("Allow", () => answer(true)));
@@ -173,6 +177,10 @@ namespace AndroidStandIn
             if (a.LifecycleState == LifecycleState.Paused || a.LifecycleState == LifecycleState.Started) Step(a, LifecycleState.Stopped, a.PerformStop);
             Step(a, LifecycleState.Destroyed, a.PerformDestroy);
             lock (_stack) _stack.Remove(a);
+            // A dialog goes with the window of the activity that showed it (Android removes the leaked window).
+            List<Dialog> owned;
+            lock (Device.Dialogs) owned = Device.Dialogs.Where(d => d.Context == a).ToList();
+            foreach (var d in owned) d.Dismiss();
         }
 
         static void Step(Activity a, LifecycleState state, Action call)

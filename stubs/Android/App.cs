@@ -79,7 +79,7 @@ namespace Android.App
             else AndroidStandIn.MainThread.Post(action);
         }
 
-        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
+        public virtual void OverridePendingTransition(int enterAnim, int exitAnim) { }
 
         public virtual void Finish() { AndroidStandIn.ActivityManager.Finish(this); }
         public void FinishAffinity() { AndroidStandIn.ActivityManager.FinishAffinity(this); }
@@ -218,6 +218,8 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
+            // From API 26 a notification on a channel the app never created is dropped (the system only logs it).
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O) lock (_channels) if (notification.ChannelId == null || !_channels.ContainsKey(notification.ChannelId)) return;
             lock (AndroidStandIn.Device.Notifications) AndroidStandIn.Device.Notifications[id] = notification;
         }
 

@@ -128,6 +128,7 @@ namespace AndroidStandIn
             Crash = null;
             Ended = null;
             _pushToken = null;
+            Android.Runtime.AndroidEnvironment.Reset();
         }
 
         public static void ShowBriefMessage(string text, int ms)

@@ -40,5 +40,8 @@ namespace Android.Runtime
             handler(null, args);
             return args.Handled;
         }
+
+        /// <summary>A new app process starts with no handlers.</summary>
+        internal static void Reset() { UnhandledExceptionRaiser = null; }
     }
 }

@@ -73,7 +73,9 @@ namespace Android.Views
         public virtual bool Enabled { get; set; }
         public bool Clickable { get; set; }
         public bool Focusable { get; set; } = true;
-        public Drawable Background { get; set; }
+        Drawable _background;
+        /// <summary>Setting a drawable decoded from a resource also records its name for the screen print.</summary>
+        public Drawable Background { get { return _background; } set { _background = value; BackgroundName = (value as BitmapDrawable)?.Bitmap?.Name; } }
         public IViewParent Parent { get; internal set; }
         public float Alpha { get; set; } = 1;
         public float Rotation { get; set; }
@@ -153,8 +155,8 @@ namespace Android.Views
         public void SetBackgroundColor(Color color) { Background = new ColorDrawable(color); BackgroundName = null; }
         public void SetBackgroundResource(int resid)
         {
-            BackgroundName = resid == 0 ? null : AndroidStandIn.ResourceTable.NameOf(resid);
             Background = resid == 0 ? null : new BitmapDrawable(Context?.Resources, BitmapFactory.DecodeResource(Context?.Resources, resid));
+            BackgroundName = resid == 0 ? null : AndroidStandIn.ResourceTable.NameOf(resid);
         }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
         public void SetMinimumHeight(int minHeight) { MinimumHeight = minHeight; }
@@ -226,7 +228,9 @@ namespace Android.Views
         public void SetOnClickListener(IOnClickListener l) { _clickListener = l; if (l != null) Clickable = true; }
         public void SetOnKeyListener(IOnKeyListener l) { _keyListener = l; }
 
-        public event EventHandler Click;
+        EventHandler _click;
+        /// <summary>As on Xamarin, subscribing sets a click listener, which makes the view clickable.</summary>
+        public event EventHandler Click { add { _click += value; Clickable = true; } remove { _click -= value; } }
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
@@ -239,7 +243,7 @@ namespace Android.Views
             if (!Enabled) return false;
             OnClick();
             _clickListener?.OnClick(this);
-            var handler = Click;
+            var handler = _click;
             handler?.Invoke(this, EventArgs.Empty);
             return handler != null || _clickListener != null;
         }

@@ -140,6 +140,8 @@ namespace Device
             OnUi(() =>
             {
                 view = FindView(target, false);
+                // A tap on a view that takes no clicks goes to the nearest clickable ancestor, as Android's touch dispatch does.
+                for (var v = view; v != null; v = v.Parent as View) if (v.Clickable) { view = v; break; }
                 if (view != null) { view.PerformClick(); return; }
                 // Not a view: a notification with that title or text.
                 Notification n;

@@ -25,6 +25,8 @@ namespace Server
     {
         public const string SESSION_COOKIE = "DRALEBEX_SESSION";
         const string TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
+        /// <summary>A moving unit raises a new alert on every this many live fetches.</summary>
+        public const int ALERT_EVERY = 3;
         static readonly Type[] STRUCTURE_TYPES = { typeof(SessionServerMetaData), typeof(transferStructure), typeof(treeFleet), typeof(treeGroup), typeof(treeUnit) };
 
         class Session { public UserData User; public string Service; }
@@ -38,6 +40,7 @@ namespace Server
             public eImmobilizerState Immobilizer;
             public bool PendingReported;
             public int RouteIndex;
+            public int Fetches;
         }
 
         readonly ServerData _data;
@@ -337,6 +340,16 @@ namespace Server
             string lastTripEnd = query["newesetTripEndTime"] ?? string.Empty;
 
             advance(unit);
+            // A moving unit raises a new alert on every ALERT_EVERY-th fetch, stamped now, with the next alert id.
+            if (unit.Data.Status == eUnitStatus.moving && ++unit.Fetches % ALERT_EVERY == 0)
+            {
+                unit.Data.Alerts.Add(new AlertData
+                {
+                    Id = _units.Values.SelectMany(u => u.Data.Alerts).Select(a => a.Id).DefaultIfEmpty(5000).Max() + 1, EventIdType = 3,
+                    MinutesAgo = -(int)(DateTime.Now - _started).TotalMinutes, Severity = unit.Speed > 75 ? eAlertSeverity.warning : eAlertSeverity.caution,
+                    Name = unit.Speed > 75 ? "Speeding" : "Harsh acceleration", Value = unit.Speed, Info = num(unit.Speed, "0") + " km/h", Address = unit.Address
+                });
+            }
             if (unit.Immobilizer == eImmobilizerState.HasActionMobilized || unit.Immobilizer == eImmobilizerState.HasActionImmobilized)
             {
                 // A pending request is reported once, then the unit has carried it out.

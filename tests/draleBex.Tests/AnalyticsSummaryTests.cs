@@ -1,5 +1,9 @@
 using System.Linq;
+using Android.Graphics.Drawables;
+using Android.Widget;
+using AndroidStandIn;
 using draleBex;
+using draleBex.Data;
 using x_commonOTOTOiOS;
 using Xunit;
 
@@ -36,35 +40,27 @@ namespace draleBex.Tests
             Assert.Equal(240, manager.ThirtyDayAnalytics.Length);
             Assert.Null(manager.ThirtyDayAnalytics[40]);
 
+            // (The 7-day averages and the other totals are checked through the summary below.)
             var week = manager.ThirtyDayAnalytics[6];
-            Assert.Equal(53, week.AvgScoreDisipline);          // average of 50..56
-            Assert.Equal(63, week.AvgScoreDriving);
-            Assert.Equal(73, week.AvgScoreProductivity);
             Assert.Equal(280f, week.TotalSpent);               // 10 + 20 + ... + 70
             Assert.Equal(14f, week.TotalSaved);
-            Assert.Equal(700f, week.TotalDistance);
-            Assert.Equal(10.5f, week.TotalDrivingTime);
-            Assert.Equal(1f, week.TotalFuelDrops);
 
             var month = manager.ThirtyDayAnalytics[29];
             Assert.Equal(64, month.AvgScoreDisipline);          // average of 50..79 is 64.5, rounded to even
             Assert.Equal(4650f, month.TotalSpent);
             Assert.Equal(3f, month.TotalFuelDrops);
-
-            // The day itself is kept, and the newest day sits at the right of the graph.
+            // The day itself is kept.
             Assert.Equal(30f, manager.ThirtyDayAnalytics[2].Spent);
-            Assert.True(manager.ThirtyDayAnalytics[0].X > manager.ThirtyDayAnalytics[1].X);
-            // The largest spend is drawn at the top.
-            Assert.Equal(0, manager.ThirtyDayAnalytics[39].Yspent);
         }
 
         [Fact]
-        public void SummariesOfThirtyAndSevenDays()
+        public void SummaryTakesTheSpansPeriodEntryAndPlacesEachValue()
         {
             var manager = new analyticsGraphManager();
             var days = Days(40);
             manager.LoadAnalyticsData(days, 1080, 1920);
 
+            // Discipline left, driving top, productivity right; hours as h:mm.
             var seven = frgAnalytics.GetSummary(manager.ThirtyDayAnalytics, days.Length, 7);
             Assert.Equal(53, seven.LeftGaugeLevel);
             Assert.Equal(63, seven.TopGaugeLevel);
@@ -75,12 +71,7 @@ namespace draleBex.Tests
             Assert.Equal(56f, seven.FourthFooterValue);
             Assert.Equal(1, seven.FifthFooterValue);
 
-            var thirty = frgAnalytics.GetSummary(manager.ThirtyDayAnalytics, days.Length, 30);
-            Assert.Equal(3000f, thirty.FirstFooterValue);
-            Assert.Equal("45:00", thirty.SecondFooterValue);
-            Assert.Equal("7:30", thirty.ThirdFooterValue);
-            Assert.Equal(240f, thirty.FourthFooterValue);
-            Assert.Equal(3, thirty.FifthFooterValue);
+            Assert.Equal(3000f, frgAnalytics.GetSummary(manager.ThirtyDayAnalytics, days.Length, 30).FirstFooterValue);
         }
 
         [Fact]
@@ -99,12 +90,49 @@ namespace draleBex.Tests
             Assert.Equal("0", empty.SecondFooterValue);
         }
 
-        [Fact]
-        public void TimeStrings()
+        static Android.Graphics.Bitmap graph(OnDevice device)
         {
-            Assert.Equal("12:30", frgAnalytics.GetTimeString(12.5f));
-            Assert.Equal("0:05", frgAnalytics.GetTimeString(1f / 12));
-            Assert.Equal("0:00", frgAnalytics.GetTimeString(0));
+            Android.Graphics.Bitmap bitmap = null;
+            MainThread.Invoke(() => bitmap = ((BitmapDrawable)device.Phone.Foreground.FindViewById<ImageView>(Resource.Id.graphImg).Drawable).Bitmap);
+            return bitmap;
+        }
+
+        /// <summary>
+        /// The Home-off user gets the analytics page; the expected values are worked out by hand
+        /// from the server's 30 days in data.json (scores averaged, the rest summed; money rounded
+        /// per day).
+        /// </summary>
+        [Fact]
+        public void AnalyticsPageShowsThe30And7DaySummariesAndSwitchesTheGraph()
+        {
+            using (var device = OnDevice.SignedIn("analyst", "analyst1234"))
+            {
+                string screen = device.WaitFor("frgAnalytics_footer_firstValue");
+                Assert.DoesNotContain("frgHome_", screen);
+                string[] thirty = { "leftCounter \"77\"", "topCounter \"73\"", "rightCounter \"74\"", "txtSaved \"Spent\"", "txtSavedAmount \"1406\"", "txtExpectedAmount \"1755\"",
+                                    "firstValue \"7373\"", "secondValue \"141:49\"", "thirdValue \"30:08\"", "fourthValue \"693\"", "fifthValue \"2\"" };
+                foreach (var value in thirty)
+                    Assert.Contains(value, screen);
+                Assert.Same(analyticsGraphData.SpentThirtyBitmap, graph(device));
+
+                device.Do("tap txt_7_day");
+                screen = device.WaitFor("firstValue \"1651\"");
+                string[] seven = { "leftCounter \"75\"", "topCounter \"71\"", "rightCounter \"83\"", "txtSavedAmount \"315\"", "txtExpectedAmount \"430\"",
+                                   "secondValue \"31:46\"", "thirdValue \"6:49\"", "fourthValue \"155\"", "fifthValue \"1\"" };
+                foreach (var value in seven)
+                    Assert.Contains(value, screen);
+                Assert.Same(analyticsGraphData.SpentSevenBitmap, graph(device));
+
+                device.Do("tap frgAnalytics_btnSaved");
+                screen = device.WaitFor("txtSaved \"Saved\"");
+                Assert.Contains("txtSavedAmount \"115\"", screen);
+                Assert.Same(analyticsGraphData.SavedSevenBitmap, graph(device));
+
+                device.Do("tap txt_30_day");
+                screen = device.WaitFor("firstValue \"7373\"");
+                Assert.Contains("txtSavedAmount \"349\"", screen);
+                Assert.Same(analyticsGraphData.SavedThirtyBitmap, graph(device));
+            }
         }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Device;
 using Server;
 
@@ -38,10 +40,52 @@ namespace draleBex.Tests
         {
             var server = TestServer.Instance;
             DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "draleBex-device-" + Guid.NewGuid().ToString("N"));
-            // A new process starts with an empty settings cache.
-            typeof(clsApplication).GetField("_dict", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // A phone of its own: wifi, no last known location.
+            AndroidStandIn.Device.Network = "wifi";
+            AndroidStandIn.Device.Location = null;
             Phone = new Phone(DataFolder);
+            NewProcess();
             Phone.Start();
+        }
+
+        /// <summary>The static state of the four parts as a fresh process has it, taken before any test runs.</summary>
+        static readonly List<(FieldInfo field, object value)> _fresh = new List<(FieldInfo, object)>();
+
+        [ModuleInitializer]
+        internal static void TakeFreshState()
+        {
+            foreach (var name in new[] { "draleBex", "x_Android", "x_commonOTOTOiOS", "x_commonDatabaseLayerAndroidSQLite" })
+                foreach (var type in Assembly.Load(name).GetTypes())
+                    if (!type.ContainsGenericParameters)
+                        foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                            if (!field.IsLiteral && !field.IsInitOnly)
+                                _fresh.Add((field, Copy(field.GetValue(null))));
+        }
+
+        static object Copy(object value)
+        {
+            return value == null || value is string || value is Delegate || value.GetType().IsValueType
+                ? value
+                : typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
+        }
+
+        /// <summary>
+        /// Each start is a new process: the timers and connections of the previous run are closed and
+        /// the static state of the four parts is put back as a fresh process has it.
+        /// </summary>
+        static void NewProcess()
+        {
+            foreach (var (field, value) in _fresh)
+            {
+                var now = field.GetValue(null);
+                if (now != value && now is IDisposable disposable)
+                    disposable.Dispose();
+                field.SetValue(null, Copy(value));
+            }
+            // clsApplication's folders are taken from the device's storage when the process starts.
+            var talnotec = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "Talnotec");
+            typeof(clsApplication).GetField("TALNOTEC_FOLDER", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, talnotec);
+            typeof(clsApplication).GetField("DB_FOLDER", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(talnotec, "PRIRALIA"));
         }
 
         /// <summary>Runs device commands; a command the device refuses fails the test.</summary>
@@ -65,7 +109,7 @@ namespace draleBex.Tests
             while (!(screen = Phone.Screen()).Contains(text))
             {
                 if (watch.ElapsedMilliseconds > timeoutMs)
-                    throw new TimeoutException("never showed " + text + ":\n" + screen);
+                    throw new TimeoutException("never showed " + text + ":\n" + screen + Phone.Crash);
                 Phone.Wait(100);
             }
             return screen;

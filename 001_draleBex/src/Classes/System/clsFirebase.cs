@@ -28,6 +28,7 @@ namespace draleBex.Classes.System
         }
         void SendRegistrationToServer(string token)
         {
+            clsSystem.DeviceToken = token;
         }
     }
 

@@ -1,0 +1,104 @@
+using AndroidStandIn;
+using Xunit;
+
+namespace draleBex.Tests
+{
+    public class MainFrameTests
+    {
+        [Fact]
+        public void HomeShowsTheSummaryAndHoldingSosSendsTheLastKnownLocation()
+        {
+            using (var device = OnDevice.SignedIn())
+            {
+                var screen = device.WaitFor("frgHome_BtnSos");
+                Assert.Contains("frgHome_DistanceValue \"611\"", screen);
+                Assert.Contains("frgHome_distanceUnits \"km\"", screen);
+                Assert.Contains("frgHome_DisciplineGaugeValue \"68\"", screen);
+                // The gauge sweeps its score's share of the full 233-degree range.
+                float sweep = 0;
+                device.Do("wait 1000");
+                MainThread.Invoke(() => sweep = device.Phone.Foreground.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DisciplineGauge).getArcAngle());
+                Assert.Equal(68 / 100f * ctrlScoreGauge.LONG_RANGE, sweep, 2);
+
+                var sent = device.Server.Received.Sos.Count;
+                // No last known location yet (the device keeps one from an earlier test in this process).
+                AndroidStandIn.Device.Location = null;
+                device.Do("hold frgHome_BtnSos 1300");
+                device.WaitFor("dialog: \"The SOS could not be sent.\"");
+                Assert.Equal(sent, device.Server.Received.Sos.Count);
+
+                device.Do("location 32.08 34.78", "hold frgHome_BtnSos 400", "wait 1000");
+                Assert.Equal(sent, device.Server.Received.Sos.Count);
+                device.Do("hold frgHome_BtnSos 1300");
+                device.WaitFor("dialog: \"SOS sent. Help is on the way.\"");
+                Assert.Equal(sent + 1, device.Server.Received.Sos.Count);
+                var sos = device.Server.Received.Sos[sent];
+                Assert.Equal(32.08, sos.Lat);
+                Assert.Equal(34.78, sos.Lng);
+            }
+        }
+
+        [Fact]
+        public void ImmobilizesAndMobilizesAfterConfirmationFollowingTheLiveState()
+        {
+            using (var device = OnDevice.SignedIn())
+            {
+                device.Do("tap layout_nav_immobilize");
+                // Van 12 has no immobilizer.
+                var screen = device.WaitFor("frgImmobilize_unitName \"Van 12\"");
+                Assert.Contains("image=Imobilzed_gray", screen);
+                Assert.Contains("frgImmobilize_btnImmobilized \"Immobilize\" disabled", screen);
+
+                device.Do("tap searchView");
+                device.WaitFor("\"Van 7\"");
+                device.Do("tap \"Van 7\"");
+                device.WaitFor("#txt_fleet_title \"Van 7\"");
+                device.Do("tap layout_nav_immobilize");
+                device.WaitFor("frgImmobilize_btnImmobilized \"Immobilize\"\n");
+                device.Do("tap frgImmobilize_btnImmobilized");
+                device.WaitFor("\"Are you sure you want to immobilize this vehicle?\" [No] [Yes]");
+                device.Do("dialog Yes");
+                Assert.Contains("frgImmobilize_btnMobilized \"Mobilize\" disabled", device.WaitFor("dialog: \"The request was accepted.\""));
+                // The sand clock fetches the live state at once: first the pending request, then the unit's new state.
+                device.Do("wait 500", "tap btnSmallSandClock");
+                device.WaitFor("image=immobilized");
+                device.Do("tap btnSmallSandClock");
+                Assert.Contains("image=immobilized", device.WaitFor("frgImmobilize_btnMobilized \"Mobilize\"\n"));
+
+                device.Do("tap frgImmobilize_btnMobilized");
+                device.WaitFor("\"Are you sure you want to mobilize this vehicle?\" [No] [Yes]");
+                device.Do("dialog No", "wait 500", "tap btnSmallSandClock", "wait 1000");
+                Assert.Contains("image=immobilized", device.Phone.Screen());
+                device.Do("tap frgImmobilize_btnMobilized", "dialog Yes");
+                device.WaitFor("frgImmobilize_btnMobilized \"Mobilize\" disabled");
+                device.Do("wait 500", "tap btnSmallSandClock");
+                device.WaitFor("image=mobilized");
+                device.Do("tap btnSmallSandClock");
+                device.WaitFor("frgImmobilize_btnMobilized \"Mobilize\"\n");
+            }
+        }
+
+        [Fact]
+        public void LogsOutAndExitsOnlyAfterYes()
+        {
+            using (var device = OnDevice.SignedIn())
+            {
+                device.Do("tap btnOnScreenHamburger", "tap btn_logout");
+                device.WaitFor("\"Are you sure you want to log out?\" [No] [Yes]");
+                device.Do("dialog No");
+                Assert.Contains("activity: viewMainFrame", device.Phone.Screen());
+                device.Do("tap btnOnScreenHamburger", "tap btn_logout", "dialog Yes");
+                Assert.Contains("viewLogin_editTextUsername \"demo\"", device.WaitFor("activity: viewLogin"));
+                Assert.Equal(string.Empty, clsSystem.State.Host);
+
+                device.SignIn();
+                device.Do("back");
+                device.WaitFor("\"Are you sure you want to exit the application?\" [No] [Yes]");
+                device.Do("dialog No");
+                Assert.Contains("activity: viewMainFrame", device.Phone.Screen());
+                device.Do("back", "dialog Yes");
+                device.WaitFor("activity: none (home screen)");
+            }
+        }
+    }
+}
