@@ -162,7 +162,7 @@ namespace draleBex
         /// <summary>
         /// Signs in with the user name in the state and the password AttemptLogin finds, then
         /// loads what the main frame shows: the fleet structure, the selected unit's live data,
-        /// its summary and analytics. The previous session's usage is posted afterwards and the
+        /// its summary and analytics. The previous session's usage is posted first and the
         /// login recorded in the new one. Returns false when the service refused the user or the
         /// app version (clsSystem.IsVersionSupported tells which) or could not be reached.
         /// </summary>
@@ -192,6 +192,10 @@ namespace draleBex
             clsSystem.State.Organization = login.OrganizationName;
             await clsSystem.DBManager.updateState(clsSystem.State);
 
+            // Posting starts a new usage session, so it goes before the structure gives that
+            // session its server data.
+            await webAPIManager.PostCustomerSuccess();
+
             if (!await webAPIManager.GetStructure(activity))
                 return false;
 
@@ -204,7 +208,6 @@ namespace draleBex
             }
             catch { }
 
-            await webAPIManager.PostCustomerSuccess();
             clsSystem.CustomerSucess.AddLoginEvent(CustomerSucess.eLoginEvent.Login);
 
             return true;
