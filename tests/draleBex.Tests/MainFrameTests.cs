@@ -21,8 +21,7 @@ namespace draleBex.Tests
                 Assert.Equal(68 / 100f * ctrlScoreGauge.LONG_RANGE, sweep, 2);
 
                 var sent = device.Server.Received.Sos.Count;
-                // No last known location yet (the device keeps one from an earlier test in this process).
-                AndroidStandIn.Device.Location = null;
+                // No last known location yet.
                 device.Do("hold frgHome_BtnSos 1300");
                 device.WaitFor("dialog: \"The SOS could not be sent.\"");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);

@@ -44,16 +44,11 @@ namespace draleBex.Tests
             {
                 device.WaitFor("activity: viewPermissions");
                 device.Do("network none", "tap \"Got it\"", "dialog Allow");
-                try
-                {
-                    string screen = device.WaitFor("[Network Settings]");
-                    Assert.Contains("please make sure you are connected to the internet", screen);
-                    Assert.Contains("[Quit]", screen);
-                    device.Do("dialog Network Settings");
-                    Assert.DoesNotContain("[Quit]", device.WaitFor("activity: viewLogin"));
-                }
-                // The phone's network outlasts the app: the next tests run on wifi.
-                finally { device.Do("network wifi"); }
+                string screen = device.WaitFor("[Network Settings]");
+                Assert.Contains("please make sure you are connected to the internet", screen);
+                Assert.Contains("[Quit]", screen);
+                device.Do("dialog Network Settings");
+                Assert.DoesNotContain("[Quit]", device.WaitFor("activity: viewLogin"));
             }
         }
 
