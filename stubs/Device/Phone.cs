@@ -238,14 +238,11 @@ namespace Device
             var bar = payload.IndexOf('|');
             var title = bar < 0 ? payload : payload.Substring(0, bar);
             var body = bar < 0 ? "" : payload.Substring(bar + 1);
-            var service = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("Firebase.Messaging.FirebaseMessagingService")).FirstOrDefault(t => t != null);
-            var deliver = service?.GetMethod("DeliverPush", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string), typeof(string) }, null);
-            if (deliver == null) return "error: no messaging service on this device";
-            OnUi(() =>
-            {
-                try { deliver.Invoke(null, new object[] { Unquote(title.Trim()), Unquote(body.Trim()) }); }
-                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-            });
+            if (Dev.AppEnded) throw new CommandException("the app is not running");
+            // Firebase hands the message over on a thread of its own, as DeliverPush does.
+            try { Firebase.Messaging.FirebaseMessagingService.DeliverPush(Unquote(title.Trim()), Unquote(body.Trim())); }
+            catch (InvalidOperationException) { return "error: no messaging service on this device"; }
+            MainThread.WaitIdle();
             return "";
         }
 
