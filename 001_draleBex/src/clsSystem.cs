@@ -734,6 +734,7 @@ namespace draleBex
             frgAnalytics.IsAvailable = false;
             _client = null;
             viewSearch.ResetFilters();
+            await DBManager.updateState(State);
 
             // The stored password is overwritten with an empty string in secure storage.
             await SecureStorage.SetAsync(clsSystem.SECURE_PASS_KEY, string.Empty);

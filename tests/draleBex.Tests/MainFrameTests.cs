@@ -1,3 +1,4 @@
+using System.IO;
 using AndroidStandIn;
 using Xunit;
 
@@ -80,6 +81,7 @@ namespace draleBex.Tests
         [Fact]
         public void LogsOutAndExitsOnlyAfterYes()
         {
+            string folder;
             using (var device = OnDevice.SignedIn())
             {
                 device.Do("tap btnOnScreenHamburger", "tap btn_logout");
@@ -89,6 +91,19 @@ namespace draleBex.Tests
                 device.Do("tap btnOnScreenHamburger", "tap btn_logout", "dialog Yes");
                 Assert.Contains("viewLogin_editTextUsername \"demo\"", device.WaitFor("activity: viewLogin"));
                 Assert.Equal(string.Empty, clsSystem.State.Host);
+                folder = device.DataFolder;
+            }
+
+            // The log out lasts: the next start shows the sign-in screen and sends no sign-in request.
+            var requests = new StringWriter();
+            TestServer.Instance.Log = TextWriter.Synchronized(requests);
+            using (var device = new OnDevice(folder))
+            {
+                device.WaitFor("activity: viewLogin");
+                device.Do("wait 500");
+                device.Server.Log = null;
+                Assert.DoesNotContain("The user name or password is incorrect", device.Phone.Screen());
+                Assert.DoesNotContain("Mobile/Login", requests.ToString());
 
                 device.SignIn();
                 device.Do("back");
