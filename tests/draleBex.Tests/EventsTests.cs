@@ -1,38 +1,42 @@
+using System.Diagnostics;
 using System.Text.RegularExpressions;
-using Server;
 using Xunit;
 
 namespace draleBex.Tests
 {
     public class EventsTests
     {
-        static int rows(string screen)
-        {
-            return Regex.Matches(screen, "#cellAlertLayout_title").Count;
-        }
-
         [Fact]
         public void EventsTabListsTheUnitsAlertsNewestFirstAndFollowsTheLiveRefresh()
         {
             using (var device = OnDevice.SignedIn())
             {
-                // Van 12's two alerts from the server: the newer one on top, each with its severity's icon.
+                // Van 12's two alerts from the server: the newer one above, each with its severity's icon. They are
+                // the oldest, at the end of the list, below the alerts that earlier fetches of the moving unit raised.
                 device.Do("tap layout_nav_alets");
-                string screen = device.WaitFor("#cellAlertLayout_title");
+                device.WaitFor("#cellAlertLayout_title");
+                device.Do("scroll frgAssetEvents_recyclerView 999");
+                string screen = device.WaitFor("Deceleration 0.52 g");
                 Assert.Contains("frgAssetEvents_text \"Van 12\"", screen);
                 var speeding = Regex.Match(screen, "image=ALERT_red\\s+TextView #cellAlertLayout_title \"Speeding\"\\s+TextView #cellAlertLayout_info \"92 km/h in a 70 km/h zone\"\\s+TextView #cellAlertLayout_address \"Ring Road, Northport\"");
                 var braking = Regex.Match(screen, "image=ALERT_yellow\\s+TextView #cellAlertLayout_title \"Harsh braking\"\\s+TextView #cellAlertLayout_info \"Deceleration 0.52 g\"");
                 Assert.True(speeding.Success && braking.Success && speeding.Index < braking.Index, screen);
 
-                // The moving unit raises a new alert within ALERT_EVERY fetches; a refresh puts it on top.
-                int before = rows(screen);
-                for (int i = 0; i < StandInServer.ALERT_EVERY && rows(screen) == before; i++)
-                {
+                // The moving unit raises a new alert as it is fetched; the refresh that brings it puts it on top.
+                int before = clsSystem.AlertsLog.Count;
+                var watch = Stopwatch.StartNew();
+                while (clsSystem.AlertsLog.Count == before && watch.ElapsedMilliseconds < 15000)
                     device.Do("tap btnSmallSandClock", "wait 1000");
-                    screen = device.Phone.Screen();
+                Assert.True(clsSystem.AlertsLog.Count > before);
+                var newest = clsSystem.AlertsLog[clsSystem.AlertsLog.Count - 1];
+                string top = "";
+                for (watch.Restart(); top != newest.Name + " " + newest.AlertInfo && watch.ElapsedMilliseconds < 5000; device.Phone.Wait(100))
+                {
+                    var row = Regex.Match(device.Phone.Screen(), "image=ALERT_(red|yellow)\\s+TextView #cellAlertLayout_title \"([^\"]+)\"\\s+TextView #cellAlertLayout_info \"([^\"]+)\"");
+                    top = row.Groups[2] + " " + row.Groups[3];
                 }
-                Assert.Equal(before + 1, rows(screen));
-                Assert.Matches("#cellAlertLayout_icon image=ALERT_(red|yellow)\\s+TextView #cellAlertLayout_title \"[^\"]+\"\\s+TextView #cellAlertLayout_info \"\\d+ km/h\"", screen.Substring(0, screen.IndexOf("92 km/h in a 70 km/h zone")));
+                Assert.Matches("^(Speeding|Harsh acceleration) \\d+ km/h$", top);
+                Assert.Equal(newest.Name + " " + newest.AlertInfo, top);
 
                 // A unit without alerts shows the single no-data row.
                 device.Do("tap searchView");
@@ -42,7 +46,7 @@ namespace draleBex.Tests
                 device.Do("tap layout_nav_alets");
                 screen = device.WaitFor("frgAssetEvents_text \"Truck 9\"");
                 Assert.Contains("txt_liveNoData_label \"No events\"", screen);
-                Assert.Equal(0, rows(screen));
+                Assert.DoesNotContain("#cellAlertLayout_title", screen);
             }
         }
     }
