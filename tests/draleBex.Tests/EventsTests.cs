@@ -6,6 +6,12 @@ namespace draleBex.Tests
 {
     public class EventsTests
     {
+        static string topRow(string screen)
+        {
+            var row = Regex.Match(screen, "image=ALERT_(red|yellow)\\s+TextView #cellAlertLayout_title \"([^\"]+)\"\\s+TextView #cellAlertLayout_info \"([^\"]+)\"");
+            return row.Groups[2] + " " + row.Groups[3];
+        }
+
         [Fact]
         public void EventsTabListsTheUnitsAlertsNewestFirstAndFollowsTheLiveRefresh()
         {
@@ -29,14 +35,10 @@ namespace draleBex.Tests
                     device.Do("tap btnSmallSandClock", "wait 1000");
                 Assert.True(clsSystem.AlertsLog.Count > before);
                 var newest = clsSystem.AlertsLog[clsSystem.AlertsLog.Count - 1];
-                string top = "";
-                for (watch.Restart(); top != newest.Name + " " + newest.AlertInfo && watch.ElapsedMilliseconds < 5000; device.Phone.Wait(100))
-                {
-                    var row = Regex.Match(device.Phone.Screen(), "image=ALERT_(red|yellow)\\s+TextView #cellAlertLayout_title \"([^\"]+)\"\\s+TextView #cellAlertLayout_info \"([^\"]+)\"");
-                    top = row.Groups[2] + " " + row.Groups[3];
-                }
-                Assert.Matches("^(Speeding|Harsh acceleration) \\d+ km/h$", top);
-                Assert.Equal(newest.Name + " " + newest.AlertInfo, top);
+                string newestRow = newest.Name + " " + newest.AlertInfo;
+                screen = device.WaitFor(shown => topRow(shown) == newestRow, "the newest alert on top", 5000);
+                Assert.Matches("^(Speeding|Harsh acceleration) \\d+ km/h$", topRow(screen));
+                Assert.Equal(newestRow, topRow(screen));
 
                 // A unit without alerts shows the single no-data row.
                 device.Do("tap searchView");

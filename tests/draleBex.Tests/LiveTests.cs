@@ -29,8 +29,7 @@ namespace draleBex.Tests
                 // The unit moves one route point per fetch; the pin and the camera follow it.
                 var before = unitPin(screen);
                 device.Do("tap btnSmallSandClock");
-                for (int waited = 0; unitPin(screen = device.Phone.Screen()) == before && waited < 15000; waited += 200)
-                    device.Phone.Wait(200);
+                screen = device.WaitFor(shown => unitPin(shown) != before, "the unit's pin moved");
                 Assert.NotEqual(before, unitPin(screen));
                 Assert.Contains("camera " + unitPin(screen).Substring("markers [pin_moving ".Length) + " zoom 15", screen);
 

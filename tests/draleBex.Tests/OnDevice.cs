@@ -104,12 +104,18 @@ namespace draleBex.Tests
         /// <summary>Lets the device run until the screen shows the text; returns the screen.</summary>
         public string WaitFor(string text, int timeoutMs = 15000)
         {
+            return WaitFor(screen => screen.Contains(text), text, timeoutMs);
+        }
+
+        /// <summary>Lets the device run until the screen passes the check; what names it when it never does.</summary>
+        public string WaitFor(Func<string, bool> check, string what, int timeoutMs = 15000)
+        {
             var watch = Stopwatch.StartNew();
             string screen;
-            while (!(screen = Phone.Screen()).Contains(text))
+            while (!check(screen = Phone.Screen()))
             {
                 if (watch.ElapsedMilliseconds > timeoutMs)
-                    throw new TimeoutException("never showed " + text + ":\n" + screen + Phone.Crash);
+                    throw new TimeoutException("never showed " + what + ":\n" + screen + Phone.Crash);
                 Phone.Wait(100);
             }
             return screen;
