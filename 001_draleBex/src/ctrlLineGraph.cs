@@ -144,7 +144,10 @@ namespace draleBex
                     break;
             }
 
-            initScrollAndDotPosition();
+            // The dots and the listeners take the new graph's values at the area's edges where the
+            // scroll view stands now.
+            HorizontalScrollView scrollview = (HorizontalScrollView)_controlManager[Resource.Id.graphScrollingView];
+            Scrollview_OnScrollChange(scrollview, new View.ScrollChangeEventArgs(scrollview, scrollview.ScrollX, scrollview.ScrollY, scrollview.ScrollX, scrollview.ScrollY));
 
             loadScalesTextLabels();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Timers;
 using Android.Content;
@@ -85,17 +86,18 @@ namespace draleBex
 
         private void ClickedSOSAsync(object sender, View.TouchEventArgs touchEventArgs)
         {
-            // The mask removes the pointer-index bits, so Down and Up are recognised even when
-            // other pointer data is packed into Action. Every other action leaves the timer as it
-            // is.
+            // The mask removes the pointer-index bits, so Down, Up and Cancel are recognised even
+            // when other pointer data is packed into Action. Every other action leaves the timer
+            // as it is.
             switch (touchEventArgs.Event.Action & MotionEventActions.Mask)
             {
                 case MotionEventActions.Down:
                     _timer.Start();
                     break;
-                // Releasing the button before 1000 ms stops the timer, so no alert is sent.
-                // Releasing it after the alert has fired has no further effect.
+                // Releasing the button before 1000 ms, or a cancelled touch, stops the timer, so
+                // no alert is sent. Releasing it after the alert has fired has no further effect.
                 case MotionEventActions.Up:
+                case MotionEventActions.Cancel:
                     _timer.Stop();
                     break;
             }
@@ -389,30 +391,30 @@ namespace draleBex
                 clsSystem.SummaryInfo.FuelConsumed.ToString();
             _controlManager.TextView(Resource.Id.frgHome_IdleValue).Text =
                 clsSystem.SummaryInfo.IdleTime.ToString();
-            // DrivingScore is already a string and is assigned directly. The other two scores go
-            // through ToString.
+            // The scores are already strings and are assigned directly; a null score shows no text.
             _controlManager.TextView(Resource.Id.frgHome_DrivingGaugeValue).Text = clsSystem.SummaryInfo.DrivingScore;
             _controlManager.TextView(Resource.Id.frgHome_DisciplineGaugeValue).Text =
-                clsSystem.SummaryInfo.DisciplineScore.ToString();
+                clsSystem.SummaryInfo.DisciplineScore;
             _controlManager.TextView(Resource.Id.frgHome_ProductivityGaugeValue).Text =
-                clsSystem.SummaryInfo.ProductivityScore.ToString();
+                clsSystem.SummaryInfo.ProductivityScore;
             _controlManager.TextView(Resource.Id.frgHome_TimePeriod).Text = clsSystem.SummaryInfo.ReportNumDays;
-            // Scores arrive as strings and may hold decimals. Convert.ToInt32 rounds to the
-            // nearest integer, and halves go to the even neighbour: "87.6" gives 88, "86.5" gives
-            // 86. An empty or null score draws the gauge at 0.
+            // Scores arrive as strings and may hold decimals, written with a dot whatever the
+            // device's locale. Convert.ToInt32 rounds to the nearest integer, and halves go to the
+            // even neighbour: "87.6" gives 88, "86.5" gives 86. An empty or null score draws the
+            // gauge at 0.
             var drivingScore = string.IsNullOrEmpty(clsSystem.SummaryInfo.DrivingScore)
                 ? 0
-                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.DrivingScore));
+                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.DrivingScore, CultureInfo.InvariantCulture));
             // Live gauge levels are drawn against a maximum of 800. The placeholder levels set in
             // addControls use 500.
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DrivingGauge).SetLevel(drivingScore, 800);
             var disciplineScore = string.IsNullOrEmpty(clsSystem.SummaryInfo.DisciplineScore)
                 ? 0
-                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.DisciplineScore));
+                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.DisciplineScore, CultureInfo.InvariantCulture));
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DisciplineGauge).SetLevel(disciplineScore, 800);
             var productivityScore = string.IsNullOrEmpty(clsSystem.SummaryInfo.ProductivityScore)
                 ? 0
-                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.ProductivityScore));
+                : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.ProductivityScore, CultureInfo.InvariantCulture));
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_ProductivityGauge).SetLevel(productivityScore, 800);
             _controlManager.TextView(Resource.Id.frgHome_distanceUnits).Text =
                 clsSystem.SummaryInfo.DistanceCaption;

@@ -155,7 +155,12 @@ namespace draleBex
                 // Disable the buttons before the request goes out, so a second tap cannot send a
                 // duplicate command.
                 freezeButtonsTemporarily();
-                if (await webAPIManager.SetImmobilizer(clsSystem.SelectedObjectId, shouldMobilize))
+                bool approved = await webAPIManager.SetImmobilizer(clsSystem.SelectedObjectId, shouldMobilize);
+                // A user who left the screen meanwhile gets no message: the fragment has no
+                // activity any more.
+                if (Activity == null)
+                    return;
+                if (approved)
                 {
                     clsSystem.showBreifMessage(Activity, GetString(Resource.String.frgImmobilize_immobilizedApproved));
                 }

@@ -472,6 +472,10 @@ namespace draleBex
             // The fourth argument, 2, equals the group container's height value, so the line spans
             // the whole row.
             cellGroup_verticalFleetTreeLine = LayoutGrid.getLayoutParams(1.5, 1, 0.02, 2);
+            // The group's own tree lines take the unit row's places; the vertical one spans the
+            // group row's height of 2.
+            cellGroup_horizontalTreeLine = LayoutGrid.getLayoutParams(1.5, 1.85, 0.5, 0);
+            cellGroup_verticalTreeLine = LayoutGrid.getLayoutParams(1.5, 1, 0.02, 2);
             // Second argument 1.5, which is the fleet row's 2 moved up by 0.5.
             cellGroup_collapseCell = LayoutGrid.getLayoutParamsSquare(1.5, 1.5, 0.8, eLayoutOptions.fitLeftByRatio);
             cellGroup_btnCollapse = LayoutGrid.getLayoutParams(0, 0, 0, 0);
@@ -734,6 +738,8 @@ namespace draleBex
             cellUnitSearch_unitStatusIcon = LayoutGrid.getLayoutParamsSquare(0, 0, 0, eLayoutOptions.fitLeftByRatio);
             
             cellUnitSearch_alertsIcon = LayoutGrid.getLayoutParamsSquare(12.8, 1, 0.5, eLayoutOptions.fitLeftByRatio);
+            // The alerts label sits under the alerts icon, at the size of the other labels.
+            cellUnitSearch_Alert_Text = LayoutGrid.getLayoutParams(12.8, 1.5, 0.6, 0.2);
             cellUnitSearch_verticalTreeLine = LayoutGrid.getLayoutParams(1.5, 1, 0.02, 0);
 
             // Three gauges share a second argument of 3.8 and a size of 2, at 3.9, 7.4 and 10.6.

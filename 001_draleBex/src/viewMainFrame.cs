@@ -534,8 +534,7 @@ namespace draleBex
                     if (clsSystem.HasActiveInternetConnection)
                     {
                         _controlManager.ImageView(Resource.Id.imgSandWatch).LayoutParameters = sLayout.sandwatchRegular;
-                        // Ticks 3 and 5 show the same second frame. Even ticks leave the current
-                        // frame in place.
+                        // Even ticks leave the current frame in place.
                         switch (e.Tick)
                         {
                             case 1:
@@ -545,7 +544,7 @@ namespace draleBex
                                 _controlManager.ImageView(Resource.Id.imgSandWatch).SetImageBitmap(sBitmap.img_sand_watch2);
                                 break;
                             case 5:
-                                _controlManager.ImageView(Resource.Id.imgSandWatch).SetImageBitmap(sBitmap.img_sand_watch2);
+                                _controlManager.ImageView(Resource.Id.imgSandWatch).SetImageBitmap(sBitmap.img_sand_watch3);
                                 break;
                             case 7:
                                 _controlManager.ImageView(Resource.Id.imgSandWatch).SetImageBitmap(sBitmap.img_sand_watch4);

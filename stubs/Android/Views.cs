@@ -219,7 +219,7 @@ namespace Android.Views
         /// <summary>Raises ScrollChange, as Android's onScrollChanged does.</summary>
         protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt)
         {
-            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(l, t, oldl, oldt));
+            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(this, l, t, oldl, oldt));
         }
 
         /// <summary>Lets a stand-in list report a scroll of its content (device stand-in helper).</summary>
@@ -350,7 +350,8 @@ namespace Android.Views
 
         public class ScrollChangeEventArgs : EventArgs
         {
-            public ScrollChangeEventArgs(int x, int y, int oldX, int oldY) { ScrollX = x; ScrollY = y; OldScrollX = oldX; OldScrollY = oldY; }
+            public ScrollChangeEventArgs(View v, int x, int y, int oldX, int oldY) { V = v; ScrollX = x; ScrollY = y; OldScrollX = oldX; OldScrollY = oldY; }
+            public View V { get; }
             public int ScrollX { get; }
             public int ScrollY { get; }
             public int OldScrollX { get; }

@@ -1,5 +1,8 @@
+using System.Globalization;
 using System.IO;
+using Android.Views;
 using AndroidStandIn;
+using x_coreOTOTOiOS;
 using Xunit;
 
 namespace draleBex.Tests
@@ -29,12 +32,53 @@ namespace draleBex.Tests
 
                 device.Do("location 32.08 34.78", "hold frgHome_BtnSos 400", "wait 1000");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);
+                // A touch that a parent takes over is cancelled: no alert either.
+                MainThread.Invoke(() =>
+                {
+                    var button = device.Phone.Foreground.FindViewById(Resource.Id.frgHome_BtnSos);
+                    button.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down));
+                    button.DispatchTouchEvent(new MotionEvent(MotionEventActions.Cancel));
+                });
+                device.Do("wait 1300");
+                Assert.Equal(sent, device.Server.Received.Sos.Count);
                 device.Do("hold frgHome_BtnSos 1300");
                 device.WaitFor("dialog: \"SOS sent. Help is on the way.\"");
                 Assert.Equal(sent + 1, device.Server.Received.Sos.Count);
                 var sos = device.Server.Received.Sos[sent];
                 Assert.Equal(32.08, sos.Lat);
                 Assert.Equal(34.78, sos.Lng);
+            }
+        }
+
+        /// <summary>Scores come with a dot whatever the phone's locale; a missing one draws its gauge at 0.</summary>
+        [Fact]
+        public void HomeDrawsDotDecimalScoresUnderACommaLocaleAndAMissingScoreAt0()
+        {
+            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            using (var device = OnDevice.SignedIn())
+            {
+                device.WaitFor("frgHome_BtnSos");
+                try
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                    clsSystem.SummaryInfo = new PriraliaSummaryInfo() { DrivingScore = "87.6", DisciplineScore = null, ProductivityScore = "86.5" };
+                    device.WaitFor("frgHome_ProductivityGaugeValue \"86.5\"");
+                    device.Do("wait 1500");
+                }
+                finally
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = culture;
+                }
+                float driving = -1, discipline = -1, productivity = -1;
+                MainThread.Invoke(() =>
+                {
+                    driving = device.Phone.Foreground.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DrivingGauge).getArcAngle();
+                    discipline = device.Phone.Foreground.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DisciplineGauge).getArcAngle();
+                    productivity = device.Phone.Foreground.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_ProductivityGauge).getArcAngle();
+                });
+                Assert.Equal(88 / 100f * ctrlScoreGauge.LONG_RANGE, driving, 2);
+                Assert.Equal(0, discipline, 2);
+                Assert.Equal(86 / 100f * ctrlScoreGauge.LONG_RANGE, productivity, 2);
             }
         }
 
@@ -75,6 +119,20 @@ namespace draleBex.Tests
                 device.WaitFor("image=mobilized");
                 device.Do("tap btnSmallSandClock");
                 device.WaitFor("frgImmobilize_btnMobilized \"Mobilize\"\n");
+
+                // Leaving the screen while the request is out: no message and no crash.
+                device.Do("tap frgImmobilize_btnImmobilized");
+                device.WaitFor("\"Are you sure you want to immobilize this vehicle?\" [No] [Yes]");
+                MainThread.Invoke(() =>
+                {
+                    Android.App.Dialog dialog;
+                    lock (AndroidStandIn.Device.Dialogs) dialog = AndroidStandIn.Device.Dialogs[AndroidStandIn.Device.Dialogs.Count - 1];
+                    dialog.Press("Yes");
+                    device.Phone.Foreground.Finish();
+                });
+                device.Do("wait 1000");
+                Assert.Null(device.Phone.Crash);
+                Assert.False(File.Exists(Path.Combine(clsApplication.AppContext.GetFolderPath(), "crash.log")));
             }
         }
 

@@ -193,9 +193,10 @@ namespace draleBex.Data
             double scaleMain = (maxMainVal - minMainVal);
             double scaleSecond = (maxSecondVal - minSecondVal);
 
-            // When every spent value is equal, nothing is built, so the data sets stay empty and
-            // the bitmaps stay null. The getters will then call Init again on each access.
-            if (scaleMain == 0)
+            // When every spent value and every saved value is equal, nothing is built, so the data
+            // sets stay empty and the bitmaps stay null. The getters will then call Init again on
+            // each access.
+            if (scaleMain == 0 && scaleSecond == 0)
             {
                 return;
             }

@@ -44,7 +44,7 @@ namespace draleBex.Data
 
         public int CompareTo(object obj)
         {
-            return CoordinateX.CompareTo(obj);
+            return Compare(this, obj);
         }
 
         public int Compare(Object x, Object y)
