@@ -2,6 +2,7 @@
 // LayoutInflater) and Android.Views.InputMethods. Views keep their state; nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -120,6 +121,9 @@ namespace Android.Views
             int size = lp == null ? ViewGroup.LayoutParams.MatchParent : (horizontal ? lp.Width : lp.Height);
             if (size >= 0) return size;
             if (parent == null) return 0;
+            // The content of a horizontal scroll view is as wide as its children reach.
+            if (horizontal && size == ViewGroup.LayoutParams.WrapContent && parent is Android.Widget.HorizontalScrollView && this is ViewGroup content)
+                return Enumerable.Range(0, content.ChildCount).Select(i => content.GetChildAt(i).Right).DefaultIfEmpty(0).Max();
             var room = horizontal ? parent.Width - parent.PaddingLeft - parent.PaddingRight : parent.Height - parent.PaddingTop - parent.PaddingBottom;
             if (lp is ViewGroup.MarginLayoutParams m) room -= horizontal ? m.LeftMargin + m.RightMargin : m.TopMargin + m.BottomMargin;
             return Math.Max(0, room);

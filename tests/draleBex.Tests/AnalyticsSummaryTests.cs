@@ -97,6 +97,14 @@ namespace draleBex.Tests
             return bitmap;
         }
 
+        static (int, int) dots(OnDevice device)
+        {
+            (int, int) margins = (0, 0);
+            MainThread.Invoke(() => margins = (((RelativeLayout.LayoutParams)device.Phone.Foreground.FindViewById(Resource.Id.leftAreaDot).LayoutParameters).TopMargin,
+                                               ((RelativeLayout.LayoutParams)device.Phone.Foreground.FindViewById(Resource.Id.rightAreaDot).LayoutParameters).TopMargin));
+            return margins;
+        }
+
         /// <summary>
         /// The Home-off user gets the analytics page; the expected values are worked out by hand
         /// from the server's 30 days in data.json (scores averaged, the rest summed; money rounded
@@ -132,6 +140,25 @@ namespace draleBex.Tests
                 screen = device.WaitFor("firstValue \"7373\"");
                 Assert.Contains("txtSavedAmount \"349\"", screen);
                 Assert.Same(analyticsGraphData.SavedThirtyBitmap, graph(device));
+
+                // Switched while scrolled, the dots take the new graph's values at the area's
+                // edges, as scrolling there again gives them.
+                MainThread.Invoke(() => device.Phone.Foreground.FindViewById<HorizontalScrollView>(Resource.Id.graphScrollingView).ScrollTo(300, 0));
+                device.Do("tap txt_7_day");
+                device.WaitFor("firstValue \"1651\"");
+                var switched = dots(device);
+                MainThread.Invoke(() =>
+                {
+                    var scroll = device.Phone.Foreground.FindViewById<HorizontalScrollView>(Resource.Id.graphScrollingView);
+                    scroll.ScrollTo(301, 0);
+                    scroll.ScrollTo(300, 0);
+                });
+                Assert.Equal(dots(device), switched);
+
+                // Equal spent values (nothing spent) still draw the saved graph.
+                MainThread.Invoke(() => new analyticsGraphData(Enumerable.Range(0, 30).Select(i => new analyticsGraphDataSetEntry("", 0, i)).ToList()));
+                Assert.NotNull(analyticsGraphData.SavedThirtyBitmap);
+                Assert.Equal(240, analyticsGraphData.ThirtyDaysDataSet.Count);
             }
         }
     }
