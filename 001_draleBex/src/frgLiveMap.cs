@@ -184,6 +184,9 @@ namespace draleBex
         private List<AbstractCellData> BuildList()
         {
             _listData = new List<AbstractCellData>();
+            // A full update rebuilds the list collapsed, and with trips unless none are found below.
+            _isGaugesExpanded = false;
+            _containsTrips = true;
 
             _listData.Add(new cellUnitNameData());
             _listData.Add(new cellViewAll(eCellViewAllAction.unitDetailsExpand));

@@ -85,5 +85,41 @@ namespace draleBex.Tests
                 Assert.True(header >= 0 && tripA > header && tripB > tripA, screen);
             }
         }
+
+        [Fact]
+        public void AFullUpdateRebuildsTheListAsNew()
+        {
+            // analyst's first unit, Car 21, has no trips; Car 34 has one.
+            using (var device = OnDevice.SignedIn("analyst", "analyst1234"))
+            {
+                device.Do("tap layout_nav_trips");
+                device.WaitFor("No active trips");
+                device.Do("tap txt_cellViewAll_label");
+                device.WaitFor("View less");
+
+                // Car 34 is picked in search as the Live tab's fetch runs: it comes as a full update.
+                MainThread.Invoke(() =>
+                {
+                    clsSystem.SelectedObjectId = "106";
+                    clsSystem.SelectedUnittId = null;
+                });
+                device.Do("tap btnSmallSandClock");
+                var screen = device.WaitFor("#txt_cellMap_startLocation \"Clinic Street 9, Lakeside\"");
+                Assert.Contains("View all", screen);
+
+                // The rebuilt list, collapsed, opens its details again.
+                device.Do("tap txt_cellViewAll_label");
+                device.WaitFor("View less");
+                device.Do("tap \"View less  ▲\"");
+                device.WaitFor("View all");
+
+                // A new trip goes in above Car 34's trip, which stays.
+                MainThread.Invoke(() => clsSystem.LiveTrips.Add(new draleBex.Data.liveTrip("10:00", "10:20", "Trip C start", "Trip C end", "20 min",
+                    new List<clsCoord> { new clsCoord(44.99, 7.63), new clsCoord(44.995, 7.635) })));
+                device.Do("tap btnSmallSandClock");
+                screen = device.WaitFor("Trip C start");
+                Assert.Contains("#txt_cellMap_startLocation \"Clinic Street 9, Lakeside\"", screen);
+            }
+        }
     }
 }
