@@ -146,14 +146,13 @@ namespace draleBex
         }
 
         /// <summary>
-        /// Both size calls target the "light" tag, so the second one, SizeHeight020, is the size
-        /// that stays in effect.
+        /// The value texts ("bold") take SizeHeight040 and the unit texts ("light") SizeHeight020.
         /// </summary>
         private void setFonts()
         {
             _controlManager.SetFont("bold", sTypeface.FontBold);
             _controlManager.SetFont("light", sTypeface.Light);
-            _controlManager.SetFontSizeByTag("light", sTypeface.SizeHeight040);
+            _controlManager.SetFontSizeByTag("bold", sTypeface.SizeHeight040);
             _controlManager.SetFontSizeByTag("light", sTypeface.SizeHeight020);
         }
 

@@ -150,9 +150,9 @@ namespace draleBex
             LatLngBounds bounds = builder.Build();
 
             // A padding of 0 makes the bounds fill the map edge to edge; the camera is then zoomed
-            // out by 0.1 so the end markers are not clipped. NewLatLngBounds needs the map to be
-            // laid out already, otherwise it throws.
-            CameraUpdate move = CameraUpdateFactory.NewLatLngBounds(bounds, 0);
+            // out by 0.1 so the end markers are not clipped. The map's size is given from its grid
+            // layout, as the callback can come before the map has been laid out.
+            CameraUpdate move = CameraUpdateFactory.NewLatLngBounds(bounds, _mapView.LayoutParameters.Width, _mapView.LayoutParameters.Height, 0);
             googleMap.MoveCamera(move);
 
             CameraUpdate zoom = CameraUpdateFactory.NewLatLngZoom(googleMap.CameraPosition.Target, googleMap.CameraPosition.Zoom - (float)0.1);

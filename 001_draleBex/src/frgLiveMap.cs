@@ -403,16 +403,18 @@ namespace draleBex
                     bool listChanged = false;
 
                     //if we got more trips, add them to datasource
-                    if (clsSystem.LiveTrips.Count != CellTypeCount(typeof(cellMapData)))
+                    // Empty trips get no cell, as in BuildList.
+                    List<liveTrip> trips = clsSystem.LiveTrips.FindAll(trip => trip.Trip != null && trip.Trip.Count > 0);
+                    if (trips.Count != CellTypeCount(typeof(cellMapData)))
                     {
                         listChanged = true;
-                        // Trips are added from the end of LiveTrips down to the trip-cell count
+                        // Trips are added from the end of the list down to the trip-cell count
                         // taken before the first insert. Because each one is inserted at the top of
                         // the trip section, the new trips keep their LiveTrips order. For example,
                         // with 2 cells and 4 trips, i=3 and then i=2 are inserted.
-                        for (int i = clsSystem.LiveTrips.Count - 1, tripCells = CellTypeCount(typeof(cellMapData)); i >= tripCells; i--)
+                        for (int i = trips.Count - 1, tripCells = CellTypeCount(typeof(cellMapData)); i >= tripCells; i--)
                         {
-                            updateMainListWithTrip(new cellMapData(clsSystem.LiveTrips[i]));
+                            updateMainListWithTrip(new cellMapData(trips[i]));
                         }
                     }
 
@@ -437,6 +439,10 @@ namespace draleBex
         void lockOnUnit_Click(object sender, EventArgs e)
         {
             _isLockedOnUnit = true;
+
+            // Before OnMapReady there is no camera to move; OnMapReady centres on the unit itself.
+            if (_map == null)
+                return;
 
             _cameraPosition.Target = clsSystem.GetLatLng(clsSystem.TransfterLive.LiveUnit.Location); 
 
@@ -468,8 +474,8 @@ namespace draleBex
             //From here https://stackoverflow.com/questions/10997971/why-is-my-embedded-map-not-showing-up-in-my-fragment
             Android.Support.V4.App.FragmentTransaction myTransaction = ChildFragmentManager.BeginTransaction();
 
-            // The map fragment is created only when the live unit is known. Otherwise _mapFragment
-            // stays null at GetMapAsync.
+            // The map fragment is created only when the live unit is known. Otherwise there is no
+            // map to ask for.
             if (_mapFragment == null)
             {
                 GoogleMapOptions mapOptions = new GoogleMapOptions()
@@ -495,7 +501,7 @@ namespace draleBex
                     myTransaction.Commit();
                 }
             }
-            _mapFragment.GetMapAsync(this);
+            _mapFragment?.GetMapAsync(this);
         }
         public void OnMapReady(GoogleMap googleMap)
         {
@@ -581,6 +587,10 @@ namespace draleBex
 
         void Toggle_Click(object sender, EventArgs e)
         {
+            // Before OnMapReady there is no map to switch.
+            if (_map == null)
+                return;
+
             switch (currentMap)
             {
                 case toggleOptions.normal:

@@ -62,19 +62,30 @@ namespace Android.Gms.Maps
             return new CameraUpdate(m =>
             {
                 m.Viewport(out int w, out int h);
-                float density = AndroidStandIn.Device.Density;
-                double tile = 256 * density;
-                double availW = Math.Max(1, w - 2 * padding), availH = Math.Max(1, h - 2 * padding);
-                double lngSpan = bounds.Northeast.Longitude - bounds.Southwest.Longitude;
-                if (lngSpan < 0) lngSpan += 360;
-                double ySpan = MercatorY(bounds.Northeast.Latitude) - MercatorY(bounds.Southwest.Latitude);
-                double zx = lngSpan > 0 ? Math.Log(availW * 360 / (lngSpan * tile), 2) : GoogleMap.MaxZoom;
-                double zy = ySpan > 0 ? Math.Log(availH * 2 * Math.PI / (ySpan * tile), 2) : GoogleMap.MaxZoom;
-                float zoom = (float)Math.Max(GoogleMap.MinZoom, Math.Min(GoogleMap.MaxZoom, Math.Min(zx, zy)));
-                double centerY = (MercatorY(bounds.Northeast.Latitude) + MercatorY(bounds.Southwest.Latitude)) / 2;
-                double centerLat = (2 * Math.Atan(Math.Exp(centerY)) - Math.PI / 2) * 180 / Math.PI;
-                return new CameraPosition(new LatLng(centerLat, bounds.Center.Longitude), zoom, 0, 0);
+                return Fit(bounds, w, h, padding);
             });
+        }
+
+        /// <summary>The same within a box of the given size, which the map needs no layout for.</summary>
+        public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int width, int height, int padding)
+        {
+            return new CameraUpdate(m => Fit(bounds, width, height, padding));
+        }
+
+        static CameraPosition Fit(LatLngBounds bounds, int w, int h, int padding)
+        {
+            float density = AndroidStandIn.Device.Density;
+            double tile = 256 * density;
+            double availW = Math.Max(1, w - 2 * padding), availH = Math.Max(1, h - 2 * padding);
+            double lngSpan = bounds.Northeast.Longitude - bounds.Southwest.Longitude;
+            if (lngSpan < 0) lngSpan += 360;
+            double ySpan = MercatorY(bounds.Northeast.Latitude) - MercatorY(bounds.Southwest.Latitude);
+            double zx = lngSpan > 0 ? Math.Log(availW * 360 / (lngSpan * tile), 2) : GoogleMap.MaxZoom;
+            double zy = ySpan > 0 ? Math.Log(availH * 2 * Math.PI / (ySpan * tile), 2) : GoogleMap.MaxZoom;
+            float zoom = (float)Math.Max(GoogleMap.MinZoom, Math.Min(GoogleMap.MaxZoom, Math.Min(zx, zy)));
+            double centerY = (MercatorY(bounds.Northeast.Latitude) + MercatorY(bounds.Southwest.Latitude)) / 2;
+            double centerLat = (2 * Math.Atan(Math.Exp(centerY)) - Math.PI / 2) * 180 / Math.PI;
+            return new CameraPosition(new LatLng(centerLat, bounds.Center.Longitude), zoom, 0, 0);
         }
 
         static double MercatorY(double lat)

@@ -63,7 +63,8 @@ namespace draleBex.Data
                 this.FuelLevelGaugeLevel = getGaugeLevel(fuelLevel, MAX_FUEL_LEVEL);
             }
 
-            this.BatteryVoltageLabel = string.Format("{0:n2}", Convert.ToDouble(batteryVoltage));
+            // No battery reading ("" or "-") keeps its raw text, as the fuel reading does.
+            this.BatteryVoltageLabel = (batteryVoltage == "" || batteryVoltage == "-") ? batteryVoltage : string.Format("{0:n2}", Convert.ToDouble(batteryVoltage));
             this.BatteryGaugeLevel = getGaugeLevel(batteryVoltage, MAX_BATTERY_VOLTAGE_LEVEL);
 
             this.Address = address;
@@ -93,7 +94,8 @@ namespace draleBex.Data
                 this.FuelLevelGaugeLevel = getGaugeLevel(fuelLevel, MAX_FUEL_LEVEL);
             }
 
-            this.BatteryVoltageLabel = string.Format("{0:n2}", Convert.ToDouble(batteryVoltage));
+            // No battery reading ("" or "-") keeps its raw text, as the fuel reading does.
+            this.BatteryVoltageLabel = (batteryVoltage == "" || batteryVoltage == "-") ? batteryVoltage : string.Format("{0:n2}", Convert.ToDouble(batteryVoltage));
             this.BatteryGaugeLevel = getGaugeLevel(batteryVoltage, MAX_BATTERY_VOLTAGE_LEVEL);
 
             this.Address = address;
