@@ -50,9 +50,6 @@ namespace draleBex
             AndroidEnvironment.UnhandledExceptionRaiser -= OnAndroidEnvironmentUnhandledExceptionRaiser;
 
             createCrashLog(e.Exception);
-            // Marks the exception as handled, so the runtime treats it as dealt with after
-            // logging.
-            e.Handled = true;
         }
 
         private static void OnCurrentDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)

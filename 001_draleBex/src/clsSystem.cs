@@ -456,7 +456,7 @@ namespace draleBex
             foreach (treeBase item in treeList)
             {
                 var p = string.Empty;
-                _cellSearch instance = null;
+                _cellSearch instance = new _cellSearch(item);
                 _treeDict[p + item.ID.ToString()] = item;
                 _treeList.Add(instance);
             }
@@ -561,7 +561,7 @@ namespace draleBex
                 _updateCounter++;
                 // Every non-fetch tick still notifies subscribers, with noUpdate and the current
                 // count, so a countdown can be shown.
-                _liveTimerElapsed.Invoke(null, new UpdateLiveEventsArgs(clsEnums.eGetLiveResult.noUpdate, _updateCounter));
+                _liveTimerElapsed?.Invoke(null, new UpdateLiveEventsArgs(clsEnums.eGetLiveResult.noUpdate, _updateCounter));
             }
             else
             {
@@ -736,8 +736,9 @@ namespace draleBex
             viewSearch.ResetFilters();
             await DBManager.updateState(State);
 
-            // The stored password is overwritten with an empty string in secure storage.
-            await SecureStorage.SetAsync(clsSystem.SECURE_PASS_KEY, string.Empty);
+            // When asked, the stored password is overwritten with an empty string in secure storage.
+            if (deletePassword)
+                await SecureStorage.SetAsync(clsSystem.SECURE_PASS_KEY, string.Empty);
 
             // The logout event is recorded after State is cleared. If CustomerSucess is created
             // here for the first time, it uses the current State.Username.
@@ -870,6 +871,7 @@ namespace draleBex
         {
             Android.App.AlertDialog.Builder userInputDialog = new Android.App.AlertDialog.Builder(context, Resource.Style.AppCompatAlertDialogStyle);
             bool should_wait = true;
+            Android.App.AlertDialog dialog = null;
 
             userInputDialog.SetMessage(msg);
 
@@ -878,16 +880,17 @@ namespace draleBex
 
             context.RunOnUiThread(() =>
             {
-                userInputDialog.Show();
+                dialog = userInputDialog.Show();
             });
 
-            // The loop runs once. It shows the message for about half a second, then disposes the
-            // builder on the UI thread.
+            // The loop runs once. It shows the message for about half a second, then dismisses the
+            // dialog and disposes the builder on the UI thread.
             while (should_wait)
             {
                 await wait_result(0.5);
                 context.RunOnUiThread(() =>
                 {
+                    dialog.Dismiss();
                     userInputDialog.Dispose();
                 });
                 should_wait = false;

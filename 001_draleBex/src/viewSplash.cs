@@ -121,9 +121,8 @@ namespace draleBex
         {
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
 
-            // Only the first result is checked, so the flow continues when the first permission in
-            // the list is granted even if later ones were refused.
-            if (requestCode == 111 && grantResults.Length > 0 && grantResults[0] == Android.Content.PM.Permission.Granted)
+            // The flow continues only when every permission in the list is granted.
+            if (requestCode == 111 && grantResults.Length > 0 && Array.TrueForAll(grantResults, r => r == Android.Content.PM.Permission.Granted))
             {
                 clsApplication.AppContext.setupData();
             }
@@ -166,15 +165,18 @@ namespace draleBex
                     var result = await showDialogWithMessageAsync(this, "We have encounterd a problem while attempting to connect to the cloud, please make sure you are connected to the internet and try again later.", "Quit", "Network Settings");
                     userHasSeenMessage = result;
 
-                    // A false result exits the process; a true result opens network settings and
-                    // then still goes on to the login attempt below.
+                    // A false result exits the process; a true result opens network settings, and
+                    // the next resume starts the flow again.
                     if (!userHasSeenMessage)
                     {
                         RunOnUiThread(() => System.Environment.Exit(0));
                         return;
                     }
                     else
+                    {
                         clsSystem.goToConnectionSettings(this);
+                        return;
+                    }
                 }
 
                 var packetStateReadyToLogin = clsSystem.GetStateAsync();

@@ -257,13 +257,18 @@ namespace draleBex
 
         }
         private static bool _currentlyUpdating = false;
+        private static readonly object _currentlyUpdatingLock = new object();
 
         public static async Task<clsEnums.eGetLiveResult> GetLive()
         {
-            if (_currentlyUpdating || string.IsNullOrEmpty(clsSystem.Token))
-                return clsEnums.eGetLiveResult.noUpdate;
+            // A tap and a timer tick can ask at the same moment, so the check and the set go together.
+            lock (_currentlyUpdatingLock)
+            {
+                if (_currentlyUpdating || string.IsNullOrEmpty(clsSystem.Token))
+                    return clsEnums.eGetLiveResult.noUpdate;
 
-            _currentlyUpdating = true;
+                _currentlyUpdating = true;
+            }
 
             clsEnums.eGetLiveResult result = clsEnums.eGetLiveResult.noUpdate;
 
@@ -303,7 +308,7 @@ namespace draleBex
 
             }
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
+            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + lastUpdateTime + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
 
             try
             {
@@ -502,7 +507,7 @@ namespace draleBex
         public static async Task<bool> UpdateImmobilizerState(string objectType, string unitID, Activity activity)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + objectType + "&assetID=" + unitID);
+            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + objectType + unitID);
 
             try
             {

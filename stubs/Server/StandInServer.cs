@@ -322,14 +322,12 @@ namespace Server
 
         #region Mobile/GetLive
 
-        /// <summary>assetID is the kind and id together ("u101", "u-1", "f1"), or sent twice, kind then id
-        /// (webAPIManager.UpdateImmobilizerState).</summary>
+        /// <summary>assetID is the kind and id together ("u101", "u-1", "f1").</summary>
         (int, string) getLive(Session session, NameValueCollection query)
         {
             string[] asset = query.GetValues("assetID") ?? new string[0];
             UnitState unit = null;
-            if (asset.Length >= 2) { unit = findUnit(session.User, asset[0], asset[1]); }
-            else if (asset.Length == 1 && asset[0].Length > 1) { unit = findUnit(session.User, asset[0].Substring(0, 1), asset[0].Substring(1).TrimStart(':')); }
+            if (asset.Length == 1 && asset[0].Length > 1) { unit = findUnit(session.User, asset[0].Substring(0, 1), asset[0].Substring(1).TrimStart(':')); }
             if (unit == null)
             {
                 return (200, JsonConvert.SerializeObject(new transferLive { ResultCode = eResultCode.NoLiveUnit, ResultMessage = "No live unit" }));

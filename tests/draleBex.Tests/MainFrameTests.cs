@@ -106,6 +106,10 @@ namespace draleBex.Tests
                 Assert.DoesNotContain("Mobile/Login", requests.ToString());
 
                 device.SignIn();
+                // A log out that keeps the password leaves it in secure storage.
+                MainThread.Invoke(() => clsSystem.Logout(null, false));
+                device.Do("wait 500");
+                Assert.Equal("demo1234", Xamarin.Essentials.SecureStorage.GetAsync(clsSystem.SECURE_PASS_KEY).Result);
                 device.Do("back");
                 device.WaitFor("\"Are you sure you want to exit the application?\" [No] [Yes]");
                 device.Do("dialog No");

@@ -24,6 +24,11 @@ namespace draleBex.Tests
                 try { device.Do("tap \"Van 12 left the depot\"", "wait 100"); }
                 finally { ActivityManager.LifecycleChanged -= opened; }
                 Assert.True(splashOpened);
+
+                // A message with a body only is shown as well.
+                var service = (Firebase.Messaging.FirebaseMessagingService)Activator.CreateInstance(typeof(viewSplash).Assembly.GetType("draleBex.Classes.System.FCMMessagingService"), true);
+                service.OnMessageReceived(new Firebase.Messaging.RemoteMessage(new System.Collections.Generic.Dictionary<string, string> { { "body", "Van 7 arrived" } }));
+                Assert.Contains("notification: \"\" \"Van 7 arrived\"", device.Phone.Screen());
             }
         }
 
@@ -68,7 +73,8 @@ namespace draleBex.Tests
                 MainThread.Post(() => { throw new InvalidOperationException("a fault in a UI callback"); });
                 device.Phone.Wait(100);
 
-                Assert.False(device.Phone.Ended);
+                // Written down, the exception still ends the app, as nobody handles it.
+                Assert.True(device.Phone.Ended);
                 string log = File.ReadAllText(Path.Combine(clsApplication.AppContext.GetFolderPath(), "crash.log"));
                 Assert.Contains("a fault in a UI callback", log);
                 Assert.Contains(nameof(PushUsageCrashTests), log);

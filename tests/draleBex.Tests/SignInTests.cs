@@ -26,6 +26,13 @@ namespace draleBex.Tests
                 device.WaitFor("[Deny]");
                 device.Do("dialog Deny");
                 device.WaitFor("activity: viewPermissions");
+                // Location allowed but storage refused goes back to the explanation as well.
+                AndroidStandIn.Device.GrantedPermissions.Add(Android.Manifest.Permission.AccessCoarseLocation);
+                AndroidStandIn.Device.GrantedPermissions.Add(Android.Manifest.Permission.AccessFineLocation);
+                device.Do("tap \"Got it\"");
+                device.WaitFor("[Deny]");
+                device.Do("dialog Deny");
+                device.WaitFor("activity: viewPermissions");
                 device.ToSignIn();
 
                 // Storage allowed, the app set up its store in the device's storage and measured the screen once.
@@ -48,6 +55,8 @@ namespace draleBex.Tests
                 Assert.Contains("please make sure you are connected to the internet", screen);
                 Assert.Contains("[Quit]", screen);
                 device.Do("dialog Network Settings");
+                device.WaitFor("system screen");
+                device.Do("network wifi", "back");
                 Assert.DoesNotContain("[Quit]", device.WaitFor("activity: viewLogin"));
             }
         }
@@ -65,7 +74,8 @@ namespace draleBex.Tests
 
                 device.Do("type viewLogin_editTextPassword wrong", "tap viewLogin_btnLogin");
                 Assert.Contains("activity: viewLogin", device.WaitFor("The user name or password is incorrect"));
-                device.Do("back");
+                // The brief message closes by itself.
+                device.WaitFor(screen => !screen.Contains("The user name or password is incorrect"), "the message closed", 3000);
 
                 device.SignIn("demo", "demo1234");
                 folder = device.DataFolder;

@@ -39,9 +39,10 @@ namespace draleBex.Classes.System
         public override void OnMessageReceived(RemoteMessage message)
         {
             base.OnMessageReceived(message);
-            // The indexer throws KeyNotFoundException if the data payload lacks "title" or "body".
-            string title = message.Data["title"];
-            string body = message.Data["body"];
+            // A data payload without "title" or "body" is shown without that text.
+            string title, body;
+            message.Data.TryGetValue("title", out title);
+            message.Data.TryGetValue("body", out body);
             SendNotificatios(body, title);
         }
 
