@@ -588,12 +588,18 @@ namespace draleBex
             string locationStr = location.Latitude.ToString(CultureInfo.InvariantCulture) + "," + location.Longitude.ToString(CultureInfo.InvariantCulture);
             Uri baseURI = new Uri(uriBase, RELATIVE_SOS + clsSystem.SelectedObjectId + "&location=" + locationStr + "&deviceId=" + uuid);
 
-            HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
-
-            if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
+            try
             {
-                var stream = await response.Content.ReadAsStringAsync();
-                return true;
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+
+                if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
+                {
+                    var stream = await response.Content.ReadAsStringAsync();
+                    return true;
+                }
+            }
+            catch
+            {
             }
 
             return false;

@@ -35,6 +35,15 @@ namespace draleBex.Tests
                 var sos = device.Server.Received.Sos[sent];
                 Assert.Equal(32.08, sos.Lat);
                 Assert.Equal(34.78, sos.Lng);
+
+                // The service out of reach: the SOS is reported as not sent.
+                System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", "http://127.0.0.1:1/");
+                try
+                {
+                    device.Do("hold frgHome_BtnSos 1300");
+                    device.WaitFor("dialog: \"The SOS could not be sent.\"");
+                }
+                finally { System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", TestServer.Instance.BaseAddress); }
             }
         }
 
