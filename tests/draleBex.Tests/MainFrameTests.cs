@@ -47,6 +47,15 @@ namespace draleBex.Tests
                 var sos = device.Server.Received.Sos[sent];
                 Assert.Equal(32.08, sos.Lat);
                 Assert.Equal(34.78, sos.Lng);
+
+                // The service out of reach: the SOS is reported as not sent.
+                System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", "http://127.0.0.1:1/");
+                try
+                {
+                    device.Do("hold frgHome_BtnSos 1300");
+                    device.WaitFor("dialog: \"The SOS could not be sent.\"");
+                }
+                finally { System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", TestServer.Instance.BaseAddress); }
             }
         }
 
@@ -164,6 +173,10 @@ namespace draleBex.Tests
                 Assert.DoesNotContain("Mobile/Login", requests.ToString());
 
                 device.SignIn();
+                // A log out that keeps the password leaves it in secure storage.
+                MainThread.Invoke(() => clsSystem.Logout(null, false));
+                device.Do("wait 500");
+                Assert.Equal("demo1234", Xamarin.Essentials.SecureStorage.GetAsync(clsSystem.SECURE_PASS_KEY).Result);
                 device.Do("back");
                 device.WaitFor("\"Are you sure you want to exit the application?\" [No] [Yes]");
                 device.Do("dialog No");
