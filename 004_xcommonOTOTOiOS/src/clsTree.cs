@@ -26,12 +26,13 @@ namespace x_commonOTOTOiOS
     }
 
     /// <summary>
-    /// Base tree node; Parent is serialized, so each node carries a reference to its parent.
+    /// Base tree node; Parent is not serialized (it would make the graph cyclic), so
+    /// FinishSerialization restores it after reading.
     /// </summary>
     [DataContract]
     public class treeNode
     {
-        [DataMember(Name = "Parent")]
+        [IgnoreDataMember]
         public treeNode Parent { get; set; }
 
 		public treeNode(int id, string name)

@@ -32,6 +32,8 @@ namespace x_commonOTOTOiOS.Tests
             Assert.Equal((eUnitStatus.idle, "Street 4", "Driver 4"), (vanB.Live.Status, vanB.Live.Address, vanB.Live.DriverName));
             Assert.Same(vans, vanB.Parent);
             Assert.Equal(1, ((treeFleet)read.Tree[1]).AssetsCount.ActiveCount);
+            // With its parent links restored, the tree still writes (the links are not on the wire).
+            Assert.Contains("\"Van B\"", clsJson.Serialize(read.Tree));
         }
 
         [Fact]
