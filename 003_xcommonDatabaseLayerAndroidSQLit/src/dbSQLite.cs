@@ -5,8 +5,8 @@ using SQLite;
 namespace x_commonDatabaseLayerAndroidSQLite
 {
     /// <summary>
-    /// Every helper opens its own connection to the file path and swallows every exception, so
-    /// callers see only an empty list or false.
+    /// Every helper opens its own connection to the file path, closes it when done, and swallows
+    /// every exception, so callers see only an empty list or false.
     /// </summary>
     public class dbSQLite
     {
@@ -27,7 +27,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 l = conn.Query(table, query, queryParams);
             }
             catch
@@ -44,7 +44,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 numberOfRowsAffected = conn.Insert(record, type);
             }
             catch
@@ -60,7 +60,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 numberOfRowsAffected = conn.Update(record, type);
                 return numberOfRowsAffected > 0;
             }
@@ -72,8 +72,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
         }
 
         /// <summary>
-        /// Passes tableName to Delete as an object to remove, so the result reflects rows removed
-        /// for that object rather than a whole table.
+        /// Deletes every row of the table with that name.
         /// </summary>
         public bool PurgeTable(object tableName)
         {
@@ -81,8 +80,8 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
-                numberOfRowsAffected = conn.Delete(tableName);
+                using var conn = new SQLiteConnection(_dbPath);
+                numberOfRowsAffected = conn.Execute("DELETE FROM \"" + tableName.ToString().Replace("\"", "\"\"") + "\"");
                 return numberOfRowsAffected > 0;
             }
             catch

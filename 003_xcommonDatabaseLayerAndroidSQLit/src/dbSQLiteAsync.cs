@@ -6,7 +6,7 @@ using System.Timers;
 namespace x_commonDatabaseLayerAndroidSQLite
 {
     /// <summary>
-    /// Unlike dbSQLite, only GetDataTable closes its connection.
+    /// Every helper opens its own connection to the file path and closes it when done.
     /// </summary>
     public class dbSQLiteAsync
     {
@@ -28,7 +28,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 l = conn.Query(table, query, queryParams);
                 conn.Close();
             }
@@ -43,7 +43,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 numberOfRowsAffected = conn.Insert(record, type);
             }
             catch
@@ -62,7 +62,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
             try
             {
-                var conn = new SQLiteConnection(_dbPath);
+                using var conn = new SQLiteConnection(_dbPath);
                 var numberOfRowsAffected = conn.Update(record, type);
             }
             catch

@@ -55,6 +55,33 @@ namespace x_commonOTOTOiOS.Tests
         }
 
         [Fact]
+        public void dbSQLitePurgesTheNamedTable()
+        {
+            var db = new dbSQLite(_path);
+            db.Insert(new kvRow { Key = "a", Value = "1" }, typeof(kvRow));
+            db.Insert(new kvRow { Key = "b", Value = "2" }, typeof(kvRow));
+            Assert.True(db.PurgeTable("kvRow"));
+            Assert.Empty(db.GetDataTable(_map, "select * from kvRow"));
+        }
+
+        [Fact]
+        public void EveryCallClosesItsConnection()
+        {
+            // The process's open file handles on the database file (Linux).
+            int openHandles() => new DirectoryInfo("/proc/self/fd").GetFileSystemInfos().Count(fd => fd.LinkTarget?.StartsWith(_path) == true);
+            var db = new dbSQLite(_path);
+            var dbAsync = new dbSQLiteAsync(_path);
+            var row = new kvRow { Key = "a", Value = "1" };
+            Action[] calls = { () => db.Insert(row, typeof(kvRow)), () => db.Update(row, typeof(kvRow)), () => db.GetDataTable(_map, "select * from kvRow"),
+                () => db.PurgeTable("kvRow"), () => dbAsync.Insert(row, typeof(kvRow)), () => dbAsync.Update(row, typeof(kvRow)) };
+            foreach (var call in calls)
+            {
+                call();
+                Assert.Equal(0, openHandles());
+            }
+        }
+
+        [Fact]
         public void dbSQLiteAsyncInsertsUpdatesAndQueries()
         {
             var db = new dbSQLiteAsync(_path);
