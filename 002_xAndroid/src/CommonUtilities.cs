@@ -48,24 +48,31 @@ namespace x_Android
             });
         }
 
-        public static bool SowDialogWithMessage(Activity context, string msg, string cancelCaption, string doneCatption)
+        public static async Task<bool> SowDialogWithMessage(Activity context, string msg, string cancelCaption, string doneCatption)
         {
             var userInputDialog = new AlertDialog.Builder(context);
             bool result = false;
+            bool should_wait = true;
             userInputDialog.SetMessage(msg);
             userInputDialog.SetNeutralButton(cancelCaption, (x, y) =>
             {
                 userInputDialog.Dispose();
                 result = false;
+                should_wait = false;
             });
             userInputDialog.SetNegativeButton(doneCatption, (x, y) =>
             {
                 userInputDialog.Dispose();
                 result = true;
+                should_wait = false;
             });
-            // Show does not block, so this returns false before the user can press either button.
-            // The callbacks set a local variable that is no longer read.
-            userInputDialog.Show();
+            // Show does not block, so the choice is awaited; closing the dialog without a button,
+            // for example with Back, ends the wait with false.
+            userInputDialog.Show().CancelEvent += (x, y) => should_wait = false;
+            while (should_wait)
+            {
+                await wait_result(0.05);
+            }
             return result;
         }
 
@@ -82,8 +89,7 @@ namespace x_Android
                 userInputDialog.Dispose();
                 should_wait = false;
             });
-            // An empty done caption leaves out the second button, so only the neutral button can
-            // end the wait and the result is always false.
+            // An empty done caption leaves out the second button, so the result is always false.
             if (doneCatption != string.Empty)
             {
                 userInputDialog.SetNegativeButton(doneCatption, (x, y) =>
@@ -95,10 +101,10 @@ namespace x_Android
             }
             context.RunOnUiThread(() =>
             {
-                userInputDialog.Show();
+                userInputDialog.Show().CancelEvent += (x, y) => should_wait = false;
             });
-            // This polls about every 50 ms until a button handler clears should_wait. If the
-            // dialog is closed without a button, for example with Back, the task never completes.
+            // This polls about every 50 ms until a button handler clears should_wait, or closing
+            // the dialog without a button (for example with Back) does, leaving the result false.
             while (should_wait)
             {
                 await wait_result(0.05);

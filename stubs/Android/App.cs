@@ -128,7 +128,10 @@ namespace Android.App
             lock (AndroidStandIn.Device.Dialogs) AndroidStandIn.Device.Dialogs.Remove(this);
         }
 
-        public void Cancel() { Dismiss(); }
+        /// <summary>Raised when the dialog is cancelled (Back, or a tap outside it).</summary>
+        public event EventHandler CancelEvent;
+
+        public void Cancel() { Dismiss(); CancelEvent?.Invoke(this, EventArgs.Empty); }
 
         /// <summary>Presses the button with that label (on the UI thread): its handler runs, then the dialog closes.</summary>
         public bool Press(string label)
