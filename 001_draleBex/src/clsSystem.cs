@@ -858,11 +858,11 @@ namespace draleBex
             // thread.
             context.RunOnUiThread(() =>
             {
-                userInputDialog.Show();
+                userInputDialog.Show().CancelEvent += (e, p) => should_wait = false;
             });
 
-            // Yields to the UI thread while waiting. A button handler clears should_wait, so the
-            // loop ends only after the user taps a button.
+            // Yields to the UI thread while waiting. A button handler clears should_wait, and so
+            // does closing the dialog without a button (for example with Back), leaving false.
             while (should_wait) { await wait_result(0.05); }
             return result;
         }
