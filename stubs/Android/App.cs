@@ -119,7 +119,7 @@ namespace Android.App
         {
             if (IsShowing) return;
             IsShowing = true;
-            lock (AndroidStandIn.Device.Dialogs) AndroidStandIn.Device.Dialogs.Add(this);
+            lock (AndroidStandIn.Device.Dialogs) { AndroidStandIn.Device.Dialogs.Add(this); AndroidStandIn.Device.DialogMessagesShown.Add(Message); }
         }
 
         public void Dismiss()

@@ -77,6 +77,9 @@ namespace AndroidStandIn
         /// <summary>Dialogs open over the app, last is on top.</summary>
         public static readonly List<Android.App.Dialog> Dialogs = new List<Android.App.Dialog>();
 
+        /// <summary>The message of every dialog shown since the app started, oldest first; a brief one may be gone before a screen is read.</summary>
+        public static readonly List<string> DialogMessagesShown = new List<string>();
+
         /// <summary>Notifications posted by the app, by id (a new one with the same id replaces the old).</summary>
         public static readonly SortedDictionary<int, Android.App.Notification> Notifications = new SortedDictionary<int, Android.App.Notification>();
 
@@ -119,7 +122,7 @@ namespace AndroidStandIn
         /// <summary>Clears what a previous app run left in memory (not the data folder).</summary>
         public static void ResetRunState()
         {
-            lock (Dialogs) Dialogs.Clear();
+            lock (Dialogs) { Dialogs.Clear(); DialogMessagesShown.Clear(); }
             lock (Notifications) Notifications.Clear();
             lock (BriefMessages) BriefMessages.Clear();
             SystemScreen = null;

@@ -27,7 +27,7 @@ namespace draleBex.Tests
                 var sent = device.Server.Received.Sos.Count;
                 // No last known location yet.
                 device.Do("hold frgHome_BtnSos 1300");
-                device.WaitFor("dialog: \"The SOS could not be sent.\"");
+                device.WaitForDialog("The SOS could not be sent.");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);
 
                 device.Do("location 32.08 34.78", "hold frgHome_BtnSos 400", "wait 1000");
@@ -42,7 +42,7 @@ namespace draleBex.Tests
                 device.Do("wait 1300");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);
                 device.Do("hold frgHome_BtnSos 1300");
-                device.WaitFor("dialog: \"SOS sent. Help is on the way.\"");
+                device.WaitForDialog("SOS sent. Help is on the way.");
                 Assert.Equal(sent + 1, device.Server.Received.Sos.Count);
                 var sos = device.Server.Received.Sos[sent];
                 Assert.Equal(32.08, sos.Lat);
@@ -53,7 +53,7 @@ namespace draleBex.Tests
                 try
                 {
                     device.Do("hold frgHome_BtnSos 1300");
-                    device.WaitFor("dialog: \"The SOS could not be sent.\"");
+                    device.WaitForDialog("The SOS could not be sent.");
                 }
                 finally { System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", TestServer.Instance.BaseAddress); }
             }
@@ -111,7 +111,8 @@ namespace draleBex.Tests
                 device.Do("tap frgImmobilize_btnImmobilized");
                 device.WaitFor("\"Are you sure you want to immobilize this vehicle?\" [No] [Yes]");
                 device.Do("dialog Yes");
-                Assert.Contains("frgImmobilize_btnMobilized \"Mobilize\" disabled", device.WaitFor("dialog: \"The request was accepted.\""));
+                device.WaitForDialog("The request was accepted.");
+                Assert.Contains("frgImmobilize_btnMobilized \"Mobilize\" disabled", device.Phone.Screen());
                 // The sand clock fetches the live state at once: first the pending request, then the unit's new state.
                 device.Do("wait 500", "tap btnSmallSandClock");
                 device.WaitFor("image=immobilized");

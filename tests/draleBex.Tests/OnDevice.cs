@@ -121,6 +121,23 @@ namespace draleBex.Tests
             return screen;
         }
 
+        /// <summary>
+        /// Lets the device run until a dialog whose message holds that text has been shown, even one already
+        /// closed again; that showing is then taken, so the next wait needs a new one.
+        /// </summary>
+        public void WaitForDialog(string message, int timeoutMs = 15000)
+        {
+            WaitFor(screen =>
+            {
+                lock (AndroidStandIn.Device.Dialogs)
+                {
+                    int shown = AndroidStandIn.Device.DialogMessagesShown.FindIndex(m => m != null && m.Contains(message));
+                    AndroidStandIn.Device.DialogMessagesShown.RemoveRange(0, shown + 1);
+                    return shown >= 0;
+                }
+            }, "dialog: \"" + message + "\"", timeoutMs);
+        }
+
         /// <summary>First run: permissions explained and allowed, then the sign-in screen.</summary>
         public OnDevice ToSignIn()
         {

@@ -73,9 +73,10 @@ namespace draleBex.Tests
                 Assert.DoesNotContain("#viewLogin_editTextUsernameInvalid", screen);
 
                 device.Do("type viewLogin_editTextPassword wrong", "tap viewLogin_btnLogin");
-                Assert.Contains("activity: viewLogin", device.WaitFor("The user name or password is incorrect"));
+                device.WaitForDialog("The user name or password is incorrect");
                 // The brief message closes by itself.
-                device.WaitFor(screen => !screen.Contains("The user name or password is incorrect"), "the message closed", 3000);
+                screen = device.WaitFor(s => !s.Contains("The user name or password is incorrect"), "the message closed", 3000);
+                Assert.Contains("activity: viewLogin", screen);
 
                 device.SignIn("demo", "demo1234");
                 folder = device.DataFolder;
