@@ -26,7 +26,7 @@ namespace draleBex.Tests
 
                 var sent = device.Server.Received.Sos.Count;
                 // No last known location yet.
-                device.Do("hold frgHome_BtnSos 1300");
+                device.Do("hold frgHome_BtnSos 2000");
                 device.WaitForDialog("The SOS could not be sent.");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);
 
@@ -41,7 +41,7 @@ namespace draleBex.Tests
                 });
                 device.Do("wait 1300");
                 Assert.Equal(sent, device.Server.Received.Sos.Count);
-                device.Do("hold frgHome_BtnSos 1300");
+                device.Do("hold frgHome_BtnSos 2000");
                 device.WaitForDialog("SOS sent. Help is on the way.");
                 Assert.Equal(sent + 1, device.Server.Received.Sos.Count);
                 var sos = device.Server.Received.Sos[sent];
@@ -52,7 +52,7 @@ namespace draleBex.Tests
                 System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", "http://127.0.0.1:1/");
                 try
                 {
-                    device.Do("hold frgHome_BtnSos 1300");
+                    device.Do("hold frgHome_BtnSos 2000");
                     device.WaitForDialog("The SOS could not be sent.");
                 }
                 finally { System.Environment.SetEnvironmentVariable("DRALEBEX_SERVER", TestServer.Instance.BaseAddress); }
