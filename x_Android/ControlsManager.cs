@@ -282,7 +282,7 @@ namespace x_Android
                 // The size is in raw pixels, not scaled pixels, so it does not follow the user's
                 // font-scale setting.
                 if (c is TextView) ((TextView)c).SetTextSize(Android.Util.ComplexUnitType.Px, fontSize);
-                else if (c is Android.Widget.Button) ((TextView)(Android.Widget.Button)c).SetTextSize(Android.Util.ComplexUnitType.Px, fontSize);
+                else if (c is Android.Widget.Button) ((Android.Widget.Button)c).SetTextSize(Android.Util.ComplexUnitType.Px, fontSize);
             }
         }
         /// <summary>

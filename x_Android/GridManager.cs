@@ -283,9 +283,9 @@ namespace x_Android
         /// </summary>
         public static int dpToPixel(int dp)
         {
-            var Metrics = Resources.System.DisplayMetrics;
-            int _densityDPI = (int)Metrics.DensityDpi;
-            return Convert.ToInt32((dp * _densityDPI) / 160.0);
+            var metrics = Resources.System.DisplayMetrics;
+            int densityDpi = (int)metrics.DensityDpi;
+            return Convert.ToInt32((dp * densityDpi) / 160.0);
 
         }
 
