@@ -23,18 +23,18 @@ namespace x_commonDatabaseLayerAndroidSQLite
         /// </summary>
         public List<object> GetDataTable(TableMapping table, string query, params object[] queryParams)
         {
-            var l = new List<object>();
+            var rows = new List<object>();
 
             try
             {
                 using var conn = new SQLiteConnection(_dbPath);
-                l = conn.Query(table, query, queryParams);
+                rows = conn.Query(table, query, queryParams);
             }
             catch
             {
             }
 
-            return l;
+            return rows;
         }
 
         public bool Insert(object record, Type type)

@@ -24,17 +24,16 @@ namespace x_commonDatabaseLayerAndroidSQLite
 
         public List<object> GetDataTable(TableMapping table, string query, params object[] queryParams)
         {
-            List<System.Object> l = new List<object>();
+            var rows = new List<object>();
 
             try
             {
                 using var conn = new SQLiteConnection(_dbPath);
-                l = conn.Query(table, query, queryParams);
-                conn.Close();
+                rows = conn.Query(table, query, queryParams);
             }
             catch {}
 
-            return l;
+            return rows;
         }
 
         public bool Insert(object record, Type type)
@@ -63,7 +62,7 @@ namespace x_commonDatabaseLayerAndroidSQLite
             try
             {
                 using var conn = new SQLiteConnection(_dbPath);
-                var numberOfRowsAffected = conn.Update(record, type);
+                conn.Update(record, type);
             }
             catch
             {
