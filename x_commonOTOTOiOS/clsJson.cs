@@ -69,8 +69,6 @@ namespace x_commonOTOTOiOS
         /// <returns></returns>
         public static string Serialize<T>(DataContractJsonSerializer serializer, T obj)
         {
-            Type[] serializedTypes = new Type[] { typeof(treeFleet), typeof(treeGroup), typeof(treeUnit) };
-
             MemoryStream ms = new MemoryStream();
             serializer.WriteObject(ms, obj);
 
