@@ -839,10 +839,7 @@ namespace draleBex
 			{
 				if (_img_live_view_all_plate_number == null)
 				{
-					// Unlike the neighbouring getters, this one passes a numeric resource id
-					// instead of a Resource.Drawable member. It is still decoded once and cached
-					// in the same way.
-					_img_live_view_all_plate_number = BitmapFactory.DecodeResource(clsApplication.AppContext.Resources, 2131165378);
+					_img_live_view_all_plate_number = BitmapFactory.DecodeResource(clsApplication.AppContext.Resources, Resource.Drawable.live_view_all_plate_number);
 				}
 
 				return _img_live_view_all_plate_number;
@@ -1011,9 +1008,7 @@ namespace draleBex
 			{
 				if (_img_logo_watermark == null)
 				{
-					// Passes a numeric resource id, not a Resource.Drawable member. Caching
-					// behaves as in the other getters.
-					_img_logo_watermark = BitmapFactory.DecodeResource(clsApplication.AppContext.Resources, 2131165390);
+					_img_logo_watermark = BitmapFactory.DecodeResource(clsApplication.AppContext.Resources, Resource.Drawable.logo_watermark);
 				}
 
 				return _img_logo_watermark;
