@@ -191,10 +191,10 @@ namespace draleBex
             // Full-scale values are 5000 for engine speed, 150 for speed, 100 for fuel and 18 for
             // voltage. Assuming GetGaugeLevel scales the reading against that maximum, a speed of
             // "75" gives half a gauge. The "-" placeholder is passed in as well.
-            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(RPM, 5000), animDuration);
-            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(Speed, 150), animDuration);
-            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(Fuel, 100), animDuration);
-            _voltageGauge.SetLevel(clsSystem.GetGaugeLevel(voltage, 18), animDuration);
+            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(RPM, clsSystem.MAX_RPM_LEVEL), animDuration);
+            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(Speed, clsSystem.MAX_SPEED_LEVEL), animDuration);
+            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(Fuel, clsSystem.MAX_FUEL_LEVEL), animDuration);
+            _voltageGauge.SetLevel(clsSystem.GetGaugeLevel(voltage, clsSystem.MAX_BATTERY_VOLTAGE_LEVEL_VEHICLE), animDuration);
         }
 
         /// <summary>
