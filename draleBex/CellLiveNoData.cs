@@ -35,11 +35,11 @@ namespace draleBex
 
             // A holder of any other type is left as it is, so a mismatched view type fails quietly
             // instead of throwing.
-            if (!(holder is cellLiveNoDataHolder cellUnitNameData))
+            if (!(holder is cellLiveNoDataHolder noDataHolder))
             {
                 return;
             }
-            cellUnitNameData.SetText(_label);
+            noDataHolder.SetText(_label);
         }
 
         public override AbstractCellHolder GetHolder(ViewGroup parent, GridManager gridLayout, Action<int> OnClick)

@@ -36,11 +36,11 @@ namespace draleBex
         public override void BindDataForHolder(Android.Support.V7.Widget.RecyclerView.ViewHolder holder)
         {
             // ItemView is not recorded here, so the adapter's click lookup never matches map rows.
-            if (!(holder is cellMapHolder cellUnitNameData))
+            if (!(holder is cellMapHolder mapHolder))
             {
                 return;
             }
-            cellUnitNameData.SetData(this);
+            mapHolder.SetData(this);
         }
 
         public override AbstractCellHolder GetHolder(ViewGroup parent, GridManager gridLayout, Action<int> OnClick)

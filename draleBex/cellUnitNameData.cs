@@ -27,12 +27,12 @@ namespace draleBex
             // ItemView is recorded so the adapter can match taps on this row.
             ItemView = holder.ItemView;
 
-            if (!(holder is cellUnitNameHolder cellUnitNameData))
+            if (!(holder is cellUnitNameHolder unitNameHolder))
             {
                 return;
             }
 
-            cellUnitNameData.SetData();
+            unitNameHolder.SetData();
         }
 
         public override x_AndroidViews.AbstractCellHolder GetHolder(ViewGroup parent, GridManager gridLayout, Action<int> OnClick)
