@@ -76,7 +76,7 @@ namespace draleBex
 
         private void registerControlsToEvents()
         {
-            _controlManager.Button(Resource.Id.frgHome_BtnSos).Touch += ClickedSOSAsync;
+            _controlManager.Button(Resource.Id.frgHome_BtnSos).Touch += ClickedSOS;
         }
 
         private void refresh(object sender, UpdateLiveEventsArgs e)
@@ -84,7 +84,7 @@ namespace draleBex
             setLiveData();
         }
 
-        private void ClickedSOSAsync(object sender, View.TouchEventArgs touchEventArgs)
+        private void ClickedSOS(object sender, View.TouchEventArgs touchEventArgs)
         {
             // The mask removes the pointer-index bits, so Down, Up and Cancel are recognised even
             // when other pointer data is packed into Action. Every other action leaves the timer
