@@ -138,7 +138,7 @@ namespace draleBex
         private void adjustControls()
         {
             GradientDrawable statusRounded = clsSystem.getRectangleBackground(sColor.my_white, sColor.my_white);
-            statusRounded.SetCornerRadius((float)_controlManager.widthBySpan(1.25));
+            statusRounded.SetCornerRadius(_controlManager.widthBySpan(1.25));
             _controlManager[Resource.Id.imgView_gauges_status].Background = statusRounded;
 
             _controlManager[Resource.Id.img_gauges_status_bd].Background = 

@@ -155,7 +155,7 @@ namespace draleBex
             CameraUpdate move = CameraUpdateFactory.NewLatLngBounds(bounds, _mapView.LayoutParameters.Width, _mapView.LayoutParameters.Height, 0);
             googleMap.MoveCamera(move);
 
-            CameraUpdate zoom = CameraUpdateFactory.NewLatLngZoom(googleMap.CameraPosition.Target, googleMap.CameraPosition.Zoom - (float)0.1);
+            CameraUpdate zoom = CameraUpdateFactory.NewLatLngZoom(googleMap.CameraPosition.Target, googleMap.CameraPosition.Zoom - 0.1f);
             googleMap.MoveCamera(zoom);
         }
 
@@ -221,7 +221,7 @@ namespace draleBex
             // = 138 px.
             var padding = clsSystem.LayoutGrid.widthBySpan(9.2) * 15 / 100;
             
-            CameraUpdate zoom = CameraUpdateFactory.NewLatLngBounds(bounds, (int)padding);
+            CameraUpdate zoom = CameraUpdateFactory.NewLatLngBounds(bounds, padding);
             googleMap.AnimateCamera(zoom);
         }
     }

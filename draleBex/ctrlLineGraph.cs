@@ -200,8 +200,8 @@ namespace draleBex
 
             _controlManager.Add(29.1, 3.25, 1.3, 0.4, ControlsManager.eLayoutOptions.ConstHeight, _view.FindViewById(Resource.Id.graphDateLabel8));
 
-            _controlManager[Resource.Id.leftAreaDot].Background = (Drawable)clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_darkGreen);
-            _controlManager[Resource.Id.rightAreaDot].Background = (Drawable)clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_green);
+            _controlManager[Resource.Id.leftAreaDot].Background = clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_darkGreen);
+            _controlManager[Resource.Id.rightAreaDot].Background = clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_green);
         }
 
         private void initSizes()
@@ -327,7 +327,7 @@ namespace draleBex
 
             // A zero period (no graph selected, or steps not set) gives a division by zero in
             // floating point instead of an exception.
-            double temp = Math.Round((double)((input - _leftMarginArea) / (double)period));
+            double temp = Math.Round((input - _leftMarginArea) / (double)period);
 
             if (temp == 0 && input > 0)
                 temp++;

@@ -132,7 +132,7 @@ namespace draleBex
                                canvas.Width  - 10,
                                canvas.Height - 10,
                                _levelAngle,
-                               (int)(360 / 72),
+                               360 / 72,
                                false,
                                _needlePaint);
         }

@@ -164,7 +164,7 @@ namespace draleBex
                                2,
                                false,
                                _scalePaint);
-                startAngle += (float)11.5;
+                startAngle += 11.5f;
             }
 
             // Grey background track across the whole range. It is drawn before the filled arc so

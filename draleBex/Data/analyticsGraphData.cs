@@ -308,8 +308,7 @@ namespace draleBex.Data
 
 
             // Replaces each value from index 29 onward with the sum of the 30 raw values ending at
-            // that index. Indices 0 to 28 keep their single-day values. The casts to int truncate
-            // each value before summing.
+            // that index. Indices 0 to 28 keep their single-day values.
             int currentIndx = 29;
             for (int i = currentIndx; i < ThirtyDaysDataSet.Count; i++)
             {
@@ -323,8 +322,8 @@ namespace draleBex.Data
                     {
                         break;
                     }
-                    currentMainTotalVal += (int)dataSpent[j];
-                    currentSecondaryTotalVal += (int)dataSaved[j];
+                    currentMainTotalVal += dataSpent[j];
+                    currentSecondaryTotalVal += dataSaved[j];
                 }
 
                 ThirtyDaysDataSet[i].MainValue = currentMainTotalVal;
@@ -347,8 +346,8 @@ namespace draleBex.Data
                         break;
                     }
                     
-                    currentMainTotalVal += (int)dataSpent[j + 184];
-                    currentSecondaryTotalVal += (int)dataSaved[j + 184];
+                    currentMainTotalVal += dataSpent[j + 184];
+                    currentSecondaryTotalVal += dataSaved[j + 184];
                 }
 
                 SevenDaysDataSet[i].MainValue = currentMainTotalVal;
