@@ -47,10 +47,8 @@ namespace draleBex
             var itemView = LayoutInflater.From(parent.Context).Inflate(
                     Resource.Layout.cellLiveNoData, parent, false);
 
-            var holder = new cellLiveNoDataHolder(
+            return new cellLiveNoDataHolder(
                     itemView, OnClick, gridLayout);
-
-            return holder;
         }
 
         public override void Dispose()

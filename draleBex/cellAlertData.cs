@@ -63,9 +63,7 @@ namespace draleBex
             var row = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.cellAlertLayout, parent, false);
 
             // A null listener is passed, so the OnClick argument is never attached to alert rows.
-            var holder = new cellAlertHolder(_ParentFragmetn, row, null, gridLayout);
-
-            return holder;
+            return new cellAlertHolder(_ParentFragmetn, row, null, gridLayout);
         }
 
         /// <summary>

@@ -50,9 +50,7 @@ namespace draleBex
             var row = LayoutInflater.FromContext(parent.Context).Inflate(Resource.Layout.cellListHeaderLayout, parent, false);
 
             // Header rows get no click listener.
-            var holder = new cellListHeaderHolder(_ParentFragmetn, row, null, gridLayout);
-
-            return holder;
+            return new cellListHeaderHolder(_ParentFragmetn, row, null, gridLayout);
         }
 
         /// <summary>

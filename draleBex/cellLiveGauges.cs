@@ -35,9 +35,7 @@ namespace draleBex
         {
             var row = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.cellLiveGauges, parent, false);
 
-            var holder = new cellLiveGaugesHolder(row, OnClick, gridLayout);
-
-            return holder;
+            return new cellLiveGaugesHolder(row, OnClick, gridLayout);
         }
 
         /// <summary>

@@ -42,10 +42,8 @@ namespace draleBex
 
             // A null listener is passed, so the holder's own click callback is never wired; taps
             // reach the adapter through ItemView.
-            var holder = new cellUnitNameHolder(
+            return new cellUnitNameHolder(
                     itemView, null, gridLayout);
-
-            return holder;
         }
 
         public override void Dispose()

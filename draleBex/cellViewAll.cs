@@ -34,10 +34,8 @@ namespace draleBex
             var itemView = LayoutInflater.From(parent.Context).Inflate(
                     Resource.Layout.cellviewall, parent, false);
 
-            var holder = new cellViewAllHolder(
+            return new cellViewAllHolder(
                     itemView, OnClick, gridLayout, _cellAction);
-
-            return holder;
         }
 
         public override void Dispose()

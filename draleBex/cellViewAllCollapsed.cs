@@ -61,10 +61,8 @@ namespace draleBex
             var itemView = LayoutInflater.From(parent.Context).Inflate(
                     Resource.Layout.cellViewAllCollapsed, parent, false);
 
-            var holder = new cellViewAllCollapsedHolder(
+            return new cellViewAllCollapsedHolder(
                     itemView, OnClick, gridLayout);
-
-            return holder;
         }
 
         public override void Dispose()
