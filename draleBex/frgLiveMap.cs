@@ -375,8 +375,7 @@ namespace draleBex
                     _cameraPosition.Target = liveUnitLocation;
                     if (_isLockedOnUnit)
                     {
-                        CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-                        _map.AnimateCamera(cu);
+                        _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
                     }
 
                     _odometer.SetText(clsSystem.TransfterLive.LiveUnit.DistanceDesription);
@@ -449,8 +448,7 @@ namespace draleBex
             //center on bus
             if (_isLockedOnUnit)
             {
-                CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-                _map.AnimateCamera(cu);
+                _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
             }
         }
         private void FrgLiveMap_OffsetChanged(object sender, AppBarLayout.OffsetChangedEventArgs e)
@@ -523,8 +521,7 @@ namespace draleBex
             // first animation turns the map back to north.
             _cameraPosition = builder.Build();
             
-            CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-            _map.AnimateCamera(cu);
+            _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
 
             // Clear removes anything left from an earlier OnMapReady, so only one unit marker
             // exists.

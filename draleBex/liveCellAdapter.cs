@@ -36,7 +36,7 @@ namespace draleBex
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             // This cellMap inflation is never used; the holder comes from the cell data.
-            View v = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.cellMap, parent, false);
+            LayoutInflater.From(parent.Context).Inflate(Resource.Layout.cellMap, parent, false);
 
             // viewType is used as an index into _dataSet. This only works if the base adapter
             // reports each position as its own view type; otherwise the wrong row kind is built.

@@ -263,8 +263,7 @@ namespace draleBex.Data
                 // is cloned so that later X and total changes do not affect the 30-day point.
                 if (i > 183)
                 {
-                    analyticsGraphPoint graphPoint2 = graphPoint.Clone();
-                    SevenDaysDataSet.Add(graphPoint2);
+                    SevenDaysDataSet.Add(graphPoint.Clone());
                 }
             }
 
