@@ -137,9 +137,9 @@ namespace draleBex
 
             foreach(clsCoord coord in TripData.Trip)
             {
-                var ll = clsSystem.GetLatLng(coord);
-                opt.Add(ll);
-                builder.Include(ll);
+                var latLng = clsSystem.GetLatLng(coord);
+                opt.Add(latLng);
+                builder.Include(latLng);
             }
 
             opt.InvokeColor((int)sColor.talnotec_mapTripLineGreen);

@@ -158,9 +158,9 @@ namespace draleBex.Data
             {
                 location = location.Remove(0, 1);
                 location = location.Remove(location.Length - 1, 1);
-                string[] temp = location.Split(new string[] { "," }, StringSplitOptions.None);
+                string[] latLng = location.Split(new string[] { "," }, StringSplitOptions.None);
 
-                this.Location = new LatLng(Convert.ToDouble(temp[0]), Convert.ToDouble(temp[1]));
+                this.Location = new LatLng(Convert.ToDouble(latLng[0]), Convert.ToDouble(latLng[1]));
             }
             catch
             {
