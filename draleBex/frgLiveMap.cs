@@ -157,9 +157,9 @@ namespace draleBex
 		private void initGaugesList()
         {
             _gaugesRecView = _view.FindViewById<RecyclerView>(Resource.Id.fragLiveMap_gaugesRecView);
-            LinearLayoutManager tmpManager = new LinearLayoutManager(_view.Context);
-            tmpManager.AutoMeasureEnabled = true;
-            _gaugesRecView.SetLayoutManager(tmpManager);
+            LinearLayoutManager gaugesManager = new LinearLayoutManager(_view.Context);
+            gaugesManager.AutoMeasureEnabled = true;
+            _gaugesRecView.SetLayoutManager(gaugesManager);
             _gaugesRecView.NestedScrollingEnabled = false;
 
             _gaugesListData = new List<AbstractCellData>();
@@ -227,11 +227,11 @@ namespace draleBex
         /// </summary>
         private void disableScrollingOverMap()
         {
-            var p = (CoordinatorLayout.LayoutParams)_controlManager.AppBarLayout(Resource.Id.fragLiveMap_barLayoutApp).LayoutParameters;
+            var layoutParams = (CoordinatorLayout.LayoutParams)_controlManager.AppBarLayout(Resource.Id.fragLiveMap_barLayoutApp).LayoutParameters;
 
             AppBarLayout.Behavior behavior = new AppBarLayout.Behavior();
             behavior.SetDragCallback(new MyDragCallBack());
-            p.Behavior = behavior;
+            layoutParams.Behavior = behavior;
         }
         #endregion
         #region update lists
