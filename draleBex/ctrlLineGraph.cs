@@ -384,15 +384,15 @@ namespace draleBex
             if (sourceList.Count == 0)
                 return;
 
-            List<int> X = sourceList.Select(x => x.CoordinateX).ToList();
+            List<int> xCoordinates = sourceList.Select(x => x.CoordinateX).ToList();
 
             int scrollViewPosition = e.ScrollX;
 
             // The area's left and right edges in bitmap pixels for the current scroll offset.
-            int a0 = scrollViewPosition + _leftMarginArea;
-            int a1 = scrollViewPosition + _leftMarginArea + _areaWidth;
+            int areaLeft = scrollViewPosition + _leftMarginArea;
+            int areaRight = scrollViewPosition + _leftMarginArea + _areaWidth;
 
-            int roundedX1 = getNearestWholeMultiple(a1);
+            int roundedX1 = getNearestWholeMultiple(areaRight);
 
             // Find the nearest point in data set to the RIGHT edge of the AREA
             Data.analyticsGraphPoint rightSidePoint = sourceList.FirstOrDefault(p => p.CoordinateX == roundedX1);
@@ -400,9 +400,9 @@ namespace draleBex
             if (rightSidePoint == null)
             {
                 // BinarySearch gives ~insertionIndex when there is no match, so Abs(...)-1 becomes
-                // the insertion index, the first point right of the target. This relies on X being
+                // the insertion index, the first point right of the target. This relies on xCoordinates being
                 // sorted ascending.
-                var indexOfClosehestItem = Math.Abs(X.BinarySearch(roundedX1)) - 1;
+                var indexOfClosehestItem = Math.Abs(xCoordinates.BinarySearch(roundedX1)) - 1;
 
                 if (indexOfClosehestItem >= 0 && indexOfClosehestItem < sourceList.Count)
                     rightSidePoint = sourceList[indexOfClosehestItem];
@@ -431,14 +431,14 @@ namespace draleBex
             ((RelativeLayout.MarginLayoutParams)_controlManager[Resource.Id.rightAreaDot].LayoutParameters).TopMargin = rightMarginSide;
             _controlManager[Resource.Id.rightAreaDot].RequestLayout();
 
-            int roundedX0 = getNearestWholeMultiple(a0);
+            int roundedX0 = getNearestWholeMultiple(areaLeft);
 
             // Find the nearest point in data set to the LEFT edge of the AREA
             Data.analyticsGraphPoint leftSidePoint = sourceList.FirstOrDefault(p => p.CoordinateX == roundedX0);
 
             if (leftSidePoint == null)
             {
-                var indexOfClosehestItem = Math.Abs(X.BinarySearch(roundedX0)) - 1;
+                var indexOfClosehestItem = Math.Abs(xCoordinates.BinarySearch(roundedX0)) - 1;
 
                 if (indexOfClosehestItem >= 0 && indexOfClosehestItem < sourceList.Count)
                     leftSidePoint = sourceList[indexOfClosehestItem];
