@@ -30,7 +30,7 @@ namespace draleBex
         /// Half a span width in pixels, kept so the flash drawables built on tap use the same
         /// corner radius as the static background.
         /// </summary>
-        int _05_widthBySpan;
+        int _halfSpanWidth;
 
         const string tagName_Bold = "bold";
         const string tagName_Regular = "regular";
@@ -95,14 +95,14 @@ namespace draleBex
             if (!string.IsNullOrEmpty(_id))
             {
                 var green = sColor.talnotec_green;
-                var green2 = clsSystem.getRectangleBackground(green, green);
-                green2.SetCornerRadius(_05_widthBySpan);
+                var greenShape = clsSystem.getRectangleBackground(green, green);
+                greenShape.SetCornerRadius(_halfSpanWidth);
                 var white = clsSystem.getRectangleBackground(sColor.my_white, sColor.my_white);
-                white.SetCornerRadius(_05_widthBySpan);
+                white.SetCornerRadius(_halfSpanWidth);
                 // The white, green, white array is passed to TransitionDrawable, which takes the
                 // first two layers.
-                var drawablesL = new Drawable[] { white, green2, white };
-                TransitionDrawable transition1 = new TransitionDrawable(drawablesL);
+                var layers = new Drawable[] { white, greenShape, white };
+                TransitionDrawable transition1 = new TransitionDrawable(layers);
                 TransitionDrawable transition2 = AnimationManager.TransitionToColor(sColor.my_white, sColor.talnotec_green);
                 ItemView.FindViewById(Resource.Id.cellUnitSearch_paddingHalf).Background = transition2;
                 ItemView.FindViewById(Resource.Id.cellUnitSearch_barckground).Background = transition1;
@@ -279,8 +279,8 @@ namespace draleBex
             _controlManager[Resource.Id.cellUnitSearch_Layout].SetBackgroundColor(sColor.talnotec_backgoundGrey);
             var paddedCornerShape1 = clsSystem.getRectangleBackground(sColor.my_white, sColor.my_white);
             paddedCornerShape1.SetCornerRadius(_controlManager.widthBySpan(0.5));
-            // Cached for the click flash; see _05_widthBySpan.
-            _05_widthBySpan = _controlManager.widthBySpan(0.5);
+            // Cached for the click flash; see _halfSpanWidth.
+            _halfSpanWidth = _controlManager.widthBySpan(0.5);
             var paddedCornerShape2 = clsSystem.getRectangleBackground(sColor.my_white, sColor.my_white);
             paddedCornerShape2.SetCornerRadius(_controlManager.widthBySpan(0.5));
             _controlManager[Resource.Id.cellUnitSearch_barckground].Background = paddedCornerShape1;
