@@ -164,36 +164,36 @@ namespace draleBex
         {
             string emptyValue = "-";
 
-            string RPM;
-            string Speed;
-            string Fuel;
+            string rpm;
+            string speed;
+            string fuel;
 
             if (clsSystem.TransfterLive.LiveUnit.Status == eUnitStatus.disconnected)
             {
-                RPM = emptyValue;
-                Speed = emptyValue;
-                Fuel = emptyValue;
+                rpm = emptyValue;
+                speed = emptyValue;
+                fuel = emptyValue;
             }
             else
             {
-                RPM = clsSystem.TransfterLive.LiveUnit.RPM;
-                Speed = clsSystem.TransfterLive.LiveUnit.Speed;
-                Fuel = clsSystem.TransfterLive.LiveUnit.FuelLevel;
+                rpm = clsSystem.TransfterLive.LiveUnit.RPM;
+                speed = clsSystem.TransfterLive.LiveUnit.Speed;
+                fuel = clsSystem.TransfterLive.LiveUnit.FuelLevel;
             }
 
             string voltage = clsSystem.TransfterLive.LiveUnit.BatteryVoltage;
 
-            _controlManager.TextView(Resource.Id.txt_gauges_RPM).Text = RPM;
-            _controlManager.TextView(Resource.Id.txt_gauges_speed).Text = Speed;
-            _controlManager.TextView(Resource.Id.imgView_gauges_fuel_value).Text = Fuel;
+            _controlManager.TextView(Resource.Id.txt_gauges_RPM).Text = rpm;
+            _controlManager.TextView(Resource.Id.txt_gauges_speed).Text = speed;
+            _controlManager.TextView(Resource.Id.imgView_gauges_fuel_value).Text = fuel;
             _controlManager.TextView(Resource.Id.imgView_gauges_voltage_value).Text = voltage;
 
             // Full-scale values are 5000 for engine speed, 150 for speed, 100 for fuel and 18 for
             // voltage. Assuming GetGaugeLevel scales the reading against that maximum, a speed of
             // "75" gives half a gauge. The "-" placeholder is passed in as well.
-            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(RPM, clsSystem.MAX_RPM_LEVEL), animDuration);
-            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(Speed, clsSystem.MAX_SPEED_LEVEL), animDuration);
-            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(Fuel, clsSystem.MAX_FUEL_LEVEL), animDuration);
+            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(rpm, clsSystem.MAX_RPM_LEVEL), animDuration);
+            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(speed, clsSystem.MAX_SPEED_LEVEL), animDuration);
+            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(fuel, clsSystem.MAX_FUEL_LEVEL), animDuration);
             _voltageGauge.SetLevel(clsSystem.GetGaugeLevel(voltage, clsSystem.MAX_BATTERY_VOLTAGE_LEVEL_VEHICLE), animDuration);
         }
 

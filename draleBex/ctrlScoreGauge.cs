@@ -146,13 +146,13 @@ namespace draleBex
 
             // 21 marks at 11.5 degree steps span 230 degrees, and 14 marks span 149.5 degrees.
             // Both fit inside their ranges.
-            int NumberOfParts;
+            int numberOfParts;
             if (_isFullGauge)
-                NumberOfParts = 21;
+                numberOfParts = 21;
             else
-                NumberOfParts = 14;
+                numberOfParts = 14;
 
-            for (int i = 0; i < NumberOfParts; i++)
+            for (int i = 0; i < numberOfParts; i++)
             {
                 // The scale marks sit on an oval inset by SCALE_PADDING, so they form a ring
                 // inside the coloured arc.
