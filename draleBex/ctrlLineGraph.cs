@@ -327,14 +327,14 @@ namespace draleBex
 
             // A zero period (no graph selected, or steps not set) gives a division by zero in
             // floating point instead of an exception.
-            double temp = Math.Round((input - _leftMarginArea) / (double)period);
+            double nearest = Math.Round((input - _leftMarginArea) / (double)period);
 
-            if (temp == 0 && input > 0)
-                temp++;
+            if (nearest == 0 && input > 0)
+                nearest++;
 
-            temp = (int)(temp * period + _leftMarginArea);
+            nearest = (int)(nearest * period + _leftMarginArea);
 
-            return (int)temp;
+            return (int)nearest;
         }
 
         private List<Data.analyticsGraphPoint> getCurrentPoinList()
