@@ -138,7 +138,7 @@ namespace draleBex
         private void adjustControls()
         {
             GradientDrawable statusRounded = clsSystem.getRectangleBackground(sColor.my_white, sColor.my_white);
-            statusRounded.SetCornerRadius((float)_controlManager.widthBySpan(1.25));
+            statusRounded.SetCornerRadius(_controlManager.widthBySpan(1.25));
             _controlManager[Resource.Id.imgView_gauges_status].Background = statusRounded;
 
             _controlManager[Resource.Id.img_gauges_status_bd].Background = 
@@ -164,37 +164,37 @@ namespace draleBex
         {
             string emptyValue = "-";
 
-            string RPM;
-            string Speed;
-            string Fuel;
+            string rpm;
+            string speed;
+            string fuel;
 
             if (clsSystem.TransfterLive.LiveUnit.Status == eUnitStatus.disconnected)
             {
-                RPM = emptyValue;
-                Speed = emptyValue;
-                Fuel = emptyValue;
+                rpm = emptyValue;
+                speed = emptyValue;
+                fuel = emptyValue;
             }
             else
             {
-                RPM = clsSystem.TransfterLive.LiveUnit.RPM;
-                Speed = clsSystem.TransfterLive.LiveUnit.Speed;
-                Fuel = clsSystem.TransfterLive.LiveUnit.FuelLevel;
+                rpm = clsSystem.TransfterLive.LiveUnit.RPM;
+                speed = clsSystem.TransfterLive.LiveUnit.Speed;
+                fuel = clsSystem.TransfterLive.LiveUnit.FuelLevel;
             }
 
             string voltage = clsSystem.TransfterLive.LiveUnit.BatteryVoltage;
 
-            _controlManager.TextView(Resource.Id.txt_gauges_RPM).Text = RPM;
-            _controlManager.TextView(Resource.Id.txt_gauges_speed).Text = Speed;
-            _controlManager.TextView(Resource.Id.imgView_gauges_fuel_value).Text = Fuel;
+            _controlManager.TextView(Resource.Id.txt_gauges_RPM).Text = rpm;
+            _controlManager.TextView(Resource.Id.txt_gauges_speed).Text = speed;
+            _controlManager.TextView(Resource.Id.imgView_gauges_fuel_value).Text = fuel;
             _controlManager.TextView(Resource.Id.imgView_gauges_voltage_value).Text = voltage;
 
             // Full-scale values are 5000 for engine speed, 150 for speed, 100 for fuel and 18 for
             // voltage. Assuming GetGaugeLevel scales the reading against that maximum, a speed of
             // "75" gives half a gauge. The "-" placeholder is passed in as well.
-            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(RPM, 5000), animDuration);
-            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(Speed, 150), animDuration);
-            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(Fuel, 100), animDuration);
-            _voltageGauge.SetLevel(clsSystem.GetGaugeLevel(voltage, 18), animDuration);
+            _rpmGauge.SetLevel(clsSystem.GetGaugeLevel(rpm, clsSystem.MAX_RPM_LEVEL), animDuration);
+            _speedGauge.SetLevel(clsSystem.GetGaugeLevel(speed, clsSystem.MAX_SPEED_LEVEL), animDuration);
+            _fuelGauge.SetLevel(clsSystem.GetGaugeLevel(fuel, clsSystem.MAX_FUEL_LEVEL), animDuration);
+            _voltageGauge.SetLevel(clsSystem.GetGaugeLevel(voltage, clsSystem.MAX_BATTERY_VOLTAGE_LEVEL_VEHICLE), animDuration);
         }
 
         /// <summary>

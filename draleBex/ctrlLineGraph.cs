@@ -200,8 +200,8 @@ namespace draleBex
 
             _controlManager.Add(29.1, 3.25, 1.3, 0.4, ControlsManager.eLayoutOptions.ConstHeight, _view.FindViewById(Resource.Id.graphDateLabel8));
 
-            _controlManager[Resource.Id.leftAreaDot].Background = (Drawable)clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_darkGreen);
-            _controlManager[Resource.Id.rightAreaDot].Background = (Drawable)clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_green);
+            _controlManager[Resource.Id.leftAreaDot].Background = clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_darkGreen);
+            _controlManager[Resource.Id.rightAreaDot].Background = clsSystem.getOvalBackground(x_Android.sColor.talnotec_darkGreen, x_Android.sColor.talnotec_green);
         }
 
         private void initSizes()
@@ -327,14 +327,14 @@ namespace draleBex
 
             // A zero period (no graph selected, or steps not set) gives a division by zero in
             // floating point instead of an exception.
-            double temp = Math.Round((double)((input - _leftMarginArea) / (double)period));
+            double nearest = Math.Round((input - _leftMarginArea) / (double)period);
 
-            if (temp == 0 && input > 0)
-                temp++;
+            if (nearest == 0 && input > 0)
+                nearest++;
 
-            temp = (int)(temp * period + _leftMarginArea);
+            nearest = (int)(nearest * period + _leftMarginArea);
 
-            return (int)temp;
+            return (int)nearest;
         }
 
         private List<Data.analyticsGraphPoint> getCurrentPoinList()
@@ -384,15 +384,15 @@ namespace draleBex
             if (sourceList.Count == 0)
                 return;
 
-            List<int> X = sourceList.Select(x => x.CoordinateX).ToList();
+            List<int> xCoordinates = sourceList.Select(x => x.CoordinateX).ToList();
 
             int scrollViewPosition = e.ScrollX;
 
             // The area's left and right edges in bitmap pixels for the current scroll offset.
-            int a0 = scrollViewPosition + _leftMarginArea;
-            int a1 = scrollViewPosition + _leftMarginArea + _areaWidth;
+            int areaLeft = scrollViewPosition + _leftMarginArea;
+            int areaRight = scrollViewPosition + _leftMarginArea + _areaWidth;
 
-            int roundedX1 = getNearestWholeMultiple(a1);
+            int roundedX1 = getNearestWholeMultiple(areaRight);
 
             // Find the nearest point in data set to the RIGHT edge of the AREA
             Data.analyticsGraphPoint rightSidePoint = sourceList.FirstOrDefault(p => p.CoordinateX == roundedX1);
@@ -400,9 +400,9 @@ namespace draleBex
             if (rightSidePoint == null)
             {
                 // BinarySearch gives ~insertionIndex when there is no match, so Abs(...)-1 becomes
-                // the insertion index, the first point right of the target. This relies on X being
+                // the insertion index, the first point right of the target. This relies on xCoordinates being
                 // sorted ascending.
-                var indexOfClosehestItem = Math.Abs(X.BinarySearch(roundedX1)) - 1;
+                var indexOfClosehestItem = Math.Abs(xCoordinates.BinarySearch(roundedX1)) - 1;
 
                 if (indexOfClosehestItem >= 0 && indexOfClosehestItem < sourceList.Count)
                     rightSidePoint = sourceList[indexOfClosehestItem];
@@ -431,14 +431,14 @@ namespace draleBex
             ((RelativeLayout.MarginLayoutParams)_controlManager[Resource.Id.rightAreaDot].LayoutParameters).TopMargin = rightMarginSide;
             _controlManager[Resource.Id.rightAreaDot].RequestLayout();
 
-            int roundedX0 = getNearestWholeMultiple(a0);
+            int roundedX0 = getNearestWholeMultiple(areaLeft);
 
             // Find the nearest point in data set to the LEFT edge of the AREA
             Data.analyticsGraphPoint leftSidePoint = sourceList.FirstOrDefault(p => p.CoordinateX == roundedX0);
 
             if (leftSidePoint == null)
             {
-                var indexOfClosehestItem = Math.Abs(X.BinarySearch(roundedX0)) - 1;
+                var indexOfClosehestItem = Math.Abs(xCoordinates.BinarySearch(roundedX0)) - 1;
 
                 if (indexOfClosehestItem >= 0 && indexOfClosehestItem < sourceList.Count)
                     leftSidePoint = sourceList[indexOfClosehestItem];

@@ -157,9 +157,9 @@ namespace draleBex
 		private void initGaugesList()
         {
             _gaugesRecView = _view.FindViewById<RecyclerView>(Resource.Id.fragLiveMap_gaugesRecView);
-            LinearLayoutManager tmpManager = new LinearLayoutManager(_view.Context);
-            tmpManager.AutoMeasureEnabled = true;
-            _gaugesRecView.SetLayoutManager(tmpManager);
+            LinearLayoutManager gaugesManager = new LinearLayoutManager(_view.Context);
+            gaugesManager.AutoMeasureEnabled = true;
+            _gaugesRecView.SetLayoutManager(gaugesManager);
             _gaugesRecView.NestedScrollingEnabled = false;
 
             _gaugesListData = new List<AbstractCellData>();
@@ -227,11 +227,11 @@ namespace draleBex
         /// </summary>
         private void disableScrollingOverMap()
         {
-            var p = (CoordinatorLayout.LayoutParams)_controlManager.AppBarLayout(Resource.Id.fragLiveMap_barLayoutApp).LayoutParameters;
+            var layoutParams = (CoordinatorLayout.LayoutParams)_controlManager.AppBarLayout(Resource.Id.fragLiveMap_barLayoutApp).LayoutParameters;
 
             AppBarLayout.Behavior behavior = new AppBarLayout.Behavior();
             behavior.SetDragCallback(new MyDragCallBack());
-            p.Behavior = behavior;
+            layoutParams.Behavior = behavior;
         }
         #endregion
         #region update lists
@@ -375,8 +375,7 @@ namespace draleBex
                     _cameraPosition.Target = liveUnitLocation;
                     if (_isLockedOnUnit)
                     {
-                        CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-                        _map.AnimateCamera(cu);
+                        _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
                     }
 
                     _odometer.SetText(clsSystem.TransfterLive.LiveUnit.DistanceDesription);
@@ -449,8 +448,7 @@ namespace draleBex
             //center on bus
             if (_isLockedOnUnit)
             {
-                CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-                _map.AnimateCamera(cu);
+                _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
             }
         }
         private void FrgLiveMap_OffsetChanged(object sender, AppBarLayout.OffsetChangedEventArgs e)
@@ -523,8 +521,7 @@ namespace draleBex
             // first animation turns the map back to north.
             _cameraPosition = builder.Build();
             
-            CameraUpdate cu = CameraUpdateFactory.NewCameraPosition(_cameraPosition);
-            _map.AnimateCamera(cu);
+            _map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(_cameraPosition));
 
             // Clear removes anything left from an earlier OnMapReady, so only one unit marker
             // exists.

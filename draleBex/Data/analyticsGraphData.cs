@@ -263,8 +263,7 @@ namespace draleBex.Data
                 // is cloned so that later X and total changes do not affect the 30-day point.
                 if (i > 183)
                 {
-                    analyticsGraphPoint graphPoint2 = graphPoint.Clone();
-                    SevenDaysDataSet.Add(graphPoint2);
+                    SevenDaysDataSet.Add(graphPoint.Clone());
                 }
             }
 
@@ -308,8 +307,7 @@ namespace draleBex.Data
 
 
             // Replaces each value from index 29 onward with the sum of the 30 raw values ending at
-            // that index. Indices 0 to 28 keep their single-day values. The casts to int truncate
-            // each value before summing.
+            // that index. Indices 0 to 28 keep their single-day values.
             int currentIndx = 29;
             for (int i = currentIndx; i < ThirtyDaysDataSet.Count; i++)
             {
@@ -323,8 +321,8 @@ namespace draleBex.Data
                     {
                         break;
                     }
-                    currentMainTotalVal += (int)dataSpent[j];
-                    currentSecondaryTotalVal += (int)dataSaved[j];
+                    currentMainTotalVal += dataSpent[j];
+                    currentSecondaryTotalVal += dataSaved[j];
                 }
 
                 ThirtyDaysDataSet[i].MainValue = currentMainTotalVal;
@@ -347,8 +345,8 @@ namespace draleBex.Data
                         break;
                     }
                     
-                    currentMainTotalVal += (int)dataSpent[j + 184];
-                    currentSecondaryTotalVal += (int)dataSaved[j + 184];
+                    currentMainTotalVal += dataSpent[j + 184];
+                    currentSecondaryTotalVal += dataSaved[j + 184];
                 }
 
                 SevenDaysDataSet[i].MainValue = currentMainTotalVal;
