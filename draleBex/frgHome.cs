@@ -212,8 +212,8 @@ namespace draleBex
 
             _controlManager.Add(_view.FindViewById(Resource.Id.frgHome_DisciplineGauge),
                 sLayout.frgHome_DisciplineGauge);
-            // Placeholder gauge levels (10, 50 and 100 out of 500) are shown until setLiveData
-            // supplies real scores.
+            // Placeholder gauge levels (10, 50 and 100, each animated over 500 ms) are shown until
+            // setLiveData supplies real scores.
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DisciplineGauge).SetLevel(10, 500);
             _controlManager.Add(_view.FindViewById(Resource.Id.frgHome_DrivingGauge), sLayout.frgHome_DrivingGauge);
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DrivingGauge).SetLevel(50, 500);
@@ -405,8 +405,8 @@ namespace draleBex
             var drivingScore = string.IsNullOrEmpty(clsSystem.SummaryInfo.DrivingScore)
                 ? 0
                 : Convert.ToInt32(double.Parse(clsSystem.SummaryInfo.DrivingScore, CultureInfo.InvariantCulture));
-            // Live gauge levels are drawn against a maximum of 800. The placeholder levels set in
-            // addControls use 500.
+            // Live gauge levels animate over 800 ms. The placeholder levels set in addControls
+            // take 500 ms.
             _view.FindViewById<ctrlScoreGauge>(Resource.Id.frgHome_DrivingGauge).SetLevel(drivingScore, 800);
             var disciplineScore = string.IsNullOrEmpty(clsSystem.SummaryInfo.DisciplineScore)
                 ? 0
