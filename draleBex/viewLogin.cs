@@ -183,7 +183,7 @@ namespace draleBex
                 return false;
             }
 
-            if ((int)login.ResultCode != 200)
+            if (login.ResultCode != eResultCode.Valid)
                 return false;
 
             // A state with both the user name and the host is what the next start signs in with

@@ -138,7 +138,7 @@ namespace draleBex
                             clsSystem.RPMUnits = login.RPMUnits;
                         }
 
-                        if ((int)login.ResultCode == 200)
+                        if (login.ResultCode == eResultCode.Valid)
                         {
                             clsSystem.Token = login.Token;
                             clsSystem.DisplaySosBtn = login.DisplaySosBtn;
@@ -321,7 +321,7 @@ namespace draleBex
                     try
                     {
                         transferLive objTransfer = JsonConvert.DeserializeObject<transferLive>(stream);
-                        if ((int)objTransfer.ResultCode != 200)
+                        if (objTransfer.ResultCode != eResultCode.Valid)
                         {
                             _currentlyUpdating = false;
                             return objTransfer.ResultCode == eResultCode.NoLiveUnit ? clsEnums.eGetLiveResult.dataNotActive : clsEnums.eGetLiveResult.noUpdate;
@@ -526,7 +526,7 @@ namespace draleBex
                     {
                         var stream = await response.Content.ReadAsStringAsync();
                         transferLive lo = JsonConvert.DeserializeObject<transferLive>(stream);
-                        if ((int)lo.ResultCode != 200)
+                        if (lo.ResultCode != eResultCode.Valid)
                         {
                             return false;
                         }
