@@ -49,10 +49,7 @@ namespace draleBex
 
         private static Uri createBaseUri()
         {
-            Uri BASE_URI = null;
-            BASE_URI = serviceUri(BASE_URI_PRODUCTION);
-
-            return BASE_URI;
+            return serviceUri(BASE_URI_PRODUCTION);
         }
 
         // With DRALEBEX_SERVER set (e.g. http://127.0.0.1:5080) a service URI is rebased onto it, keeping its path.
@@ -594,7 +591,7 @@ namespace draleBex
 
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
+                    await response.Content.ReadAsStringAsync();
                     return true;
                 }
             }
