@@ -63,7 +63,7 @@ namespace draleBex
         {
             BASE_URI_PRODUCTION = "https://api.tracking.example/ServicePRIRALIA/";
             BASE_URI_STAGING = "https://staging.tracking.example/ServicePRIRALIA/";
-            var BASE_URI = serviceUri(BASE_URI_PRODUCTION);
+            var baseUri = serviceUri(BASE_URI_PRODUCTION);
 
             try
             {
@@ -76,7 +76,7 @@ namespace draleBex
                 //Special cases for clients that have their own URL
                 if (state.Username.StartsWith("elsania:") || state.Username.StartsWith("priletia:"))
                 {
-                    BASE_URI = serviceUri(state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/");
+                    baseUri = serviceUri(state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/");
 
                     BASE_URI_PRODUCTION = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/";
                     BASE_URI_STAGING = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/": "http://client-two.example/ClientTwoPRIRALIA/";
@@ -99,10 +99,10 @@ namespace draleBex
                 }
 
                 //prepare the request
-                Uri baseURI = new Uri(BASE_URI, RELATIVE_LOGIN + "username=" + HttpUtility.UrlEncode(state.Username) + "&password=" + HttpUtility.UrlEncode(pass) + "&platform=android&deviceUUID=" + uuid + "&appVersion=" + clsSystem.APP_BuildVersion + "&mobileVersion=" + androidVersion + "&localization=" + Java.Util.Locale.Default.ISO3Language + "&DeviceToken=" + clsSystem.DeviceToken);
+                Uri requestUri = new Uri(baseUri, RELATIVE_LOGIN + "username=" + HttpUtility.UrlEncode(state.Username) + "&password=" + HttpUtility.UrlEncode(pass) + "&platform=android&deviceUUID=" + uuid + "&appVersion=" + clsSystem.APP_BuildVersion + "&mobileVersion=" + androidVersion + "&localization=" + Java.Util.Locale.Default.ISO3Language + "&DeviceToken=" + clsSystem.DeviceToken);
 
                 //execute the request
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 //process the result
                 if (response.IsSuccessStatusCode)
@@ -176,18 +176,18 @@ namespace draleBex
         public static async Task<bool> GetStructure(Activity activity = null)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_GET_STRUCTURE);
+            Uri requestUri = new Uri(uriBase, RELATIVE_GET_STRUCTURE);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode)
                 {
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        var responseTextStr = clsJson.ToStringFromWeb(stream);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        var responseTextStr = clsJson.ToStringFromWeb(responseText);
 
                         transferStructure transfer = clsJson.DesiralizeStructure(responseTextStr) as transferStructure;
 
@@ -305,19 +305,19 @@ namespace draleBex
 
             }
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + lastUpdateTime + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
+            Uri requestUri = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + lastUpdateTime + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
                     clsSystem.HasActiveInternetConnection = true;
 
-                    var stream = await response.Content.ReadAsStringAsync();
+                    var responseText = await response.Content.ReadAsStringAsync();
                     try
                     {
-                        transferLive objTransfer = JsonConvert.DeserializeObject<transferLive>(stream);
+                        transferLive objTransfer = JsonConvert.DeserializeObject<transferLive>(responseText);
                         if (objTransfer.ResultCode != eResultCode.Valid)
                         {
                             _currentlyUpdating = false;
@@ -399,15 +399,15 @@ namespace draleBex
             }
 
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_UPDATE_SUMMARY + clsSystem.SelectedObjectId);
+            Uri requestUri = new Uri(uriBase, RELATIVE_UPDATE_SUMMARY + clsSystem.SelectedObjectId);
 
-            HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+            HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
             if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
             {
                 try
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
-                    PriraliaSummaryInfo transfer = JsonConvert.DeserializeObject<PriraliaSummaryInfo>(stream);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    PriraliaSummaryInfo transfer = JsonConvert.DeserializeObject<PriraliaSummaryInfo>(responseText);
                     clsSystem.SummaryInfo = transfer;
                     return true;
                 }
@@ -425,15 +425,15 @@ namespace draleBex
         public static async Task<bool> GetSummary()
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_SUMMARY + clsSystem.SelectedObjectType + "&assetID=" + clsSystem.SelectedObjectId);
+            Uri requestUri = new Uri(uriBase, RELATIVE_SUMMARY + clsSystem.SelectedObjectType + "&assetID=" + clsSystem.SelectedObjectId);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
-                    transferSummary transfer = JsonConvert.DeserializeObject<transferSummary>(stream);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    transferSummary transfer = JsonConvert.DeserializeObject<transferSummary>(responseText);
                     frgAnalytics.LoadSummary(transfer);
                     return true;
                 }
@@ -448,17 +448,17 @@ namespace draleBex
         public static async Task<bool> UpdateSearch(string assetsStringList)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_UPDATE_SEARCH + assetsStringList);
+            Uri requestUri = new Uri(uriBase, RELATIVE_UPDATE_SEARCH + assetsStringList);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        var responseTextStr = clsJson.ToStringFromWeb(stream);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        var responseTextStr = clsJson.ToStringFromWeb(responseText);
 
                         List<treeNode> updatedTreeNodes = clsJson.Desiralize<List<treeNode>>(responseTextStr
                             , typeof(treeFleet), typeof(treeGroup), typeof(treeUnit)) as List<treeNode>;
@@ -504,11 +504,11 @@ namespace draleBex
         public static async Task<bool> UpdateImmobilizerState(string objectType, string unitID, Activity activity)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + objectType + unitID);
+            Uri requestUri = new Uri(uriBase, RELATIVE_LIVE + objectType + unitID);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
@@ -521,8 +521,8 @@ namespace draleBex
                     clsSystem.HasActiveInternetConnection = true;
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        transferLive lo = JsonConvert.DeserializeObject<transferLive>(stream);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        transferLive lo = JsonConvert.DeserializeObject<transferLive>(responseText);
                         if (lo.ResultCode != eResultCode.Valid)
                         {
                             return false;
@@ -552,11 +552,11 @@ namespace draleBex
         public static async Task<bool> SetImmobilizer(string unitId, bool shouldMobilize)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_SET_IMMOBILIZER + unitId + "&mobilize=" + shouldMobilize.ToString().ToLower());
+            Uri requestUri = new Uri(uriBase, RELATIVE_SET_IMMOBILIZER + unitId + "&mobilize=" + shouldMobilize.ToString().ToLower());
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
@@ -583,11 +583,11 @@ namespace draleBex
             Uri uriBase = createBaseUri();
 
             string locationStr = location.Latitude.ToString(CultureInfo.InvariantCulture) + "," + location.Longitude.ToString(CultureInfo.InvariantCulture);
-            Uri baseURI = new Uri(uriBase, RELATIVE_SOS + clsSystem.SelectedObjectId + "&location=" + locationStr + "&deviceId=" + uuid);
+            Uri requestUri = new Uri(uriBase, RELATIVE_SOS + clsSystem.SelectedObjectId + "&location=" + locationStr + "&deviceId=" + uuid);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
