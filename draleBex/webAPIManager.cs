@@ -324,31 +324,31 @@ namespace draleBex
                             return objTransfer.ResultCode == eResultCode.NoLiveUnit ? clsEnums.eGetLiveResult.dataNotActive : clsEnums.eGetLiveResult.noUpdate;
                         }
 
-                        List<draleBex.Data.alertsLogEntry> alertsLogEntry = new List<draleBex.Data.alertsLogEntry>();
-                        foreach (x_commonOTOTOiOS.alertsLogEntry al in objTransfer.UnitAlerts)
+                        List<draleBex.Data.alertsLogEntry> alertsLog = new List<draleBex.Data.alertsLogEntry>();
+                        foreach (x_commonOTOTOiOS.alertsLogEntry alert in objTransfer.UnitAlerts)
                         {
-                            alertsLogEntry.Add(new draleBex.Data.alertsLogEntry(al.UnitId, al.TimeStamp, al.Severity, al.Name, al.AlertInfo, al.AlertAdress));
+                            alertsLog.Add(new draleBex.Data.alertsLogEntry(alert.UnitId, alert.TimeStamp, alert.Severity, alert.Name, alert.AlertInfo, alert.AlertAdress));
                         }
 
                         List<draleBex.Data.liveTrip> lastTrips = new List<draleBex.Data.liveTrip>();
-                        foreach (x_commonOTOTOiOS.liveTrip lt in objTransfer.LastTrips)
+                        foreach (x_commonOTOTOiOS.liveTrip trip in objTransfer.LastTrips)
                         {
-                            lastTrips.Add( new draleBex.Data.liveTrip(lt.TimestampStart, lt.TimestampEnd, lt.AddressStart, lt.AddressEnd, lt.Duration, lt.Coordinates));
+                            lastTrips.Add( new draleBex.Data.liveTrip(trip.TimestampStart, trip.TimestampEnd, trip.AddressStart, trip.AddressEnd, trip.Duration, trip.Coordinates));
                         }
 
                         if (clsSystem.TransfterLive.LiveUnit.ID.ToString() != clsSystem.SelectedUnittId)
                         {
                             clsSystem.TransfterLive = objTransfer;
-                            clsSystem.AlertsLog = alertsLogEntry;
+                            clsSystem.AlertsLog = alertsLog;
                             clsSystem.LiveTrips = lastTrips;
                             result = clsEnums.eGetLiveResult.fullUpdate;
                         }
                         else
                         {
                             clsSystem.TransfterLive.LiveUnit = objTransfer.LiveUnit;
-                            if (alertsLogEntry.Count > 0)
+                            if (alertsLog.Count > 0)
                             {
-                                clsSystem.AlertsLog.AddRange(alertsLogEntry);
+                                clsSystem.AlertsLog.AddRange(alertsLog);
                             }
                             else
                             {
@@ -522,13 +522,13 @@ namespace draleBex
                     try
                     {
                         var responseText = await response.Content.ReadAsStringAsync();
-                        transferLive lo = JsonConvert.DeserializeObject<transferLive>(responseText);
-                        if (lo.ResultCode != eResultCode.Valid)
+                        transferLive transfer = JsonConvert.DeserializeObject<transferLive>(responseText);
+                        if (transfer.ResultCode != eResultCode.Valid)
                         {
                             return false;
                         }
 
-                        clsSystem.CurrentObjectMobilizedState = lo.LiveUnit.ImmobilizerState;
+                        clsSystem.CurrentObjectMobilizedState = transfer.LiveUnit.ImmobilizerState;
                         return true;
                     }
                     catch
