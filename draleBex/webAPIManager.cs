@@ -225,10 +225,10 @@ namespace draleBex
             {
                 Dictionary<string, string> currentProperties = clsSystem.DBManager.getKVPropertyDictionary();
                 string jsonSession;
-                if (currentProperties != null && currentProperties.TryGetValue("CustomerSuccess", out jsonSession))
+                if (currentProperties != null && currentProperties.TryGetValue(clsSystem.KEY_CUSTOMER_SUCCESS, out jsonSession))
                 {
                     Session session = clsJson.Desiralize<Session>(jsonSession, typeof(Session)) as Session;
-                    string priraliaJson = CustomerSucess.ConvertToSessionPriraliaJSON(session, "Android", "1.20");
+                    string priraliaJson = CustomerSucess.ConvertToSessionPriraliaJSON(session, "Android", clsSystem.APP_VERSION);
 
                     if (!string.IsNullOrEmpty(priraliaJson))
                     {
