@@ -455,9 +455,8 @@ namespace draleBex
             _treeList = new List<_cellSearch>();
             foreach (treeBase item in treeList)
             {
-                var p = string.Empty;
                 _cellSearch instance = new _cellSearch(item);
-                _treeDict[p + item.ID.ToString()] = item;
+                _treeDict[item.ID.ToString()] = item;
                 _treeList.Add(instance);
             }
             if (_treeDict.Count > 0){ return true;}
@@ -941,8 +940,7 @@ namespace draleBex
             if (null == LocationProvider) { return false; }
             var location = await LocationProvider.GetLastLocationAsync();
             if (null == location) { return false; }
-            var rsp = await webAPIManager.SendSosRequest(location);
-            return rsp;
+            return await webAPIManager.SendSosRequest(location);
         }
 
         /// <summary>
