@@ -923,9 +923,9 @@ namespace draleBex
 
         #region GetLatLng
 
-        public static LatLng GetLatLng(clsCoord clsCoord)
+        public static LatLng GetLatLng(clsCoord coord)
         {
-            return new LatLng(clsCoord.lat, clsCoord.lng);
+            return new LatLng(coord.lat, coord.lng);
 
         }
 
