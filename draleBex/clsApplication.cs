@@ -82,7 +82,7 @@ namespace draleBex
             // returned a non-null dictionary.
             if ( _dict == null)
             {
-                var result = await InitDict();
+                await InitDict();
             }
 
             string str;
@@ -137,7 +137,7 @@ namespace draleBex
                 // because both use it.
                 clsSystem.DBManager = new DbManager(); // <- This one is here instead of in main activity because must be called from a background thread or it will crash
                 updateStateFromDb();
-                var initResult = await InitDict();
+                await InitDict();
                 
                 // Init AppCrashLogger
                 clsAppCrashLogger.InitAppCrashLogger(DB_FOLDER);
