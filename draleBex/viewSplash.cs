@@ -263,13 +263,13 @@ namespace draleBex
 
         private void InitGridManager()
         {
-            var temp2 = (RelativeLayout)FindViewById(Resource.Id.mainLayout);
+            var mainLayout = (RelativeLayout)FindViewById(Resource.Id.mainLayout);
             // Splits the measured main layout into a 12 by 12 grid; this needs a laid-out view,
             // which is why the first run is delayed.
-            LayoutGrid = new GridManager(12, 12, temp2.Width, temp2.Height);
+            LayoutGrid = new GridManager(12, 12, mainLayout.Width, mainLayout.Height);
 
-            DBManager.setKVPair("ScreenWidth", temp2.Width.ToString());
-            DBManager.setKVPair("ScreenHeight", temp2.Height.ToString());
+            DBManager.setKVPair(KEY_SCREEN_WIDTH, mainLayout.Width.ToString());
+            DBManager.setKVPair(KEY_SCREEN_HEIGHT, mainLayout.Height.ToString());
             State.IsInitialized = true;
             DBManager.updateState(State);
         }
