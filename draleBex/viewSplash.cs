@@ -160,10 +160,7 @@ namespace draleBex
 
                 if (GetConnectivityStatic(this) == clsEnums.eConnectivityType.none)
                 {
-                    bool userHasSeenMessage = false;
-
-                    var result = await showDialogWithMessageAsync(this, "We have encounterd a problem while attempting to connect to the cloud, please make sure you are connected to the internet and try again later.", "Quit", "Network Settings");
-                    userHasSeenMessage = result;
+                    bool userHasSeenMessage = await showDialogWithMessageAsync(this, "We have encounterd a problem while attempting to connect to the cloud, please make sure you are connected to the internet and try again later.", "Quit", "Network Settings");
 
                     // A false result exits the process; a true result opens network settings, and
                     // the next resume starts the flow again.
