@@ -54,7 +54,7 @@ namespace draleBex.Classes.System
 
             var pendingIntent = PendingIntent.GetActivity(this, 0, intent, 0);
 
-            var builder = new NotificationCompat.Builder(this, "my_notification_channel")
+            var builder = new NotificationCompat.Builder(this, viewSplash.CHANNEL_ID)
                 .SetContentTitle(Header)
                 .SetContentText(body)
                 .SetSmallIcon(Resource.Drawable.priralia_logo_500x500_round)
