@@ -27,7 +27,7 @@ namespace draleBex
         {
             // -2 is PagerAdapter.POSITION_NONE, which makes the pager rebuild the page on every
             // data-set change.
-            return -2; // ignores cached data.
+            return PositionNone; // ignores cached data.
         }
 
         public override Java.Lang.ICharSequence GetPageTitleFormatted(int position)
