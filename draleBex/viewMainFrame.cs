@@ -51,7 +51,7 @@ namespace draleBex
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)
         {
-            if (((int)Android.OS.Build.VERSION.SdkInt) >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 Window.AddFlags(Android.Views.WindowManagerFlags.DrawsSystemBarBackgrounds);
                 Window.SetStatusBarColor(sColor.talnotec_darkGreen);

@@ -106,7 +106,7 @@ namespace draleBex
         void setStatusBarColor()
         {
             // Coloured status bars need API 21 (Lollipop) or later.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 this.Window.AddFlags(Android.Views.WindowManagerFlags.DrawsSystemBarBackgrounds);
                 this.Window.SetStatusBarColor(sColor.talnotec_darkGreen);
