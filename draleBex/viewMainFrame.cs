@@ -493,8 +493,7 @@ namespace draleBex
         /// </summary>
         private void CloseApplication()
         {
-            Activity _activity = this;
-            _activity.FinishAffinity();
+            FinishAffinity();
             System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
         }
 
