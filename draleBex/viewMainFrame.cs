@@ -421,8 +421,8 @@ namespace draleBex
         /// </summary>
         private void AnimateSandwatchRotation()
         {
-            Animation _rotate = AnimationManager.Rotate(360, 500, false);
-            _controlManager[Resource.Id.imgSandWatch].StartAnimation(_rotate);
+            Animation rotate = AnimationManager.Rotate(360, 500, false);
+            _controlManager[Resource.Id.imgSandWatch].StartAnimation(rotate);
         }
 
         /// <summary>
@@ -431,31 +431,31 @@ namespace draleBex
         /// </summary>
         private void hideOnScreenButtons()
         {
-            Animation _hideMenu = AnimationManager.Scale_And_Fade_Out(this, 100);
+            Animation hideMenu = AnimationManager.Scale_And_Fade_Out(this, 100);
             // Only the buttons that are currently open are animated out. The end handlers,
             // however, hide all three groups regardless.
             if (_showLogoutButton)
             {
-                _controlManager.StartAnimation(_hideMenu, new int[] {
+                _controlManager.StartAnimation(hideMenu, new int[] {
                     Resource.Id.btn_logout,
                 });
             }
 
             if (_showTimeSpanButton)
             {
-                _controlManager.StartAnimation(_hideMenu, new int[] {
+                _controlManager.StartAnimation(hideMenu, new int[] {
                     Resource.Id.txt_30_day,
                     Resource.Id.txt_7_day
                 });
             }
 
-            _hideMenu.AnimationEnd += (ev, ee) => {
+            hideMenu.AnimationEnd += (ev, ee) => {
                 _controlManager.ShowHideControls(false, "time span");
             };
-            _hideMenu.AnimationEnd += (ev, ee) => {
+            hideMenu.AnimationEnd += (ev, ee) => {
                 _controlManager.ShowHideControls(false, "settings");
             };
-            _hideMenu.AnimationEnd += (ev, ee) => {
+            hideMenu.AnimationEnd += (ev, ee) => {
                 _controlManager.ShowHideControls(false, "dialog screen");
             };
         }
@@ -581,8 +581,8 @@ namespace draleBex
             {
                 _controlManager.TextView(Resource.Id.txtPleaseWait).Text = "Searching network..";
                 _controlManager[Resource.Id.progressView].Visibility = ViewStates.Visible;
-                Handler _handler = new Handler();
-                _handler.PostDelayed(() => RunOnUiThread(() => _controlManager[Resource.Id.progressView].Visibility = ViewStates.Invisible), 3000);
+                Handler handler = new Handler();
+                handler.PostDelayed(() => RunOnUiThread(() => _controlManager[Resource.Id.progressView].Visibility = ViewStates.Invisible), 3000);
             }
             else
             {
@@ -634,10 +634,10 @@ namespace draleBex
         {
             _showLogoutButton = true;
             _showTimeSpanButton = false;
-            Animation _showMenu = AnimationManager.Scale_And_Fade_In(this, 100);
+            Animation showMenu = AnimationManager.Scale_And_Fade_In(this, 100);
             _controlManager.ShowHideControls(true, "settings");
             _controlManager.ShowHideControls(true, "dialog screen");
-            _controlManager.StartAnimation(_showMenu, new int[] {
+            _controlManager.StartAnimation(showMenu, new int[] {
                 Resource.Id.btn_logout,
             });
         }
@@ -655,9 +655,9 @@ namespace draleBex
             _controlManager.ViewPager(Resource.Id.ViewPager_Analytics).Visibility = ViewStates.Gone;
             _controlManager[Resource.Id.layout_fraLiveMap].Visibility = ViewStates.Gone;
             _controlManager[Resource.Id.layout_frag_Main].Visibility = ViewStates.Visible;
-            FragmentTransaction _fragmentTransaction = this.SupportFragmentManager.BeginTransaction();
-            _fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgHome());
-            _fragmentTransaction.Commit();
+            FragmentTransaction fragmentTransaction = this.SupportFragmentManager.BeginTransaction();
+            fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgHome());
+            fragmentTransaction.Commit();
             setNavChecked(Resource.Id.nav_home);
         }
 
@@ -674,9 +674,9 @@ namespace draleBex
             // The live map fragment is created once and reused for every switch to this tab. The
             // other tabs build a new fragment each time.
             if (_liveMap == null) _liveMap = new frgLiveMap();
-            FragmentTransaction _fragmentTransaction = SupportFragmentManager.BeginTransaction();
-            _fragmentTransaction.Replace(Resource.Id.layout_fraLiveMap, _liveMap);
-            _fragmentTransaction.Commit();
+            FragmentTransaction fragmentTransaction = SupportFragmentManager.BeginTransaction();
+            fragmentTransaction.Replace(Resource.Id.layout_fraLiveMap, _liveMap);
+            fragmentTransaction.Commit();
 
         }
 
@@ -690,9 +690,9 @@ namespace draleBex
             _controlManager[Resource.Id.layout_fraLiveMap].Visibility = ViewStates.Gone;
             _controlManager[Resource.Id.layout_frag_Main].Visibility = ViewStates.Visible;
 
-            FragmentTransaction _fragmentTransaction = SupportFragmentManager.BeginTransaction();
-            _fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgImmobilize());
-            _fragmentTransaction.Commit();
+            FragmentTransaction fragmentTransaction = SupportFragmentManager.BeginTransaction();
+            fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgImmobilize());
+            fragmentTransaction.Commit();
             setNavChecked(Resource.Id.nav_immobilize);
         }
 
@@ -703,9 +703,9 @@ namespace draleBex
             _controlManager.ViewPager(Resource.Id.ViewPager_Analytics).Visibility = ViewStates.Gone;
             _controlManager[Resource.Id.layout_fraLiveMap].Visibility = ViewStates.Gone;
             _controlManager[Resource.Id.layout_frag_Main].Visibility = ViewStates.Visible;
-            FragmentTransaction _fragmentTransaction = SupportFragmentManager.BeginTransaction();
-            _fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgAssetEvents());
-            _fragmentTransaction.Commit();
+            FragmentTransaction fragmentTransaction = SupportFragmentManager.BeginTransaction();
+            fragmentTransaction.Replace(Resource.Id.layout_frag_Main, new frgAssetEvents());
+            fragmentTransaction.Commit();
             setNavChecked(Resource.Id.nav_alets);
         }
 
