@@ -152,13 +152,13 @@ namespace draleBex
         /// </summary>
         public override async void OnBackPressed()
         {
-            bool showDialog = await clsSystem.showDialogWithMessageAsync(
+            bool confirmed = await clsSystem.showDialogWithMessageAsync(
                                                                             this,
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_exitApplicationMessage),
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_no),
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_yes)
                                                                          );
-            if (showDialog)  
+            if (confirmed)  
                 CloseApplication();
         }
 
@@ -716,14 +716,14 @@ namespace draleBex
         private async void Click_logout(object sender, System.EventArgs e)
         {
             hideOnScreenButtons();
-            bool showDialog = await clsSystem.showDialogWithMessageAsync(
+            bool confirmed = await clsSystem.showDialogWithMessageAsync(
                                                                             this,
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_message),
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_no),
                                                                             clsApplication.AppContext.GetString(Resource.String.dialog_yes)
                                                                          );
 
-            if (showDialog)
+            if (confirmed)
             {
                 clsSystem.CurrentPage = clsEnums.eCurrentFragmentInViewPager.notInViewMainFrame;
                 clsSystem.Logout(this, true);
