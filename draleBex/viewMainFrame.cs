@@ -397,7 +397,7 @@ namespace draleBex
             {
                 pager.SetCurrentItem(1, false);
             }
-            pager.PageSelected += new System.EventHandler<ViewPager.PageSelectedEventArgs>(BodyPager_PageSelected);
+            pager.PageSelected += BodyPager_PageSelected;
         }
 
         private void registerControlsToEvents()
