@@ -418,7 +418,7 @@ namespace draleBex
                 }
                 // The IDs of the visible rows are sent as one comma-joined string, e.g. three rows
                 // give "u1,u2,f7". The busy flag is cleared only after the request finishes.
-                bool suc = await webAPIManager.UpdateSearch(string.Join(",", visList.ToArray()));
+                await webAPIManager.UpdateSearch(string.Join(",", visList.ToArray()));
             _cuttentlyUpdatingVisibleItems = false;
         }
 
@@ -627,7 +627,7 @@ namespace draleBex
                 {
                     clsSystem.SelectedItemName = clsSystem.TransfterLive.LiveUnit.UnitName;
                     Intent mainFrame = new Intent(this, typeof(viewMainFrame));
-                    bool updateResult = await webAPIManager.UpdateSummary();
+                    await webAPIManager.UpdateSummary();
                     await webAPIManager.GetSummary();
                     mainFrame.PutExtra("update", true);
                     StartActivity(mainFrame);
