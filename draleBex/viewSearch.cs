@@ -151,8 +151,8 @@ namespace draleBex
             // devices.
             if ((int)Android.OS.Build.VERSION.SdkInt >= 16)
             {
-                RelativeLayout r = _controlManager[Resource.Id.mainLayout] as RelativeLayout;
-                r.LayoutTransition.EnableTransitionType(LayoutTransitionType.Changing);
+                RelativeLayout mainLayout = _controlManager[Resource.Id.mainLayout] as RelativeLayout;
+                mainLayout.LayoutTransition.EnableTransitionType(LayoutTransitionType.Changing);
             }
 
             _controlManager[Resource.Id.mainLayout].LayoutParameters.Height= _controlManager.heightBySpan(1);
@@ -281,19 +281,19 @@ namespace draleBex
 
         private void collapsExpandList(int rowIndex)
         {
-            collapsableNode c = pelrivanTreeManager.DynamicList[rowIndex] as collapsableNode;
+            collapsableNode node = pelrivanTreeManager.DynamicList[rowIndex] as collapsableNode;
 
-            if (c != null)
+            if (node != null)
             {
-                c.IsCollapsed = !c.IsCollapsed;
+                node.IsCollapsed = !node.IsCollapsed;
 
                 int origListCount = pelrivanTreeManager.DynamicList.Count;
                 bool hasRecyclerViewUpdate = true;
 
-                if (c.IsCollapsed) // collapse
+                if (node.IsCollapsed) // collapse
                 {
                     int itemsToRemoved = 0;
-                    if (c.CellType == eCellSearchType.group)
+                    if (node.CellType == eCellSearchType.group)
                     {
                         // A zone collapses over the units that directly follow it and stops at the
                         // first row that is not a unit, so rows belonging to the next fleet or
@@ -307,7 +307,7 @@ namespace draleBex
                             itemsToRemoved++;
                         }
                     }
-                    else if (c.CellType == eCellSearchType.fleet)
+                    else if (node.CellType == eCellSearchType.fleet)
                     {
                         // A fleet collapses over every row up to the next fleet, so a zone row in
                         // between is counted too. The size check after the rebuild catches any
@@ -426,18 +426,18 @@ namespace draleBex
         {
             if (shoudShow == true)
             {
-                Animation a = AnimationManager.Scale_And_Fade_In(this, 100);
+                Animation animation = AnimationManager.Scale_And_Fade_In(this, 100);
                 _controlManager.ShowHideControls(true, "filters");
-                _controlManager.StartAnimation(a, Resource.Id.btnCheckOffUnits, Resource.Id.btnCheckActiveUnits, Resource.Id.btnCheckDisconnectedUnits);
+                _controlManager.StartAnimation(animation, Resource.Id.btnCheckOffUnits, Resource.Id.btnCheckActiveUnits, Resource.Id.btnCheckDisconnectedUnits);
                 showKeyboard(false);
 
             }
             else {
-                Animation a = AnimationManager.Scale_And_Fade_Out(this, 100);
-                _controlManager.StartAnimation(a, Resource.Id.btnCheckOffUnits, Resource.Id.btnCheckActiveUnits, Resource.Id.btnCheckDisconnectedUnits);
+                Animation animation = AnimationManager.Scale_And_Fade_Out(this, 100);
+                _controlManager.StartAnimation(animation, Resource.Id.btnCheckOffUnits, Resource.Id.btnCheckActiveUnits, Resource.Id.btnCheckDisconnectedUnits);
                 // The overlay is hidden only when the fade-out ends, so the animation stays on
                 // screen. Showing it again during the fade is not prevented here.
-                a.AnimationEnd += delegate (object ev, Animation.AnimationEndEventArgs ee)
+                animation.AnimationEnd += delegate (object ev, Animation.AnimationEndEventArgs ee)
                 {
                     _controlManager.ShowHideControls(false, "filters");
                 };
