@@ -86,12 +86,12 @@ namespace draleBex
             string content = DateTime.Now.ToString() + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine;
 
             // Check for folder existence and create it if it isn't there:
-            DirectoryInfo _myDir = new DirectoryInfo(_Path);
+            DirectoryInfo logDir = new DirectoryInfo(_Path);
             // The folder is created on demand, because AppendAllText fails if the directory does
             // not exist.
-            if (_myDir.Exists == false)
+            if (logDir.Exists == false)
             {
-                _myDir.Create();
+                logDir.Create();
             }
 
             // Append to the existing file or create it if it is not there:
