@@ -10,9 +10,9 @@ namespace draleBex
     {
         #region ctor, members
         public string ID { get; set; }
-        public UpdateSearchEventArgs(string iD)
+        public UpdateSearchEventArgs(string id)
         {
-            ID = iD;
+            ID = id;
         } 
         #endregion      
     }
