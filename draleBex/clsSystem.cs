@@ -149,9 +149,9 @@ namespace draleBex
         }
 
         /// <summary>
-        /// Despite the name, this is synchronous and has the same lazy load as State.
+        /// Has the same lazy load as State.
         /// </summary>
-        public static x_AndroidViews.clsUserState GetStateAsync()
+        public static x_AndroidViews.clsUserState GetState()
         {
             if (_state == null)
             {

@@ -37,7 +37,7 @@ namespace draleBex
 
             // The saved user name is offered again, so a refused automatic sign-in only needs the
             // password.
-            _controlManager.EditText(Resource.Id.viewLogin_editTextUsername).Text = clsSystem.GetStateAsync().Username;
+            _controlManager.EditText(Resource.Id.viewLogin_editTextUsername).Text = clsSystem.GetState().Username;
             _controlManager.TextView(Resource.Id.viewLogin_labelVersion).Text = "Version " + clsSystem.APP_BuildVersion;
 
             // The splash screen opens this screen with the extra when the automatic sign-in with

@@ -612,12 +612,12 @@ namespace draleBex
                 clsSystem.SelectedUnittId = null;
                 try
                 {
-                    clsSystem.GetStateAsync().SelectedFleet = e.TreeNodeId;
+                    clsSystem.GetState().SelectedFleet = e.TreeNodeId;
                 }
                 catch { }
                 try
                 {
-                    await clsSystem.DBManager.updateState(clsSystem.GetStateAsync());
+                    await clsSystem.DBManager.updateState(clsSystem.GetState());
                 }
                 catch { }
                 clsEnums.eGetLiveResult transfterLiveResult = await webAPIManager.GetLive();

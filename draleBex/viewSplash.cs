@@ -147,7 +147,7 @@ namespace draleBex
 
             Handler handler = new Handler();
 
-            clsUserState currentState = GetStateAsync();
+            clsUserState currentState = GetState();
 
             // The first run waits 3 seconds so the splash layout has real size before the grid is
             // built from it; an initialized state starts at once.
@@ -176,11 +176,11 @@ namespace draleBex
                     }
                 }
 
-                var packetStateReadyToLogin = clsSystem.GetStateAsync();
+                var packetStateReadyToLogin = clsSystem.GetState();
 
                 // The layout grid and screen size are stored only once, on the first run; its
                 // measured width and height size every grid-placed control later.
-                if (!clsSystem.GetStateAsync().IsInitialized)
+                if (!clsSystem.GetState().IsInitialized)
                 {
                     InitGridManager();
                 }

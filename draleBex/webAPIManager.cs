@@ -71,7 +71,7 @@ namespace draleBex
 			    string androidVersion = Build.VERSION.Release;
 
                 //get credentials from DB
-                clsUserState state = clsSystem.GetStateAsync();
+                clsUserState state = clsSystem.GetState();
 
                 //Special cases for clients that have their own URL
                 if (state.Username.StartsWith("elsania:") || state.Username.StartsWith("priletia:"))
