@@ -46,28 +46,28 @@ namespace draleBex
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            RecyclerView.ViewHolder vh = null;
+            RecyclerView.ViewHolder viewHolder = null;
             switch (viewType)
             {
                 case (int)eCellSearchType.fleet:
                     View fleetView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchFleetCell_Layout, parent, false);
-                    vh = new cellSearchFleetHolder(fleetView);
-                    (vh as cellSearchFleetHolder).Clicked += CellHolder_Clicked;
+                    viewHolder = new cellSearchFleetHolder(fleetView);
+                    (viewHolder as cellSearchFleetHolder).Clicked += CellHolder_Clicked;
                     break;
                 case (int)eCellSearchType.group:
                     View groupView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchGroupCell_Layout, parent, false);
-                    vh = new cellSearchGroupHolder(groupView);
-                    (vh as cellSearchGroupHolder).Clicked += CellHolder_Clicked;
+                    viewHolder = new cellSearchGroupHolder(groupView);
+                    (viewHolder as cellSearchGroupHolder).Clicked += CellHolder_Clicked;
                     break;
                 case (int)eCellSearchType.unit:
                     View unitView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.searchUnitCell_Layout, parent, false);
-                    vh = new cellSearchUnitHolder(unitView);
-                    (vh as cellSearchUnitHolder).Clicked += CellHolder_Clicked;
+                    viewHolder = new cellSearchUnitHolder(unitView);
+                    (viewHolder as cellSearchUnitHolder).Clicked += CellHolder_Clicked;
                     break;
             }
 
             // Returns null for a view type not listed, which RecyclerView does not accept.
-            return vh;
+            return viewHolder;
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -75,22 +75,22 @@ namespace draleBex
             switch (holder.ItemViewType)
             {
                 case (int)eCellSearchType.fleet:
-                    var fleetH = holder as cellSearchFleetHolder;
+                    var fleetHolder = holder as cellSearchFleetHolder;
                     // Binds only when the row's type still matches the holder's type. A mismatch,
                     // such as the list changing between create and bind, leaves the holder showing
                     // stale data.
                     if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.fleet)
-                        fleetH.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
+                        fleetHolder.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
                     break;
                 case (int)eCellSearchType.group:
-                    var groupH = holder as cellSearchGroupHolder;
+                    var groupHolder = holder as cellSearchGroupHolder;
                     if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.group)
-                        groupH.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
+                        groupHolder.SetData(pelrivanTreeManager.DynamicList[position] as collapsableNode);
                     break;
                 case (int)eCellSearchType.unit:
-                    var unitH = holder as cellSearchUnitHolder;
+                    var unitHolder = holder as cellSearchUnitHolder;
                     if (pelrivanTreeManager.DynamicList[position].CellType == eCellSearchType.unit)
-                        unitH.SetData(pelrivanTreeManager.DynamicList[position] as treeUnit);
+                        unitHolder.SetData(pelrivanTreeManager.DynamicList[position] as treeUnit);
                     break;
             }
         }
