@@ -224,8 +224,8 @@ namespace draleBex
             else {
                 // Leaving opens the main frame and clears the whole task, so Back never returns to
                 // an earlier screen.
-                Intent mainFapge = new Intent(this, typeof(viewMainFrame));
-                StartActivity(mainFapge);
+                Intent mainFrame = new Intent(this, typeof(viewMainFrame));
+                StartActivity(mainFrame);
                 OverridePendingTransition(Resource.Animation.animate_slide_right_enter, Resource.Animation.animate_slide_right_exit);
                 FinishAffinity();
             }
