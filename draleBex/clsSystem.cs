@@ -149,9 +149,9 @@ namespace draleBex
         }
 
         /// <summary>
-        /// Despite the name, this is synchronous and has the same lazy load as State.
+        /// Has the same lazy load as State.
         /// </summary>
-        public static x_AndroidViews.clsUserState GetStateAsync()
+        public static x_AndroidViews.clsUserState GetState()
         {
             if (_state == null)
             {
@@ -455,9 +455,8 @@ namespace draleBex
             _treeList = new List<_cellSearch>();
             foreach (treeBase item in treeList)
             {
-                var p = string.Empty;
                 _cellSearch instance = new _cellSearch(item);
-                _treeDict[p + item.ID.ToString()] = item;
+                _treeDict[item.ID.ToString()] = item;
                 _treeList.Add(instance);
             }
             if (_treeDict.Count > 0){ return true;}
@@ -924,9 +923,9 @@ namespace draleBex
 
         #region GetLatLng
 
-        public static LatLng GetLatLng(clsCoord clsCoord)
+        public static LatLng GetLatLng(clsCoord coord)
         {
-            return new LatLng(clsCoord.lat, clsCoord.lng);
+            return new LatLng(coord.lat, coord.lng);
 
         }
 
@@ -941,8 +940,7 @@ namespace draleBex
             if (null == LocationProvider) { return false; }
             var location = await LocationProvider.GetLastLocationAsync();
             if (null == location) { return false; }
-            var rsp = await webAPIManager.SendSosRequest(location);
-            return rsp;
+            return await webAPIManager.SendSosRequest(location);
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace draleBex
 
             // The saved user name is offered again, so a refused automatic sign-in only needs the
             // password.
-            _controlManager.EditText(Resource.Id.viewLogin_editTextUsername).Text = clsSystem.GetStateAsync().Username;
+            _controlManager.EditText(Resource.Id.viewLogin_editTextUsername).Text = clsSystem.GetState().Username;
             _controlManager.TextView(Resource.Id.viewLogin_labelVersion).Text = "Version " + clsSystem.APP_BuildVersion;
 
             // The splash screen opens this screen with the extra when the automatic sign-in with
@@ -183,7 +183,7 @@ namespace draleBex
                 return false;
             }
 
-            if ((int)login.ResultCode != 200)
+            if (login.ResultCode != eResultCode.Valid)
                 return false;
 
             // A state with both the user name and the host is what the next start signs in with

@@ -147,7 +147,7 @@ namespace draleBex
 
             Handler handler = new Handler();
 
-            clsUserState currentState = GetStateAsync();
+            clsUserState currentState = GetState();
 
             // The first run waits 3 seconds so the splash layout has real size before the grid is
             // built from it; an initialized state starts at once.
@@ -160,10 +160,7 @@ namespace draleBex
 
                 if (GetConnectivityStatic(this) == clsEnums.eConnectivityType.none)
                 {
-                    bool userHasSeenMessage = false;
-
-                    var result = await showDialogWithMessageAsync(this, "We have encounterd a problem while attempting to connect to the cloud, please make sure you are connected to the internet and try again later.", "Quit", "Network Settings");
-                    userHasSeenMessage = result;
+                    bool userHasSeenMessage = await showDialogWithMessageAsync(this, "We have encounterd a problem while attempting to connect to the cloud, please make sure you are connected to the internet and try again later.", "Quit", "Network Settings");
 
                     // A false result exits the process; a true result opens network settings, and
                     // the next resume starts the flow again.
@@ -179,11 +176,11 @@ namespace draleBex
                     }
                 }
 
-                var packetStateReadyToLogin = clsSystem.GetStateAsync();
+                var packetStateReadyToLogin = clsSystem.GetState();
 
                 // The layout grid and screen size are stored only once, on the first run; its
                 // measured width and height size every grid-placed control later.
-                if (!clsSystem.GetStateAsync().IsInitialized)
+                if (!clsSystem.GetState().IsInitialized)
                 {
                     InitGridManager();
                 }
@@ -263,13 +260,13 @@ namespace draleBex
 
         private void InitGridManager()
         {
-            var temp2 = (RelativeLayout)FindViewById(Resource.Id.mainLayout);
+            var mainLayout = (RelativeLayout)FindViewById(Resource.Id.mainLayout);
             // Splits the measured main layout into a 12 by 12 grid; this needs a laid-out view,
             // which is why the first run is delayed.
-            LayoutGrid = new GridManager(12, 12, temp2.Width, temp2.Height);
+            LayoutGrid = new GridManager(12, 12, mainLayout.Width, mainLayout.Height);
 
-            DBManager.setKVPair("ScreenWidth", temp2.Width.ToString());
-            DBManager.setKVPair("ScreenHeight", temp2.Height.ToString());
+            DBManager.setKVPair(KEY_SCREEN_WIDTH, mainLayout.Width.ToString());
+            DBManager.setKVPair(KEY_SCREEN_HEIGHT, mainLayout.Height.ToString());
             State.IsInitialized = true;
             DBManager.updateState(State);
         }

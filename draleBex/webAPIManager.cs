@@ -49,10 +49,7 @@ namespace draleBex
 
         private static Uri createBaseUri()
         {
-            Uri BASE_URI = null;
-            BASE_URI = serviceUri(BASE_URI_PRODUCTION);
-
-            return BASE_URI;
+            return serviceUri(BASE_URI_PRODUCTION);
         }
 
         // With DRALEBEX_SERVER set (e.g. http://127.0.0.1:5080) a service URI is rebased onto it, keeping its path.
@@ -66,7 +63,7 @@ namespace draleBex
         {
             BASE_URI_PRODUCTION = "https://api.tracking.example/ServicePRIRALIA/";
             BASE_URI_STAGING = "https://staging.tracking.example/ServicePRIRALIA/";
-            var BASE_URI = serviceUri(BASE_URI_PRODUCTION);
+            var baseUri = serviceUri(BASE_URI_PRODUCTION);
 
             try
             {
@@ -74,12 +71,12 @@ namespace draleBex
 			    string androidVersion = Build.VERSION.Release;
 
                 //get credentials from DB
-                clsUserState state = clsSystem.GetStateAsync();
+                clsUserState state = clsSystem.GetState();
 
                 //Special cases for clients that have their own URL
                 if (state.Username.StartsWith("elsania:") || state.Username.StartsWith("priletia:"))
                 {
-                    BASE_URI = serviceUri(state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/");
+                    baseUri = serviceUri(state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/");
 
                     BASE_URI_PRODUCTION = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/" : "http://client-two.example/ClientTwoPRIRALIA/";
                     BASE_URI_STAGING = state.Username.StartsWith("elsania:") ? "http://client-one.example/ClientOnePRIRALIA/": "http://client-two.example/ClientTwoPRIRALIA/";
@@ -102,10 +99,10 @@ namespace draleBex
                 }
 
                 //prepare the request
-                Uri baseURI = new Uri(BASE_URI, RELATIVE_LOGIN + "username=" + HttpUtility.UrlEncode(state.Username) + "&password=" + HttpUtility.UrlEncode(pass) + "&platform=android&deviceUUID=" + uuid + "&appVersion=" + clsSystem.APP_BuildVersion + "&mobileVersion=" + androidVersion + "&localization=" + Java.Util.Locale.Default.ISO3Language + "&DeviceToken=" + clsSystem.DeviceToken);
+                Uri requestUri = new Uri(baseUri, RELATIVE_LOGIN + "username=" + HttpUtility.UrlEncode(state.Username) + "&password=" + HttpUtility.UrlEncode(pass) + "&platform=android&deviceUUID=" + uuid + "&appVersion=" + clsSystem.APP_BuildVersion + "&mobileVersion=" + androidVersion + "&localization=" + Java.Util.Locale.Default.ISO3Language + "&DeviceToken=" + clsSystem.DeviceToken);
 
                 //execute the request
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 //process the result
                 if (response.IsSuccessStatusCode)
@@ -138,7 +135,7 @@ namespace draleBex
                             clsSystem.RPMUnits = login.RPMUnits;
                         }
 
-                        if ((int)login.ResultCode == 200)
+                        if (login.ResultCode == eResultCode.Valid)
                         {
                             clsSystem.Token = login.Token;
                             clsSystem.DisplaySosBtn = login.DisplaySosBtn;
@@ -179,18 +176,18 @@ namespace draleBex
         public static async Task<bool> GetStructure(Activity activity = null)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_GET_STRUCTURE);
+            Uri requestUri = new Uri(uriBase, RELATIVE_GET_STRUCTURE);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode)
                 {
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        var responseTextStr = clsJson.ToStringFromWeb(stream);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        var responseTextStr = clsJson.ToStringFromWeb(responseText);
 
                         transferStructure transfer = clsJson.DesiralizeStructure(responseTextStr) as transferStructure;
 
@@ -228,10 +225,10 @@ namespace draleBex
             {
                 Dictionary<string, string> currentProperties = clsSystem.DBManager.getKVPropertyDictionary();
                 string jsonSession;
-                if (currentProperties != null && currentProperties.TryGetValue("CustomerSuccess", out jsonSession))
+                if (currentProperties != null && currentProperties.TryGetValue(clsSystem.KEY_CUSTOMER_SUCCESS, out jsonSession))
                 {
                     Session session = clsJson.Desiralize<Session>(jsonSession, typeof(Session)) as Session;
-                    string priraliaJson = CustomerSucess.ConvertToSessionPriraliaJSON(session, "Android", "1.20");
+                    string priraliaJson = CustomerSucess.ConvertToSessionPriraliaJSON(session, "Android", clsSystem.APP_VERSION);
 
                     if (!string.IsNullOrEmpty(priraliaJson))
                     {
@@ -308,50 +305,50 @@ namespace draleBex
 
             }
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + lastUpdateTime + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
+            Uri requestUri = new Uri(uriBase, RELATIVE_LIVE + selectedAssetType + selectedAssetID + "&lastUpdateTime=" + lastUpdateTime + "&newesetAlertIndex=" + alertIndex + "&newesetTripEndTime=" + lastTrip);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
                     clsSystem.HasActiveInternetConnection = true;
 
-                    var stream = await response.Content.ReadAsStringAsync();
+                    var responseText = await response.Content.ReadAsStringAsync();
                     try
                     {
-                        transferLive objTransfer = JsonConvert.DeserializeObject<transferLive>(stream);
-                        if ((int)objTransfer.ResultCode != 200)
+                        transferLive objTransfer = JsonConvert.DeserializeObject<transferLive>(responseText);
+                        if (objTransfer.ResultCode != eResultCode.Valid)
                         {
                             _currentlyUpdating = false;
                             return objTransfer.ResultCode == eResultCode.NoLiveUnit ? clsEnums.eGetLiveResult.dataNotActive : clsEnums.eGetLiveResult.noUpdate;
                         }
 
-                        List<draleBex.Data.alertsLogEntry> alertsLogEntry = new List<draleBex.Data.alertsLogEntry>();
-                        foreach (x_commonOTOTOiOS.alertsLogEntry al in objTransfer.UnitAlerts)
+                        List<draleBex.Data.alertsLogEntry> alertsLog = new List<draleBex.Data.alertsLogEntry>();
+                        foreach (x_commonOTOTOiOS.alertsLogEntry alert in objTransfer.UnitAlerts)
                         {
-                            alertsLogEntry.Add(new draleBex.Data.alertsLogEntry(al.UnitId, al.TimeStamp, al.Severity, al.Name, al.AlertInfo, al.AlertAdress));
+                            alertsLog.Add(new draleBex.Data.alertsLogEntry(alert.UnitId, alert.TimeStamp, alert.Severity, alert.Name, alert.AlertInfo, alert.AlertAdress));
                         }
 
                         List<draleBex.Data.liveTrip> lastTrips = new List<draleBex.Data.liveTrip>();
-                        foreach (x_commonOTOTOiOS.liveTrip lt in objTransfer.LastTrips)
+                        foreach (x_commonOTOTOiOS.liveTrip trip in objTransfer.LastTrips)
                         {
-                            lastTrips.Add( new draleBex.Data.liveTrip(lt.TimestampStart, lt.TimestampEnd, lt.AddressStart, lt.AddressEnd, lt.Duration, lt.Coordinates));
+                            lastTrips.Add( new draleBex.Data.liveTrip(trip.TimestampStart, trip.TimestampEnd, trip.AddressStart, trip.AddressEnd, trip.Duration, trip.Coordinates));
                         }
 
                         if (clsSystem.TransfterLive.LiveUnit.ID.ToString() != clsSystem.SelectedUnittId)
                         {
                             clsSystem.TransfterLive = objTransfer;
-                            clsSystem.AlertsLog = alertsLogEntry;
+                            clsSystem.AlertsLog = alertsLog;
                             clsSystem.LiveTrips = lastTrips;
                             result = clsEnums.eGetLiveResult.fullUpdate;
                         }
                         else
                         {
                             clsSystem.TransfterLive.LiveUnit = objTransfer.LiveUnit;
-                            if (alertsLogEntry.Count > 0)
+                            if (alertsLog.Count > 0)
                             {
-                                clsSystem.AlertsLog.AddRange(alertsLogEntry);
+                                clsSystem.AlertsLog.AddRange(alertsLog);
                             }
                             else
                             {
@@ -402,15 +399,15 @@ namespace draleBex
             }
 
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_UPDATE_SUMMARY + clsSystem.SelectedObjectId);
+            Uri requestUri = new Uri(uriBase, RELATIVE_UPDATE_SUMMARY + clsSystem.SelectedObjectId);
 
-            HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+            HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
             if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
             {
                 try
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
-                    PriraliaSummaryInfo transfer = JsonConvert.DeserializeObject<PriraliaSummaryInfo>(stream);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    PriraliaSummaryInfo transfer = JsonConvert.DeserializeObject<PriraliaSummaryInfo>(responseText);
                     clsSystem.SummaryInfo = transfer;
                     return true;
                 }
@@ -428,15 +425,15 @@ namespace draleBex
         public static async Task<bool> GetSummary()
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_SUMMARY + clsSystem.SelectedObjectType + "&assetID=" + clsSystem.SelectedObjectId);
+            Uri requestUri = new Uri(uriBase, RELATIVE_SUMMARY + clsSystem.SelectedObjectType + "&assetID=" + clsSystem.SelectedObjectId);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
-                    transferSummary transfer = JsonConvert.DeserializeObject<transferSummary>(stream);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    transferSummary transfer = JsonConvert.DeserializeObject<transferSummary>(responseText);
                     frgAnalytics.LoadSummary(transfer);
                     return true;
                 }
@@ -451,17 +448,17 @@ namespace draleBex
         public static async Task<bool> UpdateSearch(string assetsStringList)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_UPDATE_SEARCH + assetsStringList);
+            Uri requestUri = new Uri(uriBase, RELATIVE_UPDATE_SEARCH + assetsStringList);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        var responseTextStr = clsJson.ToStringFromWeb(stream);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        var responseTextStr = clsJson.ToStringFromWeb(responseText);
 
                         List<treeNode> updatedTreeNodes = clsJson.Desiralize<List<treeNode>>(responseTextStr
                             , typeof(treeFleet), typeof(treeGroup), typeof(treeUnit)) as List<treeNode>;
@@ -507,11 +504,11 @@ namespace draleBex
         public static async Task<bool> UpdateImmobilizerState(string objectType, string unitID, Activity activity)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_LIVE + objectType + unitID);
+            Uri requestUri = new Uri(uriBase, RELATIVE_LIVE + objectType + unitID);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
@@ -524,14 +521,14 @@ namespace draleBex
                     clsSystem.HasActiveInternetConnection = true;
                     try
                     {
-                        var stream = await response.Content.ReadAsStringAsync();
-                        transferLive lo = JsonConvert.DeserializeObject<transferLive>(stream);
-                        if ((int)lo.ResultCode != 200)
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        transferLive transfer = JsonConvert.DeserializeObject<transferLive>(responseText);
+                        if (transfer.ResultCode != eResultCode.Valid)
                         {
                             return false;
                         }
 
-                        clsSystem.CurrentObjectMobilizedState = lo.LiveUnit.ImmobilizerState;
+                        clsSystem.CurrentObjectMobilizedState = transfer.LiveUnit.ImmobilizerState;
                         return true;
                     }
                     catch
@@ -555,11 +552,11 @@ namespace draleBex
         public static async Task<bool> SetImmobilizer(string unitId, bool shouldMobilize)
         {
             Uri uriBase = createBaseUri();
-            Uri baseURI = new Uri(uriBase, RELATIVE_SET_IMMOBILIZER + unitId + "&mobilize=" + shouldMobilize.ToString().ToLower());
+            Uri requestUri = new Uri(uriBase, RELATIVE_SET_IMMOBILIZER + unitId + "&mobilize=" + shouldMobilize.ToString().ToLower());
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
@@ -586,15 +583,15 @@ namespace draleBex
             Uri uriBase = createBaseUri();
 
             string locationStr = location.Latitude.ToString(CultureInfo.InvariantCulture) + "," + location.Longitude.ToString(CultureInfo.InvariantCulture);
-            Uri baseURI = new Uri(uriBase, RELATIVE_SOS + clsSystem.SelectedObjectId + "&location=" + locationStr + "&deviceId=" + uuid);
+            Uri requestUri = new Uri(uriBase, RELATIVE_SOS + clsSystem.SelectedObjectId + "&location=" + locationStr + "&deviceId=" + uuid);
 
             try
             {
-                HttpResponseMessage response = await clsSystem.Client.GetAsync(baseURI);
+                HttpResponseMessage response = await clsSystem.Client.GetAsync(requestUri);
 
                 if (response.IsSuccessStatusCode) //IF the request was SUCCESSFUL
                 {
-                    var stream = await response.Content.ReadAsStringAsync();
+                    await response.Content.ReadAsStringAsync();
                     return true;
                 }
             }
