@@ -149,7 +149,7 @@ namespace draleBex
             _controlManager.Add(FindViewById(Resource.Id.mainLayout));
             // LayoutTransition.EnableTransitionType needs API 16, so it is skipped on older
             // devices.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 16)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.JellyBean)
             {
                 RelativeLayout mainLayout = _controlManager[Resource.Id.mainLayout] as RelativeLayout;
                 mainLayout.LayoutTransition.EnableTransitionType(LayoutTransitionType.Changing);

@@ -50,7 +50,7 @@ namespace Android.OS
 
     internal sealed class Binder : Java.Lang.Object, IBinder { }
 
-    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { JellyBean = 16, Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
 
     public static class Build
     {
