@@ -11,13 +11,13 @@ namespace draleBex
         /// <summary>
         /// Result of the live fetch; the handler decides from it whether to refresh the UI.
         /// </summary>
-        public clsEnums.eGetLiveResult ShouldUpdateUI { get; set; }
+        public clsEnums.eGetLiveResult LiveResult { get; set; }
         public int Tick { get; set; }
 
 
-        public UpdateLiveEventsArgs(clsEnums.eGetLiveResult shouldUpdateUI, int tick)
+        public UpdateLiveEventsArgs(clsEnums.eGetLiveResult liveResult, int tick)
         {
-            ShouldUpdateUI = shouldUpdateUI;
+            LiveResult = liveResult;
             Tick = tick;
         }
     }

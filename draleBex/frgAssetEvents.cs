@@ -130,7 +130,7 @@ namespace draleBex
         /// </summary>
         private void refresh(object sender, UpdateLiveEventsArgs e)
         {
-            if (e.ShouldUpdateUI != clsEnums.eGetLiveResult.fullUpdate && e.ShouldUpdateUI != clsEnums.eGetLiveResult.partialUpdate)
+            if (e.LiveResult != clsEnums.eGetLiveResult.fullUpdate && e.LiveResult != clsEnums.eGetLiveResult.partialUpdate)
                 return;
 
             if (Activity == null)

@@ -217,7 +217,7 @@ namespace draleBex
             // Updates run only when the event asks for them and the fragment is still attached to
             // an activity. The live timer raises the event off the UI thread, so the work is
             // marshalled back to it.
-            if (e.ShouldUpdateUI != clsEnums.eGetLiveResult.noUpdate && Activity != null)
+            if (e.LiveResult != clsEnums.eGetLiveResult.noUpdate && Activity != null)
                  Activity.RunOnUiThread(() => { updateImmobilizerState(); });
         }
     }

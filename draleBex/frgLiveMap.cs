@@ -329,7 +329,7 @@ namespace draleBex
         {
             // dataNotActive means there is nothing to show, so the map and list are left as they
             // are.
-            if (e.ShouldUpdateUI == clsEnums.eGetLiveResult.dataNotActive)
+            if (e.LiveResult == clsEnums.eGetLiveResult.dataNotActive)
                 return;
 
             // The timer event can arrive after the fragment has detached. Without an Activity
@@ -386,7 +386,7 @@ namespace draleBex
 
                     // A full update rebuilds both lists from clsSystem data. The fresh adapters
                     // replace the incremental trip merge below.
-                    if (e.ShouldUpdateUI == clsEnums.eGetLiveResult.fullUpdate)
+                    if (e.LiveResult == clsEnums.eGetLiveResult.fullUpdate)
                     {
                         initGaugesList();
                         initMainList();
